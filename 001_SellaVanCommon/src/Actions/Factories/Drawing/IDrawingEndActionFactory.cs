@@ -1,0 +1,8 @@
+using SellaVan.Common.Factories;
+using SellaVan.Common.Surface;
+
+namespace SellaVan.Common.Actions.Factories.Drawing {
+	public interface IDrawingEndActionFactory : IActionFactory, IFactory {
+		IUndoableAction New(ICanvasSurface canvas);
+	}
+}

@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Actions {
+	public interface IAction {
+		void Do();
+	}
+
+	public interface IUndoableAction : IAction {
+		void Undo();
+		void Redo();
+	}
+}

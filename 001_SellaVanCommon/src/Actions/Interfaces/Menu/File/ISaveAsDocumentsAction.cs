@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Actions.Interfaces.Menu.File
+{
+    public interface ISaveAsDocumentsAction : IAction
+    {
+        bool Cancelled { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using SellaVan.Common.Document;
+
+namespace SellaVan.Common.Application
+{
+    public interface IPrintManager
+    {
+        void ShowPrintPreview(IDocumentEntity document);
+
+        void Print(IDocumentEntity document);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SellaVan.Common.Application
+{
+    public interface IRecentFilesUIProvider
+    {
+        void Update(
+            IEnumerable<string> recentFiles);
+    }
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Application.Settings
+{
+    public interface ISaveSettings : ISaveableSettings
+    {
+        bool Autosave { get; set; }
+
+        int AutosaveInterval { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace SellaVan.Common.Application.Settings
+{
+    public interface ISaveableSettings
+    {
+        event EventHandler Saved;
+        void Save();
+    }
+}

@@ -1,0 +1,9 @@
+using SellaVan.Common.Menu;
+
+namespace SellaVan.Common.Commands.Interfaces.ContextMenu
+{
+    public interface IInsertLinesDialogCommand : IStatefulCommand
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Commands.Interfaces.ContextMenu
+{
+    using SellaVan.Common.Regions.Reference;
+    using SellaVan.Common.Regions.Reference;
+
+	public interface IUpdateReferencesCommand : SellaVan.Common.Menu.IStatefulCommand
+	{
+		void Execute(IReferenceRegion referenceRegion);
+	}
+}

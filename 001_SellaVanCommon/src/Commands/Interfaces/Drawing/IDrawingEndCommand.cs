@@ -1,0 +1,9 @@
+using SellaVan.Common.Menu;
+
+namespace SellaVan.Common.Commands.Interfaces.Drawing
+{
+    public interface IDrawingEndCommand : IStatefulCommand
+    {
+        void Execute();
+    }
+}

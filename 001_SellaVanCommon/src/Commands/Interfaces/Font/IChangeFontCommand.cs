@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Commands.Interfaces.Font
+{
+    using SellaVan.Common.Menu;
+    using SellaVan.Common.Look;
+
+    public interface IChangeFontCommand : IStatefulCommand
+	{
+		void Execute(IChangeLook fontChangeData);
+	}
+}

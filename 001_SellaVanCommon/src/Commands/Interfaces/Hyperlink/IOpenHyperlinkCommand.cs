@@ -1,0 +1,9 @@
+using System;
+
+namespace SellaVan.Common.Commands.Interfaces.Hyperlink
+{
+    public interface IOpenHyperlinkCommand : ICommand
+    {
+        void Execute(Uri uri);
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Commands.Interfaces.Hyperlink
+{
+    public interface IRemoveHyperlinkCommand : ICommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Commands.Interfaces.MathExpression
+{
+    public interface IBackspaceCommand : ICommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,11 @@
+namespace SellaVan.Common.Commands.Interfaces.MathExpression
+{
+    using SellaVan.Common.Regions.MathExpression.Areas;
+    using SellaVan.Common.Regions.MathExpression;
+    using SellaVan.Common.Regions.MathExpression.Areas;
+
+	public interface ISetResultFormatCommand : ICommand
+	{
+		void Execute(IMathExpressionRegion expression, IResultFormat resultFormat);
+	}
+}

@@ -1,0 +1,11 @@
+namespace SellaVan.Common.Commands.Interfaces.Menu.Edit
+{
+    using SellaVan.Common.Document;
+    using SellaVan.Common.Menu;
+    using SellaVan.Common.Document;
+
+	public interface IRedoCommand : IStatefulCommand
+	{
+		void Execute(IDocumentEntity document);
+	}
+}

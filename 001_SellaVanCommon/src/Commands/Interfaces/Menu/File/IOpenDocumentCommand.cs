@@ -1,0 +1,13 @@
+namespace SellaVan.Common.Commands.Interfaces.Menu.File
+{
+    using SellaVan.Common.Menu;
+
+    public interface IOpenDocumentCommand : IStatefulCommand
+	{
+		void Execute();
+
+		void Execute(string fileName);
+
+		void Execute(string[] fileNames);
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using SellaVan.Common.Document;
+using SellaVan.Common.Menu;
+
+namespace SellaVan.Common.Commands.Interfaces.Menu.File
+{
+    public interface ISaveDocumentCommand : IStatefulCommand
+    {
+        void Execute(IEnumerable<IDocumentEntity> documents);
+    }
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Commands.Interfaces.Menu.Help
+{
+    using SellaVan.Common.Menu;
+
+    public interface IShowCodeProofIndexCommand : IStatefulCommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Commands.Interfaces.Menu.Insert
+{
+    using SellaVan.Common.Menu;
+
+    public interface IInsertReferencesCommand : IStatefulCommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Commands.Interfaces.Menu.View
+{
+    using SellaVan.Common.Menu;
+
+    public interface IShowZoomViewCommand : IStatefulCommand
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Commands.Interfaces.Region
+{
+    public interface IDeleteRegionsCommand : ICommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Commands.Interfaces.Region
+{
+    using SellaVan.Common.Menu;
+
+    public interface ISelectAllRegionsCommand : IStatefulCommand
+	{
+		void Execute();
+	}
+}

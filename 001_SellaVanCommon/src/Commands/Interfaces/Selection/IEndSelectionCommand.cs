@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Commands.Interfaces.Selection
+{
+    public interface IEndSelectionCommand : ICommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Constants
+{
+    public enum NumberFormatNames
+    {
+        General,
+        Scientific,
+        Engineering,
+        Fraction
+    }
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Document
+{
+    public enum DocumentReadWriteType
+    {
+        Disk,
+        Printable,
+        Memory
+    }
+}

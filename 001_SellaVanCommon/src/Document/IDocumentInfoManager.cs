@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Document
+{
+    public interface IDocumentInfoManager
+    {
+        IDocumentInfo NewDocument(IDocumentEntity entity);
+
+        string GenerateNewDocumentName(); 
+    }
+}

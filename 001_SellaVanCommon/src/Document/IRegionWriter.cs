@@ -1,0 +1,10 @@
+using System.Xml.Linq;
+using SellaVan.Common.Regions;
+
+namespace SellaVan.Common.Document
+{
+    public interface IRegionWriter
+    {
+        XElement Write(IRegion region);
+    }
+}

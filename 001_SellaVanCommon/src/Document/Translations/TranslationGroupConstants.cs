@@ -1,0 +1,5 @@
+namespace SellaVan.Common.Document.Translations {
+	public class TranslationGroupConstants {
+		public const string DefaultGroupName = "Default";
+	}
+}

@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Drawing
+{
+    public enum ArrowheadStyle
+    {
+        None,
+        Vee,
+        Tee,
+    }
+}

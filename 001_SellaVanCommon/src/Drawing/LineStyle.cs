@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Drawing
+{
+    public enum LineStyle
+    {
+        Solid,
+        Dashed,
+        Dotted,
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SellaVan.Common.References {
+	public class EmptyFoldersException : Exception {
+		public EmptyFoldersException() {
+		}
+	}
+}

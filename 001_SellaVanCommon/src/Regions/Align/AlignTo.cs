@@ -1,0 +1,12 @@
+namespace SellaVan.Common.Regions.Align
+{
+    public enum AlignTo
+    {
+        Left,
+        Center,
+        Right,
+        Top,
+        Middle,
+        Bottom,
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace SellaVan.Common.Regions.Comparers {
+	public class RegionComparerByTopLeft : IComparer<IRegion> {
+		public int Compare(IRegion formula1, IRegion formula2) {
+			var region1Location = Surface.ContainerManagerUtils.GetLocation(formula1);
+			var region2Location = Surface.ContainerManagerUtils.GetLocation(formula2);
+			if (region1Location.Y > region2Location.Y) {
+				return 1;
+			}
+			if (region1Location.Y < region2Location.Y) {
+				return -1;
+			}
+			if (region1Location.X > region2Location.X) {
+				return 1;
+			}
+			if (region1Location.X < region2Location.X) {
+				return -1;
+			}
+			return 0;
+		}
+	}
+}

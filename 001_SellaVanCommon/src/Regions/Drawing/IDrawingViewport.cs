@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace SellaVan.Common.Regions.Drawing
+{
+    public interface IDrawingViewport
+    {
+        Rect View { get; }
+    }
+}

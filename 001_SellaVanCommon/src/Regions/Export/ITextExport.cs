@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace SellaVan.Common.Regions.Export
+{
+    public interface ITextExport
+    {
+        void SetTextExportSettings();
+    }
+}

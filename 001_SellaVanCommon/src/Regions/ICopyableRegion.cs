@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Regions
+{
+    public interface ICopyableRegion
+    {
+        bool Copyable { get; set; }
+    }
+}

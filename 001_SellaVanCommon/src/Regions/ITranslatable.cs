@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Regions
+{
+    public interface ITranslatable
+    {
+
+        void Register();
+
+        void Unregister();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SellaVan.Common.Regions.MathExpression.MathTokens.Factories
+{
+    public interface IPowerTokenFactory : ITokenFactory
+    {
+        IPowerToken New();
+        IPowerToken New(IMathToken mantisa, IMathToken exponent);
+    }
+}

@@ -1,0 +1,16 @@
+namespace SellaVan.Common.Regions.MathExpression.MathTokens
+{
+    public interface IProductToken :
+        IStaticContainerToken,
+        IContainerToken,
+        IMathToken
+    {
+        IMathToken Counter { get; }
+
+        IMathToken Start { get; }
+
+        IMathToken End { get; }
+
+        IMathToken Body { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace SellaVan.Common.Regions.MathExpression.MathTokens
+{
+    public interface IStringToken :
+        IStaticContainerToken,
+        IContainerToken,
+        IMathToken
+    {
+        ITextToken String { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Regions.MathExpression.MathTokens
+{
+    public interface ISymbolToken : IMathToken
+    {
+        char Char { get; }
+    }
+}

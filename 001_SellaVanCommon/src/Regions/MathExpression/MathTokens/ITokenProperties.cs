@@ -1,0 +1,8 @@
+namespace SellaVan.Common.Regions.MathExpression.MathTokens
+{
+    public interface ITokenProperties
+    {
+        void CopyTo(ITokenProperties destination);
+        object this[string key] { get; set; }
+    }
+}

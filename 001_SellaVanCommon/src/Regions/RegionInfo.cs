@@ -1,0 +1,4 @@
+namespace SellaVan.Common.Regions {
+	public class RegionInfo {
+	}
+}

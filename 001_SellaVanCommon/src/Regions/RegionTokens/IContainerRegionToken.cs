@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SellaVan.Common.Regions.RegionTokens
+{
+    public interface IContainerRegionToken : IRegionToken
+    {
+        IEnumerable<IRegionToken> Tokens { get; }
+    }
+}

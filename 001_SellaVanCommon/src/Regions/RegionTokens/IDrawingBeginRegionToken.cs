@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Regions.RegionTokens
+{
+    public interface IDrawingBeginRegionToken : IContainerRegionToken, IRegionToken
+    {
+        IMathExpressionToken DrawingName { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Regions.RegionTokens
+{
+    public interface IIfRegionToken : IContainerRegionToken
+    {
+        IMathExpressionToken Condition { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SellaVan.Common.Regions.RegionTokens
+{
+    public interface IIfWithAssignmentRegionToken : IContainerRegionToken
+    {
+        IMathExpressionToken Variable { get; }
+        IMathExpressionToken Condition { get; }
+    }
+}

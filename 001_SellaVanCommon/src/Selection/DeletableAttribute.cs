@@ -1,0 +1,6 @@
+using System;
+
+namespace SellaVan.Common.Selection {
+	[AttributeUsage(AttributeTargets.Class)]
+	public class DeletableAttribute : System.Attribute { }
+}

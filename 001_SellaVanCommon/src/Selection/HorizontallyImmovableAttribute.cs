@@ -1,0 +1,7 @@
+using System;
+
+namespace SellaVan.Common.Selection {
+	[AttributeUsage(AttributeTargets.Class)]
+	public class HorizontallyImmovableAttribute : Attribute {
+	}
+}

@@ -1,0 +1,8 @@
+namespace SellaVan.Common.Selection
+{
+    public enum SelectionMethod
+    {
+        Window,
+        Crossing
+    }
+}

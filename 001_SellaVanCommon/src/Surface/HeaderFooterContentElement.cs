@@ -1,0 +1,9 @@
+namespace SellaVan.Common.Surface
+{
+    public enum HeaderFooterContentElement
+    {
+        Left,
+        Center,
+        Right
+    }
+}

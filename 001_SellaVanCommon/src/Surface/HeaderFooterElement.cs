@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Surface
+{
+    public enum HeaderFooterElement
+    {
+        Header,
+        Footer,
+        HeaderFirstPage,
+        FooterFirstPage
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVan.Common.Surface
+{
+    public interface IHeaderFooterContent
+    {
+        string RtfText { get; set; }
+    }
+}

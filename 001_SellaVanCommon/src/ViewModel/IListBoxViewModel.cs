@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Input;
+using System.Collections.ObjectModel;
+
+using SellaVan.Common.Regions.MathControl;
+
+namespace SellaVan.Common.ViewModel
+{
+    public interface IListBoxViewModel
+    {
+        IListBoxRegion Region { get; }
+
+        int DisplayHeight { get; set; }
+
+        ObservableCollection<NameValue> ListData { get; }
+
+        int FocusedRowHandle { get; set; }
+
+        ICommand OkCommand { get; }
+
+        event EventHandler OkCommandExecuted;
+
+        ICommand AddCommand { get; }
+
+        event EventHandler AddCommandExecuted;
+        
+        ICommand RemoveCommand { get; }
+    }
+}

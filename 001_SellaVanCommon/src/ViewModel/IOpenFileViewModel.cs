@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Input;
+
+namespace SellaVan.Common.ViewModel
+{
+    public interface IOpenFileViewModel
+    {
+        string FilesFilter { get; set; }
+
+        int FilterIndex { get; set; }
+
+        string FileName { get; set; }
+
+        string InitialDirectory { get; set; }
+
+        Action OkAction { set; }
+
+        ICommand OkCommand { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace SellaVan.Common.Zoom
+{
+    public delegate void ZoomChangedEventHandler(object sender, ZoomEventArgs e);
+}

@@ -1,0 +1,8 @@
+namespace SellaVan.Core.Parser.Lexers
+{
+    using System;
+
+    public class HelpLexerAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Windows;
+using SellaVan.Common.Document.Translations;
+using SellaVan.Common.Events.Arguments;
+using SellaVan.Common.Regions.MathControl;
+using SellaVan.Document.Model.Regions.Base;
+
+namespace SellaVan.Document.Model.Regions.MathControl.Instances
+{
+  internal abstract class MathControlRegion<T> : MathRegion<T>, IMathControlRegion
+    where T : FrameworkElement, new()
+  {
+    private bool isSubscribed;
+    
+    public abstract string Value { get; }
+    protected abstract void OnTranslationChanged(object sender, DocumentStandardChangedEventArgs e);
+
+    protected IDocumentTranslation DocumentTranslation { get; private set; }
+
+    protected MathControlRegion(IDocumentTranslation documentTranslation)
+    {
+      DocumentTranslation = documentTranslation;
+      Register();
+    }
+
+    private EventHandler valueChanged = (a, b) => { };
+
+    public event EventHandler ValueChanged
+    {
+      add { InterlockedEvent(ref valueChanged, value); }
+      remove { InterlockedEvent(ref valueChanged, value, false); }
+    }
+
+    protected void RaiseValueChanged()
+    {
+      valueChanged(this, EventArgs.Empty);
+    }
+
+    private void InterlockedEvent(ref EventHandler @event, EventHandler value, bool combine = true)
+    {
+      var raised = false;
+      var handler = @event;
+      while (!raised)
+      {
+        var current = handler;
+        var updated = (EventHandler)(combine ? Delegate.Combine(handler, value) : Delegate.Remove(handler, value));
+        var result = System.Threading.Interlocked.CompareExchange(ref @event, updated, current);
+        raised = (result == current);
+        handler = result;
+      }
+    }
+
+    public void Register()
+    {
+      if (!isSubscribed)
+      {
+        DocumentTranslation.TranslationChanged += OnTranslationChanged;
+        isSubscribed = true;
+      }
+    }
+
+    public void Unregister()
+    {
+      if (isSubscribed)
+      {
+        DocumentTranslation.TranslationChanged -= OnTranslationChanged;
+        isSubscribed = false;
+      }
+    }
+  }
+}

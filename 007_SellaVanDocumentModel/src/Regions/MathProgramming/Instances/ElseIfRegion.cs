@@ -1,0 +1,49 @@
+using SellaVan.Common.Document.Translations;
+using SellaVan.Common.Regions.MathProgramming;
+using SellaVan.Common.Selection;
+using SellaVan.Document.Model.Regions.Export;
+using SellaVan.Document.Views.Regions.MathProgramming;
+using System.Windows.Controls;
+using DevExpress.Xpf.Printing;
+using SellaVan.Common.Regions.MathExpression;
+using SellaVan.Document.Model.Regions.Base.Commands;
+using SellaVan.Document.Model.Regions.Base.Properties;
+
+namespace SellaVan.Document.Model.Regions.MathProgramming.Instances
+{
+    [Selectable]
+    sealed class ElseIfRegion : ProgrammingContainerRegion<ElseIfView>, IElseIfRegion
+    {
+        private IMathExpressionRegion condition;
+
+        public ElseIfRegion(IMathExpressionRegion condition)
+        {
+            Condition = condition;
+        }
+
+        #region IElseIfRegion implementation
+        public IMathExpressionRegion Condition
+        {
+            get { return condition; }
+            private set
+            {
+                ReplaceRegion(this, condition, value, Content.conditionContainer);
+                condition = value;
+            }
+        }
+
+        #endregion
+
+        protected override void SetColors(System.Windows.Media.Brush brush)
+        {
+            TextBlock.SetForeground(Content.textElseIf, brush);
+            TextBlock.SetForeground(Content.textThen, brush);
+        }
+
+        public override void SetTextExportSettings()
+        {
+            ExportSettingsHelper.SetExportSettings(Content.textElseIf, Look);
+            ExportSettingsHelper.SetExportSettings(Content.textThen, Look);
+        }
+    }
+}

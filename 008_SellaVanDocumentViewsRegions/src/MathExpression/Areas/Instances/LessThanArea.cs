@@ -1,0 +1,14 @@
+using SellaVan.Common.Regions.MathExpression.Areas;
+using SellaVan.Document.Views.Regions.MathExpression.Areas.Views;
+
+namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
+{
+    internal sealed class LessThanArea : Area
+    {
+
+        public LessThanArea(IMathExpressionAreas expression) : base(expression)
+        {
+            this.Content = new LessThanAreaViewC();
+        }
+    }
+}

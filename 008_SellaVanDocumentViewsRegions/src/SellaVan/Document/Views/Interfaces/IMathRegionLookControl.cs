@@ -1,0 +1,9 @@
+namespace SellaVan.Document.Views.Interfaces
+{
+    using System.Windows.Controls;
+
+    public interface IMathRegionLookControl
+    {
+        ContentControl InnerChild { get; }
+    }
+}

@@ -1,0 +1,40 @@
+namespace SellaVan.UserActions.Actions.MathExpression.Operations
+{
+  using SellaVan.Common.Regions.MathExpression;
+  using SellaVan.Common.Regions.MathExpression.MathTokens.Factories;
+
+  using SellaVan.UserActions.Actions.MathExpression.Helpers;
+  using SellaVan.UserActions.History;
+
+
+  /// <summary>
+  /// The comma action.
+  /// </summary>
+  internal class CommaAction : MetaUserAction
+  {
+    /// <summary>
+    /// The expression.
+    /// </summary>
+    private readonly IMathExpressionRegion expression;
+
+    
+    /// <summary>
+    /// Initializes a new instance of the <see cref="CommaAction"/> class.
+    /// </summary>
+    /// <param name="expression">
+    /// The expression.
+    /// </param>
+    public CommaAction(IMathExpressionRegion expression)
+    {
+      this.expression = expression;
+    }
+
+    /// <summary>
+    /// The build algorithm.
+    /// </summary>
+    protected override void BuildAlgorithm()
+    {
+      this.BuildAction<InsertBinaryOperation>(new InsertBinaryOperation(expression, expression.Create.Get<ICommaTokenFactory>().New()));
+    }
+  }
+}

@@ -1,0 +1,21 @@
+using SellaVan.Common.Regions.MathExpression;
+using SellaVan.UserActions.Actions.MathExpression.Helpers;
+using SellaVan.UserActions.History;
+
+namespace SellaVan.UserActions.Actions.MathExpression.Operations
+{
+    internal class InverseCosineAction : MetaUserAction
+    {
+        private readonly IMathExpressionRegion expression;
+
+        public InverseCosineAction(IMathExpressionRegion expression)
+        {
+            this.expression = expression;
+        }
+
+        protected override void BuildAlgorithm()
+        {
+            BuildAction(new InsertFunctionAction(expression, "acos"));
+        }
+    }
+}

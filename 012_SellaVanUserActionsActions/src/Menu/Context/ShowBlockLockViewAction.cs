@@ -1,0 +1,24 @@
+using SellaVan.Common.Actions;
+using SellaVan.Common.Actions.Interfaces.Menu.Context;
+using SellaVan.Common.Regions.Block;
+using SellaVan.Common.Utils;
+using SellaVan.Common.ViewModel;
+
+namespace SellaVan.UserActions.Actions.Menu.Context
+{
+	internal class ShowBlockLockViewAction : IShowBlockLockViewAction
+	{
+		private readonly IBlockRegion blockRegion;
+
+		public ShowBlockLockViewAction(IBlockRegion blockRegion)
+		{
+			this.blockRegion = blockRegion;
+		}
+
+		public void Do()
+		{
+			var mdl = FactoryLibrary.Factory<IViewModelFactory>().GetBlockLock(blockRegion);
+			Program.Instance.UI.Dialogs.ShowBlockLockView(mdl);
+		}
+	}
+}

@@ -1,0 +1,24 @@
+/*
+ * Two thin subclasses of OrderRegionAction, each passing the canvas and a fixed flag to its
+ * constructor.
+ */
+using SellaVan.Common.Surface;
+
+namespace SellaVan.UserActions.Actions.Region
+{
+    /// <summary>
+    ///     Brings regions to the front or back. The same logic is used for both cases.
+    /// </summary>
+    public class BringToFrontAction : OrderRegionAction
+    {
+        public BringToFrontAction(ICanvasSurface canvas) : base(canvas, false) { }
+    }
+
+    /// <summary>
+    /// Identical to BringToFrontAction except that it passes true instead of false.
+    /// </summary>
+    public class SendToBackAction : OrderRegionAction
+    {
+        public SendToBackAction(ICanvasSurface canvas) : base(canvas, true) { }
+    }
+}

@@ -1,0 +1,34 @@
+using SellaVan.Common.Regions.CrossCursor;
+using SellaVan.Common.Regions.MathExpression;
+using SellaVan.Common.Surface;
+using SellaVan.Common.Utils;
+
+namespace SellaVan.UserCommands.Commands.MathExpression.Helpers
+{
+    internal static class MathExpressionHelper
+    {
+        internal static ICanvasSurface CanvasSurface
+        {
+            get
+            {
+                return Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument);
+            }
+        }
+
+        internal static IMathExpressionRegion MathExpression
+        {
+            get
+            {
+                var canvasSurface = CanvasSurface;
+
+                var mathControlRegion = canvasSurface.ActiveRegion as IMathExpressionRegion;
+                if (mathControlRegion != null)
+                {
+                    return mathControlRegion as IMathExpressionRegion;
+                }
+
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace SellaVan.UserCommands.Commands.Menu.File
+{
+    using System.Collections.Generic;
+    using SellaVan.Common.Application;
+    using SellaVan.Common.Commands.Interfaces.Menu.File;
+    using SellaVan.Common.Document;
+    using SellaVan.Common.Menu;
+    using SellaVan.Common.Utils;
+    using SellaVan.UserCommands.Infrastructure;
+
+    class SaveAsDocumentCommand : ActiveDocumentCommand, ISaveAsDocumentCommand
+    {
+        #region ISaveAsDocumentCommand implementation
+        /// <summary>
+        /// Executes the command
+        /// </summary>
+        /// <param name="documents">The documents that must be saved as</param>
+        public void Execute(IEnumerable<IDocumentEntity> documents)
+        {
+            var saveAsAction = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IFileMenuActionFactory>().SaveAs(documents);
+            saveAsAction.Do();
+        }
+        #endregion
+
+        #region AbstractClass implementation
+        /// <summary>
+        /// Executes the command
+        /// </summary>
+        /// <param name="parameter">Not used</param>
+        protected override void Execute(object parameter)
+        {
+            Execute(new IDocumentEntity[] { Common.Utils.Program.Instance.Documents.ActiveDocument });
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,33 @@
+using SellaVan.Common.Commands.Interfaces.Menu.Insert;
+using SellaVan.Common.Menu;
+using SellaVan.Common.Utils;
+using SellaVan.UserCommands.Infrastructure;
+
+namespace SellaVan.UserCommands.Commands.Menu.Insert
+{
+    class InsertCheckBoxCommand : ActiveCrossCursorCommand, IInsertCheckBoxCommand
+    {
+        #region IInsertCheckBoxCommand Members
+        /// <summary>
+        /// Execute the InsertCheckBox Command
+        /// </summary>
+        public void Execute()
+        {
+            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertCheckBox();
+            canvas.Do();
+        }
+
+        #endregion
+
+        #region AbstractClass implementation
+        /// <summary>
+        /// Executes the command
+        /// </summary>
+        /// <param name="parameter">Not used</param>
+        protected override void Execute(object parameter)
+        {
+            Execute();
+        }
+        #endregion
+    }
+}

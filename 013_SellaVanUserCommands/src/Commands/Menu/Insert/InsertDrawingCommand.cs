@@ -1,0 +1,34 @@
+using SellaVan.Common.Commands.Interfaces.Menu.Insert;
+using SellaVan.Common.Menu;
+using SellaVan.Common.Regions.MathText;
+using SellaVan.Common.Utils;
+using SellaVan.UserCommands.Infrastructure;
+
+namespace SellaVan.UserCommands.Commands.Menu.Insert
+{
+    class InsertDrawingCommand : RegionLockedCommand, IInsertDrawingCommand
+    {
+
+        #region IInsertDrawingCommand Members
+        /// <summary>
+        /// Execute the InsertDrawing Command
+        /// </summary>
+        public void Execute()
+        {
+            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertDrawing();
+            canvas.Do();
+        }
+        #endregion
+
+        #region AbstractClass implementation
+        /// <summary>
+        /// Executes the command
+        /// </summary>
+        /// <param name="parameter">Not used</param>
+        protected override void Execute(object parameter)
+        {
+            Execute();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,34 @@
+using SellaVan.Common.Commands.Interfaces.Menu.Insert;
+using SellaVan.Common.Menu;
+using SellaVan.Common.Utils;
+using SellaVan.UserCommands.Infrastructure;
+
+
+namespace SellaVan.UserCommands.Commands.Menu.Insert
+{
+    class InsertPictureCommand : ActiveCrossCursorCommand, IInsertPictureCommand
+    {
+
+        #region IInsertPictureCommand Members
+        /// <summary>
+        /// Execute the InsertPicture Command
+        /// </summary>
+        public void Execute()
+        {
+            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertPicture();
+            canvas.Do();
+        }
+        #endregion
+
+        #region AbstractClass implementation
+        /// <summary>
+        /// Executes the command
+        /// </summary>
+        /// <param name="parameter">Not used</param>
+        protected override void Execute(object parameter)
+        {
+            Execute();
+        }
+        #endregion
+    }
+}

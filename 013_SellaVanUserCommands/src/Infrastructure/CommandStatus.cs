@@ -1,0 +1,6 @@
+namespace SellaVan.UserCommands.Infrastructure {
+	public enum CommandStatus {
+		Disabled,
+		Enabled
+	}
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using SellaVan.Common.Menu;
+using SellaVan.Common.Menu.Validators;
+using SellaVan.Common.Utils;
+
+namespace SellaVan.UserCommands.Validators {
+	internal class RedoValidator: ICommandStatusValidator {
+
+		public bool ValidateStatus() {
+			return Program.Instance.Documents.ActiveDocument.History.HasRedo;
+		}
+
+		public IEnumerable<ICommandTrigger> Triggers {
+			get { return new [] {FactoryLibrary.Factory<ICommandTriggersFactory>().HistoryChanged()}; }
+		}
+	}
+}
