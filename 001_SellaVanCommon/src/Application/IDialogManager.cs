@@ -7,7 +7,7 @@ namespace SellaVan.Common.Application
 {
     public enum DialogButtons
     {
-        OK,
+        Ok,
         Cancel,
         Yes,
         No,
@@ -21,7 +21,7 @@ namespace SellaVan.Common.Application
         Exclamation,
         Hand,
         Information,
-        None,
+        NoIcon,
         Question,
         Stop,
         Warning

@@ -5,6 +5,10 @@ namespace SellaVan.Common.Constants
         General,
         Scientific,
         Engineering,
-        Fraction
+        Fraction,
+        Real,
+        Float,
+        Complex,
+        Rational
     }
 }

@@ -5,5 +5,6 @@ namespace SellaVan.Common.Drawing
         None,
         Vee,
         Tee,
+        MessageStyle
     }
 }

@@ -5,5 +5,11 @@ namespace SellaVan.Common.Drawing
         Mm,
         Cm,
         Inch,
+        Millimeter = Mm,
+        Centimeter = Cm,
+        Millimeters = Mm,
+        Centimeters = Cm,
+        Inches = Inch,
+        Metric = Mm
     }
 }

@@ -2,7 +2,7 @@ namespace SellaVan.Common.Selection
 {
     public enum SelectionMethod
     {
-        Window,
-        Crossing
+        Enveloped,
+        Intersect
     }
 }

@@ -6,19 +6,19 @@ using SellaVan.Common.Regions;
 namespace SellaVan.Common.Surface {
 	public static class ContainerManagerUtils {
 
-		public static Point GetLocation(IRegion region) {
+		public static Point GetLocation(this IRegion region) {
 			return region.Parent.Manager.GetLocation(region);
 		}
 
-		public static Rect GetBounds(IRegion region) {
+		public static Rect GetBounds(this IRegion region) {
 			return new Rect(GetLocation(region), GetSize(region));
 		}
 
-		public static Size GetSize(IRegion region) {
+		public static Size GetSize(this IRegion region) {
 			return region.Content.DesiredSize;
 		}
 
-		public static void SetLocation(IRegion region, Point location) {
+		public static void SetLocation(this IRegion region, Point location) {
 			region.Parent.Manager.SetLocation(region, location);
 		}
 
@@ -62,7 +62,7 @@ namespace SellaVan.Common.Surface {
 		}
 
 		private static void ExpandContainerInternal(IStaticRegionContainer innerContainer, double topOffset, double insertPoints, bool checkCollapsed) {
-			if (checkCollapsed && (innerContainer is Block.IBlockRegion && (innerContainer as Block.IBlockRegion).Collapsed)) {
+			if (checkCollapsed && (innerContainer is Regions.Block.IBlockRegion && (innerContainer as Regions.Block.IBlockRegion).Collapsed)) {
 				return;
 			}
 			List<IRegion> regionsNeedTranslate = innerContainer.Regions.Where(region => GetLocation(region).Y > topOffset).ToList();

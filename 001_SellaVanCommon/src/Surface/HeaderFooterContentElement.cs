@@ -2,8 +2,8 @@ namespace SellaVan.Common.Surface
 {
     public enum HeaderFooterContentElement
     {
-        Left,
-        Center,
-        Right
+        LeftContent,
+        CenterContent,
+        RightContent
     }
 }

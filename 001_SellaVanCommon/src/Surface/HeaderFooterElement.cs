@@ -4,7 +4,7 @@ namespace SellaVan.Common.Surface
     {
         Header,
         Footer,
-        HeaderFirstPage,
-        FooterFirstPage
+        FirstPageHeader,
+        FirstPageFooter
     }
 }

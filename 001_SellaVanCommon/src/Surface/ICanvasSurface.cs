@@ -6,7 +6,6 @@ using SellaVan.Common.Regions.Document;
 using SellaVan.Common.Regions.Messages;
 using SellaVan.Common.Selection;
 using SellaVan.Common.Styles;
-using SellaVan.Common.Undo;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -12,7 +12,13 @@ namespace SellaVan.Common.Application.Coloring
 
         PrinterForeground,
 
-        PrinterBackground
+        PrinterBackground,
+
+        Background = ScreenBackground,
+
+        FirstColor = ScreenBackground,
+
+        Printer = PrinterBackground
     }
 
     public interface IColoring

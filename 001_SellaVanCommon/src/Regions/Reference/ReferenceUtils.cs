@@ -32,7 +32,7 @@ namespace SellaVan.Common.Regions.Reference {
 			container.Content.UpdateLayout();
 		}
 
-		public static void UpdateReferencesSize(IStaticRegionContainer container) {
+		public static void UpdateReferencesSize(this IStaticRegionContainer container) {
 			if (container is IReferenceRegion)
 				AdjustBlockSize((IReferenceRegion)container);
 			container.Regions.OfType<IStaticRegionContainer>().ToList().ForEach(UpdateReferencesSize);

@@ -10,6 +10,8 @@ namespace SellaVan.Common.Commands.Interfaces.Region
 	public enum OrderRegionMode
 	{
 		BringToFront,
-		SendToBack
+		SendToBack,
+		Front = BringToFront,
+		Back = SendToBack
 	}
 }

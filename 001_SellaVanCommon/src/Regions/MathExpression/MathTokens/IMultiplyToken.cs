@@ -11,6 +11,7 @@ namespace SellaVan.Common.Regions.MathExpression.MathTokens
         Small,
         Large,
         LargeSolid,
-        X
+        X,
+        WithoutMark = None
     }
 }

@@ -1,0 +1,8 @@
+using SellaVan.Common.Factories;
+
+namespace SellaVan.Common.Actions.Factories
+{
+    public interface IActionFactory : IFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Actions.Interfaces.Menu.Edit
+{
+    public interface IUndoAction : IAction
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Application.Formatting
+{
+    public interface IFontStyle
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Calculator
+{
+    public interface ICalculationIsNecessary
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using SellaVan.Common.Factories;
+
+namespace SellaVan.Common.Commands.Factories
+{
+    public interface ICommandFactory : IFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Commands.Interfaces
+{
+    public interface ICommand
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using SellaVan.Common.Menu;
+
+namespace SellaVan.Common.Commands.Interfaces.Menu.File
+{
+    public interface ICloseApplicationCommand : IStatefulCommand
+    {
+    }
+}

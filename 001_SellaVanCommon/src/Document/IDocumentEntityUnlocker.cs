@@ -1,0 +1,8 @@
+using System;
+
+namespace SellaVan.Common.Document
+{
+    public interface IDocumentEntityUnlocker : IDisposable
+    {
+    }
+}

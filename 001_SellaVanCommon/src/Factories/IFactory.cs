@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Factories
+{
+    public interface IFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaVan.Common.Menu.Validators
+{
+    public interface ICommandTrigger
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using SellaVan.Common.Look;
+
+namespace SellaVan.Common.Regions.Drawing
+{
+    public interface IDrawingEndRegion : IRegion, IRegionLook
+    {
+    }
+}

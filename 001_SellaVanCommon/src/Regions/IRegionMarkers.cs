@@ -1,0 +1,10 @@
+namespace SellaVan.Common.Regions
+{
+    public interface IGiveFocusToChild
+    {
+    }
+
+    public interface IResizeable
+    {
+    }
+}

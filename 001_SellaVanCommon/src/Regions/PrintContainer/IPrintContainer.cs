@@ -1,0 +1,8 @@
+using SellaVan.Common.Surface;
+
+namespace SellaVan.Common.Regions.PrintContainer
+{
+    public interface IPrintContainer : IStaticRegionContainer
+    {
+    }
+}
