@@ -4,6 +4,18 @@ namespace SellaVan.Common.Document
     {
         Disk,
         Printable,
-        Memory
+        Memory,
+        Clipboard,
+        UserDefined,
+        Editing,
+        None,
+        Save = Disk,
+        Native = Disk,
+        All = Disk,
+        Reading = Disk,
+        Normal = Disk,
+        Printing = Printable,
+        Import = Printable,
+        Read = Printable
     }
 }

@@ -17,6 +17,11 @@ namespace SellaVan.Common.Document
         /// <summary>
         /// Template document type
         /// </summary>
-        Template
+        Template,
+        Normal,
+        New,
+        Document,
+        MathProgrammingDocument,
+        TechnosoftDocument
     }
 }

@@ -7,7 +7,6 @@
 using System.Windows;
 using System.Windows.Media;
 using SellaVan.Common.Application.Coloring;
-using SellaVan.Common.ComponentModel;
 using SellaVan.Common.Regions.Block;
 using SellaVan.Common.Regions.Reference;
 

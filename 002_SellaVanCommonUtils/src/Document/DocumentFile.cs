@@ -61,7 +61,7 @@ namespace SellaVan.Common.Utils.Document
 				var additionalError = ex is LicenseNotFoundException ? "\n" + Properties.Resources.LicenseNotFound : "";
 				Program.Instance.UI.Dialogs.ShowOkDialog(
 					string.Format(Properties.Resources.ReferenceFileLoadError, Uri.UnescapeDataString(safePath)) + additionalError,
-					Path.GetFileName(reference.CanvasPath), Application.DialogIcons.Error);
+					Path.GetFileName(reference.CanvasPath), SellaVan.Common.Application.DialogIcons.Error);
 				reference.ReferenceExists = false;
 				return null;
 			}

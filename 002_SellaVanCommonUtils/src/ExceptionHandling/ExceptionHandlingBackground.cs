@@ -38,7 +38,7 @@ namespace SellaVan.Common.Utils.ExceptionHandling
             HandleException(exception, ExceptionPolicyNames.LogOnly);
             
             // Display internal error
-            Program.Instance.UI.Dialogs.ShowOkDialog(Resources.MessageInternalError, Program.Instance.Environment.ApplicationName, Application.DialogIcons.Warning);
+            Program.Instance.UI.Dialogs.ShowOkDialog(Resources.MessageInternalError, Program.Instance.Environment.ApplicationName, SellaVan.Common.Application.DialogIcons.Warning);
         }
 
         private class BackgroundArguments

@@ -29,7 +29,7 @@ namespace SellaVan.Common.Utils.ExceptionHandling
         {
             // The policy name is formatted into the resource message.
             string message = String.Format(Resources.MessageUnexpectedException, policyName);
-            Program.Instance.UI.Dialogs.ShowOkDialog(message, Program.Instance.Environment.ApplicationName , Application.DialogIcons.Error);
+            Program.Instance.UI.Dialogs.ShowOkDialog(message, Program.Instance.Environment.ApplicationName , SellaVan.Common.Application.DialogIcons.Error);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace SellaVan.Common.Utils.Document.Helpers
 		/// Returns null when no translated document carries the resolved group name.
 		/// </summary>
 		public static XElement GetTranslatedDocumentElement(
-			XElement rootElement, DocumentStandard standard)
+			this XElement rootElement, DocumentStandard standard)
 		{
 			var xPath = DocumentXml.GetTranslatedDocumentXPath(rootElement, standard);
 			return rootElement.XPathSelectElement(xPath);
@@ -67,6 +67,11 @@ namespace SellaVan.Common.Utils.Document.Helpers
 			return new XElement("property",
 				new XAttribute("name", name),
 				content);
+		}
+
+		public static string NewPropertiesElementName()
+		{
+			return XmlTagNames.Properties;
 		}
 
 		public static XElement GetPropertyElement(XElement parent, string name)
@@ -106,13 +111,13 @@ namespace SellaVan.Common.Utils.Document.Helpers
 			return element.Attribute("value").Value;
 		}
 
-		public static bool ExistsPropertyValue(XElement parent, string name)
+		public static bool ExistsPropertyValue(this XElement parent, string name)
 		{
 			var element = parent.XPathSelectElement(string.Format("property[@name='{0}']", name));
 			return element != null;
 		}
 
-		public static string GetPropertyValue(XElement parent, string name)
+		public static string GetPropertyValue(this XElement parent, string name)
 		{
 			return DocumentXml.GetXmlPropertyValue(parent, name);
 		}
@@ -125,13 +130,13 @@ namespace SellaVan.Common.Utils.Document.Helpers
 			return double.Parse(value, CultureInfo.InvariantCulture);
 		}
 
-		public static int GetPropertyValueInt(XElement parent, string name)
+		public static int GetPropertyValueInt(this XElement parent, string name)
 		{
 			var value = DocumentXml.GetPropertyValue(parent, name);
 			return int.Parse(value, CultureInfo.InvariantCulture);
 		}
 
-		public static bool GetPropertyValueBool(XElement parent, string name)
+		public static bool GetPropertyValueBool(this XElement parent, string name)
 		{
 			var value = DocumentXml.GetPropertyValue(parent, name);
 			// Only the exact text "1" is true; "true" or "0" both give false.

@@ -19,7 +19,7 @@ using SellaVan.Common.Utils.Document.Helpers;
 
 namespace SellaVan.Common.Utils.Document.Readers
 {
-    [EntityReader(RegionTypes.Block, true, DocumentReadWriteType.Reading)]
+    [EntityReader(EntityTypes.Block, true, DocumentReadWriteType.Reading)]
     class BlockReader : RegionReader, IRegionReader
     {
         public BlockReader(RegionReaderInfo info)
@@ -93,7 +93,7 @@ namespace SellaVan.Common.Utils.Document.Readers
                 // The document may hold a reference region that points at the block instead; that
                 // region's FileName names the document that really contains it. Only this one
                 // extra hop is followed.
-                var cloneBlockElement = GetRegionElement(document, RegionTypes.Reference, XmlPropNames.BlockId, blockId);
+                var cloneBlockElement = GetRegionElement(document, EntityTypes.Reference, XmlPropNames.BlockId, blockId);
 
                 if (cloneBlockElement != null)
                 {
@@ -123,7 +123,7 @@ namespace SellaVan.Common.Utils.Document.Readers
 
         IBlockRegion ReadBlock(XDocument document, string blockId)
         {
-            var blockElement = GetRegionElement(document, RegionTypes.Block, XmlPropNames.Title, blockId);
+            var blockElement = GetRegionElement(document, EntityTypes.Block, XmlPropNames.Title, blockId);
 
             return ReadBlockProperties(blockElement);
         }

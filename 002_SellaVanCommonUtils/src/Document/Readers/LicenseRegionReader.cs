@@ -32,7 +32,7 @@ namespace SellaVan.Common.Utils.Document.Readers
         {
             var type = regionElement.Attribute(XmlTagNames.Type).Value;
 
-            if (type == RegionTypes.LicenseRegion)
+            if (type == EntityTypes.LicenseRegion)
                 return regionElement.XPathSelectElements(@"licenses/license").Select(license => license.Attribute("name").Value).ToList();
 
             return new List<string>();

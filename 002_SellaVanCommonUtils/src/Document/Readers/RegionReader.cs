@@ -7,12 +7,9 @@ using System.Windows;
 using System.Xml.Linq;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.MathText;
-using SellaVan.Common.Regions.MathText.Containers;
-using SellaVan.Common.Regions.Table;
 using SellaVan.Common.Styles;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils.Document.Helpers;
-using SellaVan.Common.Utils.Document.Model;
 
 namespace SellaVan.Common.Utils.Document.Readers {
     public abstract class RegionReader {

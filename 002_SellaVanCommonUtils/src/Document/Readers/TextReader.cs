@@ -11,6 +11,7 @@ using SellaVan.Common.Styles;
 using SellaVan.Common.Utils.Document.Readers.Attributes;
 using SellaVan.Common.Utils.Document.Helpers;
 using SellaVan.Common.Utils.TranslationAdapters;
+using SellaVan.Common.Document.Translations;
 
 namespace SellaVan.Common.Utils.Document.Readers
 {

@@ -7,6 +7,10 @@ namespace SellaVan.Common.Utils.Document.Versioning
     {
         Previous,
         Current,
-        Newer
+        Newer,
+        Undefined,
+        NeedsConvert = Previous,
+        NeedtoUpdate = Previous,
+        VersionNewerThanLocal = Newer
     }
 }

@@ -8,7 +8,6 @@
 using System.Xml.Linq;
 using SellaVan.Common.Document;
 using SellaVan.Common.Regions;
-using SellaVan.Common.Regions.Text;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils.Document.Helpers;
 

@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using SellaVan.Common.Document;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.MathControl;
-using SellaVan.Common.Translations;
 using SellaVan.Common.Utils.Document.Helpers;
 
 namespace SellaVan.Common.Utils.Document.Writers {

@@ -9,7 +9,6 @@ using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.MathText;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils.Document.Helpers;
-using SellaVan.Common.Regions.Look;
 using SellaVan.Common.Look;
 using System.Xml.Linq;
 using SellaVan.Common.Document;

@@ -3,6 +3,7 @@
  * expression. The expression is nested inside a property element typed as MathExpression and is
  * written by a MathExpressionWriter that has its own info object.
  */
+using SellaVan.Common.Document;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Regions.VariableDefinition;

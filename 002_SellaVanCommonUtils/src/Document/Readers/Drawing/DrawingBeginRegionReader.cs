@@ -12,12 +12,11 @@ using SellaVan.Common.Utils.Document.Readers.Attributes;
 using SellaVan.Common.Utils.Document.Helpers;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
-using SellaVan.Common.Regions.MathExpression.MathTokens.Arithmetic;
 using SellaVan.Common.Surface;
 
 namespace SellaVan.Common.Utils.Document.Readers.Drawing
 {
-    [EntityReader(RegionTypes.DrawingBeginRegion, true, DocumentReadWriteType.Reading)]
+    [EntityReader(EntityTypes.DrawingBeginRegion, true, DocumentReadWriteType.Reading)]
     class DrawingBeginRegionReader : RegionReader, IRegionReader
     {
         public DrawingBeginRegionReader(RegionReaderInfo info) : base(info)

@@ -10,7 +10,7 @@ using SellaVan.Common.Utils.Document.Readers.Attributes;
 
 namespace SellaVan.Common.Utils.Document.Readers.Drawing
 {
-    [EntityReader(RegionTypes.DrawingEndRegion, true, DocumentReadWriteType.Reading)]
+    [EntityReader(EntityTypes.DrawingEndRegion, true, DocumentReadWriteType.Reading)]
     class DrawingEndRegionReader : RegionReader, IRegionReader
     {
         public DrawingEndRegionReader(RegionReaderInfo info) : base(info)

@@ -22,7 +22,7 @@ using SellaVan.Common.Surface;
 
 namespace SellaVan.Common.Utils.Document.Readers.Reference
 {
-    [EntityReader(RegionTypes.Reference, true, DocumentReadWriteType.Reading)]
+    [EntityReader(EntityTypes.Reference, true, DocumentReadWriteType.Reading)]
     public class ReferenceReader : RegionReader, IRegionReader
     {
         public ReferenceReader(RegionReaderInfo info) : base(info)

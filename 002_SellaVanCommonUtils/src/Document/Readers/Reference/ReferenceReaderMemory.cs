@@ -12,7 +12,7 @@ using System.Xml.Linq;
 
 namespace SellaVan.Common.Utils.Document.Readers.Reference
 {
-    [EntityReader(RegionTypes.Reference, true, DocumentReadWriteType.Memory)]
+    [EntityReader(EntityTypes.Reference, true, DocumentReadWriteType.Memory)]
     public class ReferenceReaderMemory : ReferenceReader
     {
         public ReferenceReaderMemory(RegionReaderInfo info) : base(info)

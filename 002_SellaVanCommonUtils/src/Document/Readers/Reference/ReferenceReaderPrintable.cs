@@ -14,7 +14,7 @@ using SellaVan.Common.Surface;
 
 namespace SellaVan.Common.Utils.Document.Readers.Reference
 {
-    [EntityReader(RegionTypes.Reference, true, DocumentReadWriteType.Printing)]
+    [EntityReader(EntityTypes.Reference, true, DocumentReadWriteType.Printing)]
     class ReferenceReaderPrintable : ReferenceReader
     {
         public ReferenceReaderPrintable(RegionReaderInfo info) : base(info)
