@@ -10,7 +10,6 @@ using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Document;
 using SellaVan.Document.Model;
 using SellaVan.Document.Model.Printing;
-using SellaVan.Document.Model.Printing.ViewModel;
 using SellaVan.Model.Services.Translations;
 
 namespace SellaVan.Model.Document

@@ -69,7 +69,7 @@ namespace SellaVan.Model.Services
 
         private DocumentEntity GetDefaultTemplate()
         {
-            if (!File.Exists(defaultTemplatePath))
+            if (!System.IO.File.Exists(defaultTemplatePath))
             {
                 CreateDefaultTemplate();
             }

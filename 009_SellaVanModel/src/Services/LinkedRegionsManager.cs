@@ -137,7 +137,7 @@ namespace SellaVan.Model.Services
       {
         IRegion value = region;
 
-        IRegionGroup group = regionGroups.FirstOrDefault(@group => @group.GetAllRegions().Contains(value));
+        IRegionGroup group = regionGroups.FirstOrDefault(g => g.GetAllRegions().Contains(value));
 
         if (group != null)
         {

@@ -6,7 +6,6 @@ using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Properties;
 using SellaVan.Common.Application;
 using System.Xml.Linq;
-using SellaVan.Common.Utils.Extensions;
 using SellaVan.Common.Permissions;
 
 namespace SellaVan.Model.Services

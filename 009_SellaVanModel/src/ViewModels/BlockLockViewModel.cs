@@ -4,7 +4,6 @@ using System.Windows.Input;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.Block;
 using SellaVan.Common.Utils;
-using SellaVan.Common.Utils.Comparer;
 using SellaVan.Common.Utils.Properties;
 using SellaVan.Common.ViewModel;
 

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.Block;
 using SellaVan.Common.Utils;
-using SellaVan.Common.Utils.Extensions;
 using SellaVan.Common.ViewModel;
 
 namespace SellaVan.Model.ViewModels

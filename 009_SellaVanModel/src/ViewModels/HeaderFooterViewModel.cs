@@ -9,7 +9,6 @@ using SellaVan.Common.Utils;
 using SellaVan.Common.ViewModel;
 using System.Windows.Media;
 using SellaVan.Common.Utils.Image;
-using SellaVan.Common.Utils.Dialogs;
 using System.ComponentModel;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Events.Arguments;

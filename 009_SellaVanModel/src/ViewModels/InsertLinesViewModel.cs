@@ -4,7 +4,6 @@ using System;
 using System.Windows.Input;
 using SellaVan.Common.ViewModel;
 using SellaVan.Common.Regions;
-using SellaVan.Common.Regions.Table;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Utils;
 

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using SellaVan.Common.Utils;
 using System.IO;
 using System.Collections.Generic;
-using SellaVan.Common.Utils.Dialogs;
 
 namespace SellaVan.Model.ViewModels
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
-using SellaVan.Core.Logging;
 using SellaVan.Common.Application.Coloring;
 using SellaVan.Common.Application.Settings;
 using SellaVan.Common.Regions.Block;

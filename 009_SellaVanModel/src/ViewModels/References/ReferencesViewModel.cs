@@ -25,7 +25,6 @@ using SellaVan.Common.Utils.Document;
 using SellaVan.Common.Utils.Document.Helpers;
 using SellaVan.Common.Utils.Document.Readers;
 using SellaVan.Common.Utils.ExceptionHandling;
-using SellaVan.Common.Utils.FileSystem;
 using SellaVan.Common.Utils.Properties;
 using SellaVan.Model.ViewModels.References.Helpers;
 
