@@ -60,7 +60,7 @@ namespace SellaVan.Model.Services
 
     private void LoadRecentFiles()
     {
-      List<string> recentFiles = Program.Instance.Settings.RecentFiles;
+      List<string> recentFiles = new List<string>(Program.Instance.Settings.RecentFiles);
       recentFiles.Reverse();
 
       foreach (string name in recentFiles)

@@ -25,7 +25,7 @@ namespace SellaVan.Common.Utils.Document.Readers
 
             var paperModel = FactoryLibrary.Factory<IPrintingFactory>().PaperModel();
             paperModel.PaperSize = new Size(width, height);
-            paperModel.Margins = new Thickness(marginLeft, marginRight, marginTop, marginBottom);
+            paperModel.Margins = new Thickness(marginLeft, marginTop, marginRight, marginBottom);
             paperModel.PaperCode = paperCode;
             paperModel.Landscape = landscape;
 
