@@ -2,7 +2,6 @@ namespace SellaVan.Document.Views.Regions.MathProgramming
 {
     using System.Windows;
     using System.Windows.Controls;
-    using SellaVan.Common.Baskets;
     using SellaVan.Document.Views.Interfaces;
     using SellaVan.Document.Views.Regions.MathExpression.Areas.Views;
 

@@ -1,0 +1,13 @@
+using SellaVan.Common.Regions.MathExpression.Areas;
+using SellaVan.Document.Views.Regions.MathExpression.Areas.Views;
+
+namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
+{
+    internal sealed class AndArea : Area
+    {
+        public AndArea(IMathExpressionAreas expression) : base(expression)
+        {
+            this.Content = new AndAreaViewC();
+        }
+    }
+}

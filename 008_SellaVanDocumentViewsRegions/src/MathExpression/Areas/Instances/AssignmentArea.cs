@@ -1,0 +1,13 @@
+using SellaVan.Common.Regions.MathExpression.Areas;
+using SellaVan.Document.Views.Regions.MathExpression.Areas.Views;
+
+namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
+{
+    internal sealed class AssignmentArea : Area
+    {
+        public AssignmentArea(IMathExpressionAreas expression) : base(expression)
+        {
+            this.Content = new AssignmentAreaViewC();
+        }
+    }
+}
