@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using SellaVan.Document.Views.Commands;
 using SellaVan.Document.Views.Interfaces;
 
 namespace SellaVan.Document.Views.Regions.MathControl
@@ -18,7 +17,7 @@ namespace SellaVan.Document.Views.Regions.MathControl
     /// <summary>
     /// Interaction logic for ControlView.xaml
     /// </summary>
-    public partial class ControlView : UserControl, IMathRegionLookControl
+    public partial class ControlView : UserControl, IMathRegionLookControl, IRegionView
     {
         public ControlView()
         {

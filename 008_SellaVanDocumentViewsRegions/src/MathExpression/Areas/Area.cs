@@ -5,7 +5,6 @@ using SellaVan.Common.Regions.MathControl;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Utils.Extensions;
 using SellaVan.Common.Regions;
-using SellaVan.Document.Views.Regions.MathExpression.Behaviors;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows;

@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using SellaVan.Common.Regions.MathExpression.Areas;
-using SellaVan.Common.Regions.MathExpression.Areas.Managers;
 
 namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
 {
