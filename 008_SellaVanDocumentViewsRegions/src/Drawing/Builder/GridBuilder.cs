@@ -9,6 +9,7 @@ using Shapes = System.Windows.Shapes;
 using SellaVan.Common.Drawing;
 using SellaVan.Common.Regions.Drawing;
 using SellaVan.Common.Utils.Font;
+using FontSizeConverter = SellaVan.Common.Utils.Font.FontSizeConverter;
 
 namespace SellaVan.Document.Views.Regions.Drawing.Builder {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using SellaVan.Common.Drawing;
 using SellaVan.Common.Utils.Font;
+using FontSizeConverter = SellaVan.Common.Utils.Font.FontSizeConverter;
 using SellaVan.Document.Views.Regions.Drawing.Builder;
 
 namespace SellaVan.Document.Views.Regions.Drawing.ShapeBuilders

@@ -3,7 +3,6 @@ using SellaVan.Common.Utils;
 using SellaVan.Common.Regions.MathExpression.Areas;
 using SellaVan.Common.Regions.MathControl;
 using SellaVan.Common.Regions.MathExpression;
-using SellaVan.Common.Utils.Extensions;
 using SellaVan.Common.Regions;
 using System.Windows.Controls;
 using System.Windows.Media;
