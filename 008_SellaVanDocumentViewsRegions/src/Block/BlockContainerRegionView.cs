@@ -1,0 +1,27 @@
+using System.Windows.Controls;
+using System.Windows.Media;
+using SellaVan.Common.Regions;
+using SellaVan.Document.Views.Interfaces;
+
+namespace SellaVan.Document.Views.Regions.Block
+{
+    /// <summary>
+    /// The inside of a block: a canvas holding the views of the block's regions; its height is
+    /// the height of the block.
+    /// </summary>
+    public class BlockContainerRegionView : Canvas, IRegionView
+    {
+        public BlockContainerRegionView()
+        {
+            Background = Brushes.Transparent;
+            ClipToBounds = true;
+        }
+
+        public IRegion Region { get; private set; }
+
+        public void Initialize(IRegion region)
+        {
+            Region = region;
+        }
+    }
+}
