@@ -9,7 +9,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
     /// <summary>
     /// A bracket typed by the user: a row of areas between an opening and a closing bracket.
     /// </summary>
-    internal sealed class BracketArea : DynamicContainerArea, IBracketArea
+    public sealed class BracketArea : DynamicContainerArea, IBracketArea
     {
         private const int ClosingBracketPosition = 2;
 
