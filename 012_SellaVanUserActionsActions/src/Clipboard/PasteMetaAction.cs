@@ -19,6 +19,7 @@ using SellaVan.UserActions.Actions.MathExpression;
 using SellaVan.UserActions.Actions.MathText;
 using SellaVan.UserActions.Actions.MoveAndResize;
 using SellaVan.UserActions.Actions.Region;
+using SellaVan.UserActions.Actions.Selection;
 using SellaVan.UserActions.History;
 
 namespace SellaVan.UserActions.Actions.Clipboard

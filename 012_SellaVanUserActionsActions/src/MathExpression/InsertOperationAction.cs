@@ -6,6 +6,7 @@ using SellaVan.UserActions.Actions.MathExpression.Helpers;
 using SellaVan.UserActions.Actions.MathExpression.Operations;
 using SellaVan.UserActions.Actions.Region;
 using SellaVan.UserActions.History;
+using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Regions.MathExpression.MathTokens.Factories;
 
 namespace SellaVan.UserActions.Actions.MathExpression

@@ -1,7 +1,6 @@
 using SellaVan.Common.Actions;
 using SellaVan.Common.Actions.Factories;
 using SellaVan.Common.Actions.Interfaces;
-using SellaVan.Common.Actions.Interfaces.Menu.Content;
 using SellaVan.Common.Factories;
 using SellaVan.Common.Look;
 using SellaVan.Common.Regions;

@@ -34,7 +34,7 @@ namespace SellaVan.UserActions.Actions.Region
 
     protected override void BuildAlgorithm()
     {
-      this.regions = this.regions.ToList().Where(r => r.Parent is IRegionContainer && !r.IsLocked()).ToList();
+      this.regions = this.regions.ToList().Where(r => r.Parent is IRegionContainer && !PositionAdjustmentHelper.IsLocked(r)).ToList();
       this.regions.ForEach(r => this.regionReferences.Add(new Tuple<IRegionContainer, IRegion, int>((IRegionContainer)r.Parent, r, ((IRegionContainer)r.Parent).RegionCollection.IndexOf(r))));
       this.regionReferences.Sort((t1, t2) => Comparer<int>.Default.Compare(t1.Item3, t2.Item3));
       this.BuildAction<ConfirmSelectionAction>(new ConfirmSelectionAction(this.canvas));

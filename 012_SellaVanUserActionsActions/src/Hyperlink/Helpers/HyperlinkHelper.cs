@@ -1,5 +1,4 @@
 using SellaVan.Common.Regions.MathText;
-using SellaVan.Common.Utils.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Windows.Documents;

@@ -43,7 +43,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
     /// </param>
     /// <exception cref="ArgumentOutOfRangeException">
     /// </exception>
-    public RemoveLinearContainer(IMathExpressionRegion expression, IContainerToken oldParent, IMathToken separatorOperation)
+    public RemoveLinearContainer(IMathExpressionRegion expression, IContainerToken oldParent, IMathToken separatorOperation = null)
       : base(expression)
     {
       OldParent = oldParent;

@@ -1,5 +1,4 @@
 using System.Linq;
-using SellaVan.Common.MathExpression.MathTokens.Factories;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Regions.MathExpression.MathTokens.Factories;

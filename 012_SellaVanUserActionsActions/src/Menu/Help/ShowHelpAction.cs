@@ -14,7 +14,7 @@ namespace SellaVan.UserActions.Actions.Menu.Help
 
         public void Do()
 		{
-            if (File.Exists(HelpFileName))
+            if (System.IO.File.Exists(HelpFileName))
             {
                 System.Diagnostics.Process.Start(HelpFileName);
             }
