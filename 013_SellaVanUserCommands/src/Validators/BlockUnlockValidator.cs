@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SellaVan.Common.Commands.Interfaces.General;
 using SellaVan.Common.Menu.Validators;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.Block;

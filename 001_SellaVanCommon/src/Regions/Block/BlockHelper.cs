@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace SellaVan.Common.Regions.Block {
 	public static class BlockHelper {
-		public static bool ValidateInsertBlock(Surface.ICanvasSurface canvas) {
+		public static bool ValidateInsertBlock(this Surface.ICanvasSurface canvas) {
 			var crossCursor = canvas.CrossCursor;
 			if (!(canvas.ActiveRegion is Regions.CrossCursor.ICrossCursorRegion)) {
 				return false;

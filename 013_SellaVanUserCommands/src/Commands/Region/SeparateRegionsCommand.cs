@@ -3,7 +3,6 @@ using SellaVan.Common.Commands.Interfaces.Region;
 using SellaVan.Common.Menu;
 using SellaVan.Common.Menu.Validators;
 using SellaVan.Common.Regions;
-using SellaVan.Common.Regions.Computation;
 using SellaVan.Common.Utils;
 using SellaVan.UserActions.Actions.Region;
 using SellaVan.UserCommands.Infrastructure;

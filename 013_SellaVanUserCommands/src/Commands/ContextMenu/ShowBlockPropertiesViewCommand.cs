@@ -1,0 +1,21 @@
+namespace SellaVan.UserCommands.Commands.ContextMenu {
+	using SellaVan.Common.Actions.Factories.Menu;
+	using SellaVan.Common.Commands.Interfaces.ContextMenu;
+	using SellaVan.Common.Regions.Block;
+	using SellaVan.Common.Utils;
+	using SellaVan.UserCommands.Infrastructure;
+
+	internal class ShowBlockPropertiesViewCommand : RegionLockedCommand, IShowBlockPropertiesViewCommand {
+		public void Execute(IBlockRegion region) {
+			FactoryLibrary.Factory<IContextMenuActionFactory>().ShowBlockPropertiesView(region).Do();
+		}
+
+		protected override void Execute(object parameter) {
+			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
+			var region = activeRegion as IBlockRegion;
+			if (region != null) {
+				this.Execute(region);
+			}
+		}
+	}
+}

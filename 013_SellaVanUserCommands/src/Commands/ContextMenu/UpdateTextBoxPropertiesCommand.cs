@@ -1,0 +1,21 @@
+namespace SellaVan.UserCommands.Commands.ContextMenu {
+	using SellaVan.Common.Actions.Factories.Menu;
+	using SellaVan.Common.Commands.Interfaces.ContextMenu;
+	using SellaVan.Common.Regions.MathControl;
+	using SellaVan.Common.Utils;
+	using SellaVan.UserCommands.Infrastructure;
+
+	internal class UpdateTextBoxPropertiesCommand : RegionLockedCommand, IUpdateTextBoxPropertiesCommand {
+		public void Execute(ITextBoxRegion region) {
+			FactoryLibrary.Factory<IContextMenuActionFactory>().UpdateTextBoxProperties(region).Do();
+		}
+
+		protected override void Execute(object parameter) {
+			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
+			var region = activeRegion as ITextBoxRegion ?? (activeRegion is IMathControlContainerRegion ? ((IMathControlContainerRegion)activeRegion).InnerControl as ITextBoxRegion : null);
+			if (region != null) {
+				this.Execute(region);
+			}
+		}
+	}
+}
