@@ -3,7 +3,6 @@ using SellaVan.Common.Commands;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Commands.Factories.Menu;
 using SellaVan.Common.Utils;
-using SellaVan.UI.Wpf.Commands;
 
 namespace SellaVan.UI.Wpf.UserCommands.Containers
 {

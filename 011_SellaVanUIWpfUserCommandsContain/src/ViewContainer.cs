@@ -2,7 +2,6 @@ using System.Windows.Input;
 using SellaVan.Common.Commands;
 using SellaVan.Common.Commands.Factories.Menu;
 using SellaVan.Common.Utils;
-using SellaVan.UI.Wpf.Commands;
 
 namespace SellaVan.UI.Wpf.UserCommands.Containers
 {
