@@ -7,7 +7,7 @@ namespace SellaVan.Core.Parser.Lexers
     using System.Collections.Generic;
     using System.Linq;
 
-    public class Lexer : AbstractScanner<ValueType, TLocation>
+    public class Lexer : AbstractScanner<SellaVan.Core.Parser.ValueType, TLocation>
     {
         public bool NeedToSkip { get; set; }
         public override TLocation yylloc { get; set; }

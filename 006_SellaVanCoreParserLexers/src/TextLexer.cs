@@ -1,7 +1,7 @@
 namespace SellaVan.Core.Parser.Lexers
 {
     using SellaVan.Core.Common;
-    using SellaVan.Core.Common.core_type;
+    using static SellaVan.Core.Common.core_type;
 
     using System.Globalization;
 

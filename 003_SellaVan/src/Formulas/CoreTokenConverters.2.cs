@@ -4,12 +4,9 @@ using System.Xml.Schema;
 using Microsoft.FSharp.Core;
 using System.Diagnostics;
 
-using SellaVan.Common.Regions.MathExpression.Setting;
-using SellaVan.Core.Database;
 using SellaVan.Core.Common;
 using SellaVan.Common;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
-using SellaVan.Common.Regions.MathExpression.MathTokens.Additional;
 using SellaVan.Core.Parser;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Regions.MathExpression;

@@ -20,7 +20,7 @@ namespace Formulas {
                 } catch (Exception ex) {
                     var notSupported = ex as NotSupportedToken;
                     if (notSupported != null) {
-                        processor.provider.SetMessage(new SellaVan.Common.Utils.CoreMessages.Expression.ErrorInvalidOperation(token.Id, notSupported.tc, notSupported.tc));
+                        processor.provider.SetMessage(new SellaVan.Common.Utils.CoreMessages.Expression.ErrorInvalidOperation(token.Id, notSupported.Data0, notSupported.Data0));
                         return FSharpList<CoreToken>.Empty;
                     } else {
                         throw;

@@ -6,12 +6,13 @@ namespace Formulas
     using SellaVan.Common.Utils.CoreMessages.Expression;
     using SellaVan.Core;
     using SellaVan.Core.Common;
-    using SellaVan.Core.Functions;
+    using static SellaVan.Core.Functions;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Control;
     using Microsoft.FSharp.Core;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using Unit = Microsoft.FSharp.Core.Unit;
 
     internal static partial class SemanticRules
     {

@@ -12,6 +12,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 using SellaVan.Core.Common;
+using Unit = SellaVan.Core.Common.Unit;
 
 namespace SellaVan.Core
 {

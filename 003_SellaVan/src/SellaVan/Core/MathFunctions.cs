@@ -579,27 +579,27 @@ namespace SellaVan.Core
         [Variables.VariableFactory]
         public class π_Variable : Variables.IVariableFactory
         {
-            Variables.variableItem Variables.IVariableFactory.Build()
+            Tuple<string, value> Variables.IVariableFactory.Build()
             {
-                return new Variables.variableItem("π", FSharpOption<value>.Some(value.NewRNumber(Math.PI, new Dictionary<Unit, double>())));
+                return new Tuple<string, value>("π", value.NewRNumber(Math.PI, new Dictionary<Unit, double>()));
             }
         }
 
         [Variables.VariableFactory]
         public class e_Variable : Variables.IVariableFactory
         {
-            Variables.variableItem Variables.IVariableFactory.Build()
+            Tuple<string, value> Variables.IVariableFactory.Build()
             {
-                return new Variables.variableItem("e", FSharpOption<value>.Some(value.NewRNumber(Math.Exp(1.0), new Dictionary<Unit, double>())));
+                return new Tuple<string, value>("e", value.NewRNumber(Math.Exp(1.0), new Dictionary<Unit, double>()));
             }
         }
 
         [Variables.VariableFactory]
         public class γ_Variable : Variables.IVariableFactory
         {
-            Variables.variableItem Variables.IVariableFactory.Build()
+            Tuple<string, value> Variables.IVariableFactory.Build()
             {
-                return new Variables.variableItem("γ", FSharpOption<value>.Some(value.NewRNumber(0.5772156649, new Dictionary<Unit, double>())));
+                return new Tuple<string, value>("γ", value.NewRNumber(0.5772156649, new Dictionary<Unit, double>()));
             }
         }
     }

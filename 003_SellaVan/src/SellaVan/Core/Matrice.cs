@@ -12,7 +12,7 @@ namespace SellaVan.Core
     {
         [Serializable]
         [Functions.FunctionFactory]
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public class rows_Factory : Functions.IFuncionFactory
         {
             Functions.functionItem Functions.IFuncionFactory.Build()
@@ -34,7 +34,7 @@ namespace SellaVan.Core
 
         [Serializable]
         [Functions.FunctionFactory]
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public class cols_Factory : Functions.IFuncionFactory
         {
             Functions.functionItem Functions.IFuncionFactory.Build()
@@ -56,7 +56,7 @@ namespace SellaVan.Core
 
         [Serializable]
         [Functions.FunctionFactory]
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public class max_Factory : Functions.IFuncionFactory
         {
             Functions.functionItem Functions.IFuncionFactory.Build()
@@ -132,7 +132,7 @@ namespace SellaVan.Core
 
         [Serializable]
         [Functions.FunctionFactory]
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public class min_Factory : Functions.IFuncionFactory
         {
             Functions.functionItem Functions.IFuncionFactory.Build()
@@ -207,7 +207,7 @@ namespace SellaVan.Core
 
         [Serializable]
         [Functions.FunctionFactory]
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public class linterp_Factory : Functions.IFuncionFactory
         {
             Functions.functionItem Functions.IFuncionFactory.Build()

@@ -161,7 +161,7 @@ namespace SellaVan.Core
         {
             tokenProcessor = new TokenProcessor(provider);
             parser = SellaVan.Core.Parser.ParserFactory.GetParser();
-            parser.SyntaxError += (sender, message) => provider.SyntaxError.Trigger(message);
+            parser.ParserError += (sender, message) => provider.SetMessage(message);
 
             evaluator = new Evaluator(provider);
             CommonExtensions.AddToObservable<Tuple<string, value>>(
@@ -175,7 +175,7 @@ namespace SellaVan.Core
                 evaluator.RuntimeError,
                 FSharpFunc<SellaVan.Common.Utils.CoreMessages.CoreMessage, Microsoft.FSharp.Core.Unit>.FromConverter(message =>
                 {
-                    provider.Error.Trigger(message);
+                    provider.SetMessage(message);
                     return null;
                 }));
 
@@ -184,7 +184,7 @@ namespace SellaVan.Core
                 analize.syntaxError.Publish,
                 FSharpFunc<SellaVan.Common.Utils.CoreMessages.CoreMessage, Microsoft.FSharp.Core.Unit>.FromConverter(message =>
                 {
-                    provider.SyntaxError.Trigger(message);
+                    provider.SetMessage(message);
                     return null;
                 }));
 
@@ -212,7 +212,7 @@ namespace SellaVan.Core
         }
     }
 
-    public static class Database
+    public static class DatabaseFunctions
     {
         [Serializable]
         [Functions.FunctionFactory]
@@ -243,10 +243,10 @@ namespace SellaVan.Core
             {
                 var connectionName = arguments.IsEmpty
                     ? null
-                    : arguments.Head as Functions.parameterItem.stringParameterItem;
+                    : arguments.Head.paramValue as value.RString;
                 var query = connectionName == null || arguments.Tail.IsEmpty
                     ? null
-                    : arguments.Tail.Head as Functions.parameterItem.stringParameterItem;
+                    : arguments.Tail.Head.paramValue as value.RString;
 
                 if (connectionName == null || query == null)
                 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SellaVan.Common;
 using SellaVan.Core.Common;
-using SellaVan.Core.Database;
 using SellaVan.Core.Parser;
 
 

@@ -5,6 +5,7 @@ namespace App.Support
   using System;
   using Microsoft.FSharp.Collections;
   using SellaVan.Core.Common;
+  using Unit = Microsoft.FSharp.Core.Unit;
 
   internal static class CoreTypeHelpers
   {

@@ -1,0 +1,132 @@
+/*
+ * A block of statement lines: the program itself and the body of every compound statement.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+using App.Support;
+
+namespace SellaVan.Core.Common
+{
+  [Serializable]
+  [CompilationMapping(SourceConstructFlags.SumType)]
+  public class statement_block : IEquatable<statement_block>, IStructuralEquatable, IComparable<statement_block>, IComparable, IStructuralComparable
+  {
+    public static class Tags
+    {
+      public const int Statements = 0;
+    }
+
+    internal readonly int _tag;
+
+
+    internal statement_block(int tag)
+    {
+      this._tag = tag;
+    }
+
+    public int Tag
+    {
+      get { return this._tag; }
+    }
+
+    public bool IsStatements { get { return this._tag == 0; } }
+
+    public static statement_block NewStatements(FSharpList<statement_line> item)
+    {
+      return new Statements(item);
+    }
+
+    [Serializable]
+    public class Statements : statement_block
+    {
+      internal readonly FSharpList<statement_line> item;
+
+      internal Statements(FSharpList<statement_line> item)
+        : base(0)
+      {
+        this.item = item;
+      }
+
+      public FSharpList<statement_line> Item { get { return this.item; } }
+
+      internal override object[] Fields()
+      {
+        return new object[] { item };
+      }
+    }
+
+    internal virtual object[] Fields()
+    {
+      return new object[0];
+    }
+
+    public int CompareTo(object obj, IComparer comp)
+    {
+      statement_block other = (statement_block)obj;
+      if (other == null)
+        return 1;
+      if (this._tag != other._tag)
+        return this._tag - other._tag;
+      object[] left = this.Fields();
+      object[] right = other.Fields();
+      for (int i = 0; i < left.Length; i++)
+      {
+        int n = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<object>(comp, left[i], right[i]);
+        if (n != 0)
+          return n;
+      }
+      return 0;
+    }
+
+    public int CompareTo(statement_block obj)
+    {
+      return this.CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    }
+
+    public int CompareTo(object obj)
+    {
+      return this.CompareTo((statement_block)obj);
+    }
+
+    public virtual bool Equals(object obj, IEqualityComparer comp)
+    {
+      statement_block other = obj as statement_block;
+      if (other == null || this._tag != other._tag)
+        return false;
+      object[] left = this.Fields();
+      object[] right = other.Fields();
+      for (int i = 0; i < left.Length; i++)
+      {
+        if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<object>(comp, left[i], right[i]))
+          return false;
+      }
+      return true;
+    }
+
+    public bool Equals(statement_block obj)
+    {
+      return this.Equals((object)obj, LanguagePrimitives.GenericEqualityComparer);
+    }
+
+    public sealed override bool Equals(object obj)
+    {
+      return this.Equals(obj as statement_block);
+    }
+
+    public virtual int GetHashCode(IEqualityComparer comp)
+    {
+      int n = this._tag;
+      foreach (object field in this.Fields())
+        n = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<object>(comp, field) + ((n << 6) + (n >> 2)));
+      return n;
+    }
+
+    public sealed override int GetHashCode()
+    {
+      return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+    }
+  }
+}
