@@ -169,6 +169,14 @@ namespace Formulas
             public TokenBuilder buildCoreToken;
             public IMatriceToken Matrix;
 
+            internal MatriceRowMapper(SellaVan.Core.TokenProcessor processor, string formulaId, TokenBuilder buildCoreToken, IMatriceToken matrix)
+            {
+                this.processor = processor;
+                this.formulaId = formulaId;
+                this.buildCoreToken = buildCoreToken;
+                this.Matrix = matrix;
+            }
+
             public override CoreTokenList Invoke(CoreTokenList acc, IMathToken x)
             {
                 CoreTokenList separator = FSharpFunc<IMatriceToken, core_type>.InvokeFast<CoreTokenList>(new MatriceTokenApplyClosure(buildCoreToken), Matrix, core_type.CommaToken);

@@ -574,7 +574,7 @@ namespace Formulas
         }
 
         [Serializable]
-        internal class VariableDeclarer : FSharpFunc<string, Unit>
+        internal partial class VariableDeclarer : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public SemanticAnalysis @this;
@@ -587,7 +587,7 @@ namespace Formulas
         }
 
         [Serializable]
-        internal class StatementAnalyzer : FSharpFunc<statement_line, bool>
+        internal partial class StatementAnalyzer : FSharpFunc<statement_line, bool>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public SemanticAnalysis @this;

@@ -121,6 +121,11 @@ namespace Formulas
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Optimizator @this;
 
+            internal StatementListAccumulator(Optimizator @this)
+            {
+                this.@this = @this;
+            }
+
             public override FSharpList<statement_line> Invoke(FSharpList<statement_line> acc, statement_line s)
             {
                 statement_line statement_line = StatementLineOptimizer.OptimizeStatementLine(this.@this, s);

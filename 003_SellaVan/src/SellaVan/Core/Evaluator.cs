@@ -13,7 +13,7 @@ namespace SellaVan.Core
   using Unit = Microsoft.FSharp.Core.Unit;
   [Serializable]
   [CompilationMapping(SourceConstructFlags.ObjectType)]
-  public class Evaluator : SellaVan.Core.Common.IEvaluator
+  public partial class Evaluator : SellaVan.Core.Common.IEvaluator
   {
     internal SellaVan.Common.Calculator.ICalculationWorker provider;
     internal FSharpRef<Evaluator> @this;

@@ -30,6 +30,17 @@ namespace SellaVan.Core
             {
                 this.Owner = x;
             }
+
+            public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
+            {
+                Functions.parameterItem head = st.Head;
+                value.RMatrice matrix = head.paramValue as value.RMatrice;
+                if (matrix == null)
+                {
+                    throw new InvalidParameterType(head.rangeStart, head.rangeEnd, new NotMatrix());
+                }
+                return value.NewRNumber(matrix.Item1, Common.Units.UNone);
+            }
         }
 
         [Serializable]
@@ -51,6 +62,17 @@ namespace SellaVan.Core
             internal ColsClosure(Matrice.cols_Factory x)
             {
                 this.Owner = x;
+            }
+
+            public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
+            {
+                Functions.parameterItem head = st.Head;
+                value.RMatrice matrix = head.paramValue as value.RMatrice;
+                if (matrix == null)
+                {
+                    throw new InvalidParameterType(head.rangeStart, head.rangeEnd, new NotMatrix());
+                }
+                return value.NewRNumber(matrix.Item2, Common.Units.UNone);
             }
         }
 
@@ -95,6 +117,11 @@ namespace SellaVan.Core
             internal MaxClosure(Matrice.max_Factory x)
             {
                 this.Owner = x;
+            }
+
+            public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
+            {
+                return this.Owner.EvaluateMax(st, evaluator);
             }
         }
 
@@ -171,6 +198,11 @@ namespace SellaVan.Core
             {
                 this.Owner = x;
             }
+
+            public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
+            {
+                return this.Owner.EvaluateMin(st, evaluator);
+            }
         }
 
         [Serializable]
@@ -224,6 +256,33 @@ namespace SellaVan.Core
             {
                 this.Owner = x;
             }
+
+            public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
+            {
+                Functions.parameterItem vx = st.Head;
+                Functions.parameterItem vy = st.Tail.Head;
+                Functions.parameterItem v = st.Tail.Tail.Head;
+                FSharpList<value> xs = Matrice.VectorElements(vx);
+                FSharpList<value> ys = Matrice.VectorElements(vy);
+                if (xs.Length != ys.Length || xs.Length < 2)
+                {
+                    throw new InvalidParameterType(vy.rangeStart, vy.rangeEnd, new WrongArraysDimension());
+                }
+                value.RNumber point = v.paramValue as value.RNumber;
+                if (point == null)
+                {
+                    throw new InvalidParameterType(v.rangeStart, v.rangeEnd, new NotScalar());
+                }
+                Units.CheckNoneUnit(point.Item2, v.rangeStart, v.rangeEnd);
+                Matrice.CheckOrdered(vx, vx, xs.Head, xs.Tail.Head, xs.Tail.Tail, vx, new StrictOrderPredicate());
+                FSharpList<Tuple<value, value>> points = ListModule.Zip(xs, ys);
+                Tuple<double, double, double, double> interval = Matrice.FindInterval(point.Item1, xs.Head, ys.Head, xs.Tail.Head, ys.Tail.Head, points.Tail.Tail);
+                double x0 = interval.Item1;
+                double y0 = interval.Item2;
+                double x1 = interval.Item3;
+                double y1 = interval.Item4;
+                return value.NewRNumber(y0 + (point.Item1 - x0) * (y1 - y0) / (x1 - x0), Common.Units.UNone);
+            }
         }
 
         [Serializable]
@@ -231,6 +290,11 @@ namespace SellaVan.Core
         {
             internal StrictOrderPredicate()
             {
+            }
+
+            public override bool Invoke(double x, double y)
+            {
+                return x < y;
             }
         }
 
@@ -240,6 +304,25 @@ namespace SellaVan.Core
             internal LooseOrderPredicate()
             {
             }
+
+            public override bool Invoke(double x, double y)
+            {
+                return x <= y;
+            }
+        }
+
+        internal static FSharpList<value> VectorElements(Functions.parameterItem p)
+        {
+            value.RMatrice matrix = p.paramValue as value.RMatrice;
+            if (matrix == null)
+            {
+                throw new InvalidParameterType(p.rangeStart, p.rangeEnd, new NotMatrix());
+            }
+            if (matrix.Item1 != 1 && matrix.Item2 != 1)
+            {
+                throw new InvalidParameterType(p.rangeStart, p.rangeEnd, new NotVector());
+            }
+            return matrix.Item3;
         }
 
         internal static void CheckOrdered(Functions.parameterItem vx, Functions.parameterItem vy, value a, value b, FSharpList<value> l, Functions.parameterItem v, FSharpFunc<double, FSharpFunc<double, bool>> f)

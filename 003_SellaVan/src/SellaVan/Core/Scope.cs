@@ -147,7 +147,7 @@ namespace SellaVan.Core
     }
 
     [Serializable]
-    public class ScopeManager
+    public partial class ScopeManager
     {
         internal Scope scope;
 

@@ -8,7 +8,7 @@ using Microsoft.FSharp.Core;
 namespace SellaVan.Core
 {
     [Serializable]
-    public class SemanticAnalysis
+    public partial class SemanticAnalysis
     {
         internal FSharpEvent<SellaVan.Common.Utils.CoreMessages.CoreMessage> syntaxError = new FSharpEvent<SellaVan.Common.Utils.CoreMessages.CoreMessage>();
         internal ScopeManager scopeManager = new ScopeManager();
@@ -113,6 +113,12 @@ namespace SellaVan.Core
                     return false;
                 }
                 case statement.Tags.EmptyStatament:
+                    return true;
+                case statement.Tags.NoStatament:
+                    return true;
+                case statement.Tags.Break:
+                    return true;
+                case statement.Tags.Continue:
                     return true;
                 case statement.Tags.EndOfProgram:
                     return true;

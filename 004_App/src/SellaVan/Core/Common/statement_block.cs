@@ -128,5 +128,10 @@ namespace SellaVan.Core.Common
     {
       return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
     }
+
+    public FSharpList<statement_line> Item
+    {
+      get { return ((statement_block.Statements)this).item; }
+    }
   }
 }
