@@ -48,7 +48,8 @@ namespace Formulas
         }
 
         /// <summary>
-        /// The core tokens of a math token, appended to a list: the index of a matrix element.
+        /// The core tokens of the index of a matrix element, appended to a list: the row and the
+        /// column, separated by a comma, without brackets around them.
         /// </summary>
         internal static FSharpFunc<string, TokenListFunc> ti(TokenProcessor processor, IMathToken token)
         {
@@ -114,7 +115,11 @@ namespace Formulas
 
             public override CoreTokenList Invoke(string formulaId, CoreTokenList acc)
             {
-                return this.processor.getCoreTokens(FSharpList<IMathToken>.Cons(this.token, FSharpList<IMathToken>.Empty), formulaId, acc);
+                ILinearContainerToken indexes = this.token as ILinearContainerToken;
+                FSharpList<IMathToken> tokens = indexes != null && !(this.token is IBracketToken)
+                    ? SeqModule.ToList<IMathToken>(indexes.Tokens)
+                    : FSharpList<IMathToken>.Cons(this.token, FSharpList<IMathToken>.Empty);
+                return this.processor.getCoreTokens(tokens, formulaId, acc);
             }
         }
 
