@@ -129,7 +129,7 @@ namespace SellaVan.Tests
         public void SyntaxAndRuntimeErrorsAreReportedOnTheirRegions()
         {
             var w = Run(M("a", "2", "+"), M("b", new Div(L("1"), L("0"))), M("c", "1", "+", "1"));
-            Assert.Contains(w.Messages, m => m.RegionId == "a");
+            Assert.IsType<ErrorUnknown>(w.Messages.Single(m => m.RegionId == "a"));
             Assert.IsType<ErrorDivideByZero>(w.Messages.Single(m => m.RegionId == "b"));
             Assert.Equal("2", w.Results["c"]);
         }
