@@ -9,7 +9,9 @@ using SellaVan.Common.Drawing;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Regions.MathExpression.MathTokens.Factories;
 using SellaVan.Common.Regions.RegionTokens;
+using SellaVan.Common.Utils.CoreMessages.Drawing;
 using SellaVan.Common.Utils.CoreMessages.Expression;
+using SellaVan.Common.Utils.CoreMessages.Interpreter;
 using SellaVan.Core;
 using Xunit;
 
@@ -134,6 +136,22 @@ namespace SellaVan.Tests
             Assert.Equal("2", w.Results["c"]);
         }
 
+        [Fact]
+        public void GetDataReadsATableThroughOdbc()
+        {
+            var w = Run(M("d", "getData", B(new Str("SellaVanTest"), ",", new Str("SELECT id, width FROM measurements ORDER BY id"))));
+            Assert.Equal("[\"1\",\"2.5\";\"2\",\"3\";\"3\",\"10\"]", w.Results["d"]);
+        }
+
+        [Fact]
+        public void GetDataReportsAnUnknownSourceAndAnEmptyResultOnTheirRegions()
+        {
+            var w = Run(M("u", "getData", B(new Str("NoSuchSource"), ",", new Str("SELECT 1"))),
+                M("e", "getData", B(new Str("SellaVanTest"), ",", new Str("SELECT id FROM measurements WHERE id > 99"))));
+            Assert.IsType<ErrorDatabase>(w.Messages.Single(m => m.RegionId == "u"));
+            Assert.IsType<ErrorRuntime>(w.Messages.Single(m => m.RegionId == "e"));
+        }
+
         #region The worker and the region tokens
 
         private static Worker Run(params IRegionToken[] regions)
@@ -162,6 +180,7 @@ namespace SellaVan.Tests
             if (token is IDoubleToken) return ((IDoubleToken)token).Value.ToString("R", CultureInfo.InvariantCulture);
             if (token is ITextToken) return ((ITextToken)token).GetText();
             if (token is IMultiplyToken) return "*";
+            if (token is IStringToken) return "\"" + ((IStringToken)token).String.GetText() + "\"";
             var m = token as IMatriceToken;
             if (m != null)
                 return "[" + string.Join(";", Enumerable.Range(0, m.Rows).Select(i =>

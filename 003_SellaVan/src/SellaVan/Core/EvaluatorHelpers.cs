@@ -19,8 +19,16 @@ namespace SellaVan.Core
 {
   public partial class Evaluator
   {
+    /// <summary>
+    /// The id of the line being run, for the runtime errors of built-in functions.
+    /// </summary>
+    internal string currentLine;
+
     void SellaVan.Core.Common.IEvaluator.OnRuntimeError(CoreMessage message)
     {
+      SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime runtime = message as SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime;
+      if (runtime != null && runtime.RegionId == null)
+        message = new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime(this.currentLine, runtime.TokenId, runtime.Key, runtime.Location);
       this.runtimeError.Trigger(message);
     }
   }
@@ -359,6 +367,7 @@ namespace SellaVan.Core
 
       public override Unit Invoke(Tuple<FSharpFunc<Unit, value>, string> line)
       {
+        this.ev.currentLine = line.Item2;
         this.ev.run_statement(line.Item1, line.Item2);
         return null;
       }
@@ -389,18 +398,26 @@ namespace SellaVan.Core
       public override value Invoke(Unit unitVar)
       {
         value result = value.RNone;
+        string outerLine = this.ev.currentLine;
         this.ev.scopeManager.add_scope();
         try
         {
           foreach (Tuple<FSharpFunc<Unit, value>, string> line in this.lines)
           {
-            result = this.ev.stack.Count == 0
-              ? this.ev.run_statement(line.Item1, line.Item2)
-              : line.Item1.Invoke(null);
+            if (this.ev.stack.Count == 0)
+            {
+              this.ev.currentLine = line.Item2;
+              result = this.ev.run_statement(line.Item1, line.Item2);
+            }
+            else
+            {
+              result = line.Item1.Invoke(null);
+            }
           }
         }
         finally
         {
+          this.ev.currentLine = outerLine;
           this.ev.scopeManager.remove_scope();
         }
         return result;

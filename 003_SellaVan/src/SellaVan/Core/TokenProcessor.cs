@@ -273,9 +273,9 @@ namespace SellaVan.Core
                 int columns = cells.GetLength(1);
                 FSharpList<value> matrice = ListModule.Initialize<value>(lines * columns, FSharpFunc<int, value>.FromConverter(n =>
                 {
-                    int i = (int)Math.Truncate((double)n / (double)lines);
-                    int j = n % lines;
-                    var cell = cells[j, i];
+                    int i = (int)Math.Truncate((double)n / (double)columns);
+                    int j = n % columns;
+                    var cell = cells[i, j];
                     return cell == null ? value.RNone : value.NewRString(cell);
                 }));
                 return value.NewRMatrice(lines, columns, matrice);

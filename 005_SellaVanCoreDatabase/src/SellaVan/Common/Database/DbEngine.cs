@@ -1,6 +1,7 @@
 /*
  * Reads the rows of a query through ODBC: the connection name is a DSN; each row comes back as
- * the text of its columns, a database null as null.
+ * the text of its columns, a database null as null. A failure of the database is raised as the
+ * engine's DatabaseError with the driver's message.
  */
 using System;
 using System.Collections.Generic;
@@ -13,6 +14,19 @@ namespace SellaVan.Common.Database
         public static string[][] readQuery(string connection, string query)
         {
             List<string[]> rows = new List<string[]>();
+            try
+            {
+                Read(connection, query, rows);
+            }
+            catch (OdbcException e)
+            {
+                throw new SellaVan.Core.DatabaseError(e.Message);
+            }
+            return rows.ToArray();
+        }
+
+        private static void Read(string connection, string query, List<string[]> rows)
+        {
             using (OdbcConnection conn = new OdbcConnection(string.Format("DSN={0}", connection)))
             {
                 conn.ConnectionTimeout = 5;
@@ -34,7 +48,6 @@ namespace SellaVan.Common.Database
                     }
                 }
             }
-            return rows.ToArray();
         }
     }
 }
