@@ -6,9 +6,11 @@ using System.Linq;
 using SellaVan.Common.Calculator;
 using SellaVan.Common.CoreMessages;
 using SellaVan.Common.Drawing;
+using SellaVan.Common.Factories;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Regions.MathExpression.MathTokens.Factories;
 using SellaVan.Common.Regions.RegionTokens;
+using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.CoreMessages.Drawing;
 using SellaVan.Common.Utils.CoreMessages.Expression;
 using SellaVan.Common.Utils.CoreMessages.Interpreter;
@@ -152,6 +154,17 @@ namespace SellaVan.Tests
             Assert.IsType<ErrorRuntime>(w.Messages.Single(m => m.RegionId == "e"));
         }
 
+        [Fact]
+        public void DrawingBlockGivesItsDrawingToTheDrawingRegion()
+        {
+            FactoryLibrary.RegisterFactories(new DrawingFactory());
+            var w = Run(new DrawingBeginR("begin", M("name", "plan")), M("in", "w", ":=", "2"), new DrawingEndR("end"),
+                new DrawingR("view", "plan"), new DrawingR("missing", "other"));
+            Assert.Equal("2", w.Results["in"]);
+            Assert.IsType<TestDrawing>(w.Drawings["view"]);
+            Assert.IsType<ErrorMissingDrawingBegin>(w.Messages.Single(m => m.RegionId == "missing"));
+        }
+
         #region The worker and the region tokens
 
         private static Worker Run(params IRegionToken[] regions)
@@ -165,13 +178,14 @@ namespace SellaVan.Tests
         {
             public List<IRegionToken> Regions;
             public Dictionary<string, string> Results = new Dictionary<string, string>();
+            public Dictionary<string, IDrawing> Drawings = new Dictionary<string, IDrawing>();
             public List<ICoreMessage> Messages = new List<ICoreMessage>();
 
             public bool IsAborted { get { return false; } }
             public IEnumerable<IRegionToken> GetRegionTokens() { return Regions; }
             public IRegionToken GetRegionToken(string id) { return Regions.FirstOrDefault(r => r.Id == id); }
             public void SetResult(IMathExpressionToken region, IMathToken result) { Results[region.Id] = Render(result); }
-            public void SetDrawing(IDrawingRegionToken region, IDrawing drawing) { }
+            public void SetDrawing(IDrawingRegionToken region, IDrawing drawing) { Drawings[region.Id] = drawing; }
             public void SetMessage(ICoreMessage message) { Messages.Add(message); }
         }
 
@@ -221,6 +235,40 @@ namespace SellaVan.Tests
             public ElseIfR(string id, IMathExpressionToken condition) : base(id) { Condition = condition; }
             public IMathExpressionToken Condition { get; private set; }
             public IEnumerable<IRegionToken> Tokens { get { return new IRegionToken[0]; } }
+        }
+
+        private class DrawingBeginR : Simple, IDrawingBeginRegionToken
+        {
+            public DrawingBeginR(string id, IMathExpressionToken name) : base(id) { DrawingName = name; }
+            public IMathExpressionToken DrawingName { get; private set; }
+            public IEnumerable<IRegionToken> Tokens { get { return new IRegionToken[0]; } }
+        }
+
+        private class DrawingEndR : Simple, IDrawingEndRegionToken { public DrawingEndR(string id) : base(id) { } }
+
+        private class DrawingR : Simple, IDrawingRegionToken
+        {
+            public DrawingR(string id, string name) : base(id) { Name = name; }
+            public string Name { get; private set; }
+            public void SetDrawing(IDrawing drawing) { }
+        }
+
+        private class TestDrawing : IDrawing
+        {
+            public string Name { get { return string.Empty; } }
+            public IEnumerable<IDrawingShape> Shapes { get { return new IDrawingShape[0]; } }
+            public void AddShape(IDrawingShape shape) { }
+        }
+
+        private class DrawingFactory : IDrawingFactory, IFactoryProvider
+        {
+            public IEnumerable<FactoryElement> GetFactories() { return new[] { new FactoryElement(this, typeof(IDrawingFactory)) }; }
+            public IDrawing Drawing() { return new TestDrawing(); }
+            public ILine Line(double x1, double y1, double x2, double y2) { throw new NotSupportedException(); }
+            public IRectangle Rectangle(double x1, double y1, double x2, double y2) { throw new NotSupportedException(); }
+            public IEllipse Ellipse(double x, double y, double radiusX, double radiusY) { throw new NotSupportedException(); }
+            public IArc Arc(double radiusX, double radiusY, double startX, double startY, double endX, double endY, double rotationAngle, bool isClockwise, bool isLargeArc) { throw new NotSupportedException(); }
+            public IText Text(string text, double x, double y) { throw new NotSupportedException(); }
         }
 
         private class ForR : IForRegionToken

@@ -85,6 +85,11 @@ namespace Formulas
                 statement_block statement_block = with_value.optimizate_statament_block(item5);
                 return statement_block.Item.Length == 0 ? new statement_line(statement.NoStatament, s.Id) : new statement_line(statement.NewFor(item, item2, item3, item4, statement_block), s.Id);
             }
+            if (statament.IsDrawing)
+            {
+                statement_block drawing = with_value.optimizate_statament_block(((statement.Drawing)statament).Item);
+                return new statement_line(statement.NewDrawing(drawing), s.Id);
+            }
             if (!statament.IsWhile)
             {
                 return s;

@@ -375,8 +375,8 @@ namespace SellaVan.Core
 
     /// <summary>
     /// Runs the lines of a block in a scope of their own and gives the value of the last. Each line
-    /// shows its value and its errors on its own region, except inside a function call, where an
-    /// error goes to the line that called the function.
+    /// shows its value and its errors on its own region, except in the body of an assignment and
+    /// inside a function call, where an error goes to the line that assigns or calls.
     /// </summary>
     internal static FSharpFunc<Unit, value> CompileBlock(Evaluator ev, statement_block block)
     {
@@ -388,6 +388,7 @@ namespace SellaVan.Core
     {
       public Evaluator ev;
       public FSharpList<Tuple<FSharpFunc<Unit, value>, string>> lines;
+      public bool publish = true;
 
       internal BlockStatement(Evaluator ev, FSharpList<Tuple<FSharpFunc<Unit, value>, string>> lines)
       {
@@ -404,7 +405,7 @@ namespace SellaVan.Core
         {
           foreach (Tuple<FSharpFunc<Unit, value>, string> line in this.lines)
           {
-            if (this.ev.stack.Count == 0)
+            if (this.publish && this.ev.stack.Count == 0)
             {
               this.ev.currentLine = line.Item2;
               result = this.ev.run_statement(line.Item1, line.Item2);
@@ -440,6 +441,9 @@ namespace SellaVan.Core
         this.lineId = lineId;
         this.name = name;
         this.body = body;
+        BlockStatement block = body as BlockStatement;
+        if (block != null)
+          block.publish = false;
       }
 
       public override value Invoke(Unit unitVar)
@@ -1084,7 +1088,9 @@ namespace SellaVan.Core
         throw new Expression(x.Item2.StartId, x.Item2.EndId, new IndexOutOfRangeException());
       if (column != columnNumber.Item1 || column < 1)
         throw new Expression(x.Item3.StartId, x.Item3.EndId, new IndexOutOfRangeException());
-      value element = CompileBlock(ev, x.Item4).Invoke(null);
+      BlockStatement body = (BlockStatement)CompileBlock(ev, x.Item4);
+      body.publish = false;
+      value element = body.Invoke(null);
       Tuple<value, bool> old = ev.TryGetLocalVariable(x.Item1);
       value.RMatrice m = old.Item2 ? old.Item1 as value.RMatrice : null;
       int rows = m == null ? row : Math.Max(m.Item1, row);
