@@ -747,7 +747,18 @@ namespace SellaVan.Core
         value.RNumber first = GetNumber(this.compiledFrom.Invoke(null), this.from);
         value.RNumber last = GetNumber(this.compiledTo.Invoke(null), this.to);
         value.RNumber increment = GetNumber(this.compiledStep.Invoke(null), this.step);
-        Units.CheckEqualUnits(first.Item2, last.Item2, this.to.StartId, this.to.EndId);
+        try
+        {
+          Units.CheckEqualUnits(first.Item2, last.Item2, this.to.StartId, this.to.EndId);
+        }
+        catch (InvalidParameterType e)
+        {
+          throw new Expression(e.Data0, e.Data1, e.Data2);
+        }
+        catch (IncorrectUnits e)
+        {
+          throw new Expression(this.to.StartId, this.to.EndId, e);
+        }
         value result = value.RNone;
         this.ev.scopeManager.add_scope();
         try
