@@ -6,12 +6,13 @@ namespace Formulas
     using SellaVan.Common.Utils.CoreMessages.Expression;
     using SellaVan.Core;
     using SellaVan.Core.Common;
-    using SellaVan.Core.Functions;
+    using static SellaVan.Core.Functions;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Control;
     using Microsoft.FSharp.Core;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using Unit = Microsoft.FSharp.Core.Unit;
 
     internal static partial class SemanticRules
     {
@@ -573,7 +574,7 @@ namespace Formulas
         }
 
         [Serializable]
-        internal class VariableDeclarer : FSharpFunc<string, Unit>
+        internal partial class VariableDeclarer : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public SemanticAnalysis @this;
@@ -586,7 +587,7 @@ namespace Formulas
         }
 
         [Serializable]
-        internal class StatementAnalyzer : FSharpFunc<statement_line, bool>
+        internal partial class StatementAnalyzer : FSharpFunc<statement_line, bool>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public SemanticAnalysis @this;
