@@ -149,9 +149,12 @@ namespace SellaVan.Model.ViewModels.DocumentStandard
             get { return "Language:"; }
         }
 
+        /// <summary>
+        /// Gets whether there is a standard or a language to choose.
+        /// </summary>
         public bool IsStandardEnabled
         {
-            get { return Standards.Count > 1; }
+            get { return Standards.Count > 1 || Languages.Count > 1; }
         }
 
         public bool IsInternalBuild
@@ -202,16 +205,17 @@ namespace SellaVan.Model.ViewModels.DocumentStandard
             IEnumerable<string> standardLanguages;
             Dictionary<string, string> captions = Program.Instance.Languages.LanguagesDictionary;
 
-            Languages.Clear();
+            languages = new List<Tuple<string, string, string>>();
             if (selectedStandard != null && Program.Instance.Standards.StandardsAndLanguages.TryGetValue(selectedStandard, out standardLanguages))
             {
                 foreach (string language in standardLanguages)
                 {
                     string caption;
-                    Languages.Add(Tuple.Create(language, captions.TryGetValue(language, out caption) ? caption : language, selectedStandard));
+                    languages.Add(Tuple.Create(language, captions.TryGetValue(language, out caption) ? caption : language, selectedStandard));
                 }
             }
             RaisePropertyChanged("Languages");
+            RaisePropertyChanged("IsStandardEnabled");
         }
 
         private void LoadTranslationGroups()
