@@ -99,7 +99,10 @@ namespace SellaVan.Common.Utils.Document
 				// Puts the previous file back from the backup, then rethrows the original
 				// exception.
 				fileInfo.Delete();
-				backupFileInfo.CopyTo(fileInfo.FullName);
+				if (backupFileInfo.Exists)
+				{
+					backupFileInfo.CopyTo(fileInfo.FullName);
+				}
 				throw;
 			}
 			finally
