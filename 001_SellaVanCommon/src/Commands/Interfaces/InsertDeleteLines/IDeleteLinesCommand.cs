@@ -2,7 +2,7 @@ namespace SellaVan.Common.Commands.Interfaces.InsertDeleteLines
 {
     public interface IDeleteLinesCommand : ICommand
 	{
-		void Execute(int lineNumbers);
-		void ExecuteBack(int lineNumbers);
+		void Execute(int lineNumbers = 1);
+		void ExecuteBack(int lineNumbers = 1);
 	}
 }
