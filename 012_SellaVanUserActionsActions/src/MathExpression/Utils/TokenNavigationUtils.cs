@@ -6,7 +6,8 @@ namespace SellaVan.UserActions.Actions.MathExpression.Utils
     /// Moves the editing line position through the token tree.
     /// A position is a token and an infix flag: a symbol token marks the place after it
     /// (before it when the flag is passed in set), a text token its start (flag set) or end,
-    /// any other token the place before it (flag set) or after it.
+    /// any other token the place before it (flag set) or after it. The place after the last
+    /// symbol of a text is given as the end of the text.
     /// </summary>
     public static class TokenNavigationUtils
     {
@@ -27,7 +28,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Utils
                 if (infixPosition)
                 {
                     infixPosition = false;
-                    return token;
+                    return AtTextEnd(token, ref infixPosition);
                 }
                 result = token.Next != null ? token.Next : After(token.Parent, ref position);
                 if (token.Next != null) position = false;
@@ -49,7 +50,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Utils
             if (result == null) return token;
 
             infixPosition = position;
-            return result;
+            return AtTextEnd(result, ref infixPosition);
         }
 
         /// <summary>
@@ -124,12 +125,25 @@ namespace SellaVan.UserActions.Actions.MathExpression.Utils
                 return infixPosition ? Start(linear.Tokens.First, ref infixPosition) : End(linear.Tokens.Last, ref infixPosition);
             }
 
-            return token;
+            return AtTextEnd(token, ref infixPosition);
         }
 
         #endregion
 
         #region Private methods
+
+        /// <summary>
+        /// The place after the last symbol of a text is the end of the text.
+        /// </summary>
+        private static IMathToken AtTextEnd(IMathToken token, ref bool infixPosition)
+        {
+            if (token is ISymbolToken && token.Next == null && token.Parent != null)
+            {
+                infixPosition = false;
+                return token.Parent;
+            }
+            return token;
+        }
 
         private static IMathToken ToPlaceBefore(IMathToken symbol, ref bool infixPosition)
         {
