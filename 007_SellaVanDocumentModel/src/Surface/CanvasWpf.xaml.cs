@@ -19,6 +19,7 @@ namespace SellaVan.Document.Model.Surface
 	using SellaVan.Common.Selection;
 	using SellaVan.Common.Events.Arguments;
 	using SellaVan.Document.Model.Regions.CrossCursor.Helpers;
+	using SellaVan.Document.Model.Regions.MathExpression.Helpers;
 	using SellaVan.Common.Utils;
 	using Document.Views.Messages;
 	using SellaVan.Common.Commands.Factories;
@@ -42,6 +43,8 @@ namespace SellaVan.Document.Model.Surface
 		#region Fields
 
 		private readonly CrossCursorEventFilter crossCursorEventFilter;
+
+		private readonly MathExpressionEventFilter mathExpressionEventFilter;
 
 		public event EventHandler<RegionCollectionChangedEventArgs> NotifyRegionCollectionChanged = delegate { };
 		public event EventHandler ActiveRegionChanged = delegate { };
@@ -289,6 +292,7 @@ namespace SellaVan.Document.Model.Surface
 			InitializeRootRegionSpecific(new DocumentStandardChangedEventArgs(this.Document.ActiveStandard));
 			Selection = new SelectionManager(this);
 			crossCursorEventFilter = new CrossCursorEventFilter(this);
+			mathExpressionEventFilter = new MathExpressionEventFilter(this);
 			CoreMessageProvider = new CoreMessageProvider(this);
 
 			ZoomFactor = 1;
@@ -455,7 +459,12 @@ namespace SellaVan.Document.Model.Surface
 
 		private void Canvas_TextInput(object sender, TextCompositionEventArgs e)
 		{
-			this.crossCursorEventFilter.TextInput(e);
+			this.mathExpressionEventFilter.TextInput(e);
+
+			if (!e.Handled)
+			{
+				this.crossCursorEventFilter.TextInput(e);
+			}
 		}
 
 		private void Canvas_PreviewMouseDown(object sender, MouseButtonEventArgs e)
@@ -558,6 +567,11 @@ namespace SellaVan.Document.Model.Surface
 
 		private void Canvas_KeyDown(object sender, KeyEventArgs e)
 		{
+			if (!e.Handled)
+			{
+				this.mathExpressionEventFilter.KeyDown(e);
+			}
+
 			if (!e.Handled)
 			{
 				this.crossCursorEventFilter.KeyDown(e);

@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using System.Windows.Input;
+using SellaVan.Common.Commands;
+using SellaVan.Common.Commands.Factories;
+using SellaVan.Common.Regions.CrossCursor;
+using SellaVan.Common.Regions.MathExpression;
+using SellaVan.Common.Surface;
+using SellaVan.Common.Utils;
+using SellaVan.Document.Views.Helpers;
+
+namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
+{
+    /// <summary>
+    /// Sends the keys typed on the canvas to the active math expression: editing keys while an
+    /// expression is active, characters also at the cross cursor (where they start a new expression).
+    /// </summary>
+    internal class MathExpressionEventFilter
+    {
+        /// <summary>
+        /// Characters typed as operations.
+        /// </summary>
+        private static readonly Dictionary<char, Operation> OperationKeys = new Dictionary<char, Operation>
+                                                                            {
+                                                                                {'+', Operation.Plus},
+                                                                                {'-', Operation.Minus},
+                                                                                {'*', Operation.Multiply},
+                                                                                {'/', Operation.Divide},
+                                                                                {',', Operation.Comma},
+                                                                                {'^', Operation.Exponent},
+                                                                                {'[', Operation.Power},
+                                                                                {'(', Operation.OpenBracket},
+                                                                                {')', Operation.CloseBracket},
+                                                                                {'\\', Operation.SquareRoot},
+                                                                                {':', Operation.Assignment},
+                                                                                {'←', Operation.Assignment},
+                                                                                {'~', Operation.GlobalAssignment},
+                                                                                {'=', Operation.Evaluation},
+                                                                                {'<', Operation.LessThan},
+                                                                                {'>', Operation.GreaterThan},
+                                                                                {'≤', Operation.LessThanOrEqual},
+                                                                                {'≥', Operation.GreaterThanOrEqual},
+                                                                                {'≠', Operation.NotEqual},
+                                                                                {'¬', Operation.NotSign},
+                                                                            };
+
+        private readonly ICanvasSurface canvasSurface;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MathExpressionEventFilter"/> class.
+        /// </summary>
+        /// <param name="owner">The owner.</param>
+        internal MathExpressionEventFilter(ICanvasSurface owner)
+        {
+            canvasSurface = owner;
+        }
+
+        /// <summary>
+        /// Handles the <see cref="E:KeyDown" /> event.
+        /// </summary>
+        /// <param name="e">The <see cref="System.Windows.Input.KeyEventArgs" /> instance containing the event data.</param>
+        public void KeyDown(KeyEventArgs e)
+        {
+            if (!(canvasSurface.ActiveRegion is IMathExpressionRegion))
+            {
+                return;
+            }
+
+            var commands = FactoryLibrary.Factory<IMathExpressionCommandFactory>();
+
+            // check if pressed key is arrow key
+            if (RegionConstants.ArrowKeysDirections.ContainsKey(e.Key))
+            {
+                commands.ArrowKeys.Execute(RegionConstants.ArrowKeysDirections[e.Key]);
+                e.Handled = true;
+                return;
+            }
+
+            if (Keyboard.Modifiers == ModifierKeys.None)
+            {
+                switch (e.Key)
+                {
+                    case Key.Home:
+                        commands.ArrowKeys.Execute(ArrowKeys.Home);
+                        e.Handled = true;
+                        break;
+                    case Key.End:
+                        commands.ArrowKeys.Execute(ArrowKeys.End);
+                        e.Handled = true;
+                        break;
+                    case Key.Back:
+                        commands.Backspace.Execute();
+                        e.Handled = true;
+                        break;
+                    case Key.Delete:
+                        commands.Delete.Execute();
+                        e.Handled = true;
+                        break;
+                    case Key.Insert:
+                        commands.ToggleInsertionLine.Execute();
+                        e.Handled = true;
+                        break;
+                }
+            }
+
+            if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.G)
+            {
+                commands.ConvertToGreekSymbol.Execute();
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Handles the <see cref="TextInput" /> event.
+        /// </summary>
+        /// <param name="e">The <see cref="TextCompositionEventArgs"/> instance containing the event data.</param>
+        public void TextInput(TextCompositionEventArgs e)
+        {
+            bool expressionActive = canvasSurface.ActiveRegion is IMathExpressionRegion;
+            if (string.IsNullOrEmpty(e.Text) || !(expressionActive || canvasSurface.ActiveRegion is ICrossCursorRegion))
+            {
+                return;
+            }
+
+            var commands = FactoryLibrary.Factory<IMathExpressionCommandFactory>();
+            char c = e.Text[0];
+
+            if (c == ' ')
+            {
+                // At the cross cursor the space moves the cursor.
+                if (expressionActive)
+                {
+                    commands.Spacebar.Execute();
+                    e.Handled = true;
+                }
+                return;
+            }
+
+            if (c == '"')
+            {
+                commands.CreateString.Execute();
+            }
+            else if (OperationKeys.ContainsKey(c))
+            {
+                commands.InsertOperation.Execute(OperationKeys[c]);
+            }
+            else if (commands.InsertLetter.IsValidChar(c))
+            {
+                commands.InsertLetter.Execute(c);
+            }
+            else
+            {
+                commands.InsertString.Execute(c);
+            }
+
+            e.Handled = true;
+        }
+    }
+}
