@@ -6,7 +6,6 @@ namespace SellaVan.Document.Model.Printing
     using SellaVan.Common.Surface;
     using SellaVan.Common.Utils;
     using SellaVan.Common.Utils.Printing;
-    using SellaVan.Document.Model.Regions.Controlers.MathControler;
     using SellaVan.Document.Model.Surface;
     using SellaVan.Document.Views.Regions.MathExpression.Areas;
     using System;

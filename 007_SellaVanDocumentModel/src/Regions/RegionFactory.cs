@@ -14,7 +14,6 @@ using SellaVan.Common.Regions.MathControl;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Regions.MathProgramming;
 using SellaVan.Common.Regions.MathText;
-using SellaVan.Common.Regions.PageBreak;
 using SellaVan.Common.Regions.Reference;
 using SellaVan.Common.Regions.VariableDefinition;
 using SellaVan.Common.Utils;

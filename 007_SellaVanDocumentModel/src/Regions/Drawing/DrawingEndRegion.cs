@@ -4,8 +4,6 @@ using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.Drawing;
 using SellaVan.Common.Regions.Export;
 using SellaVan.Common.Selection;
-using SellaVan.Common.Visitors;
-using SellaVan.Common.Visitors.Components;
 using SellaVan.Document.Model.Regions.Base;
 using SellaVan.Common.Look;
 using SellaVan.Common.Commands;

@@ -6,8 +6,6 @@ using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.Drawing;
 using SellaVan.Common.Selection;
 using SellaVan.Common.Utils;
-using SellaVan.Common.Visitors;
-using SellaVan.Common.Visitors.Components;
 using SellaVan.Document.Model.Regions.Base;
 using SellaVan.Document.Model.Regions.Base.Properties;
 using SellaVan.Common.Commands;

@@ -2,8 +2,6 @@ using System.Windows.Media;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.Image;
 using SellaVan.Document.Model.Regions.Base;
-using SellaVan.Document.Model.Regions.Helpers.Extensions;
-using SellaVan.Document.Model.Regions.Helpers.Setters;
 using SellaVan.Common.Selection;
 using SellaVan.Document.Views.Regions;
 

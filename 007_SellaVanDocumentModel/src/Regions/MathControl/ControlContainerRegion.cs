@@ -10,12 +10,9 @@ using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Selection;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils;
-using SellaVan.Common.Visitors;
-using SellaVan.Common.Visitors.Components;
 using SellaVan.Document.Model.Regions.Base;
 using SellaVan.Document.Model.Regions.Base.Properties;
 using SellaVan.Document.Views.Regions.MathControl;
-using SellaVan.Common.Utils.Eventing;
 
 namespace SellaVan.Document.Model.Regions.MathControl
 {

@@ -11,7 +11,6 @@ using SellaVan.Document.Views.Regions.MathExpression.Areas;
 using System.Windows;
 using System.Windows.Controls;
 using SellaVan.Document.Views.Regions.MathExpression.Helpers;
-using SellaVan.Common.Regions.MathExpression.Areas.Instances;
 using SellaVan.Document.Model.Regions.MathExpression.MathTokens;
 using SellaVan.Document.Model.Regions.MathExpression.MathTokens.Instances;
 using SellaVan.Document.Views.Regions.MathExpression.Areas.Instances;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Printing;
 using SellaVan.Common.Constants;
-using SellaVan.Common.Document.Key;
 using SellaVan.Common.Document.Translations;
 using SellaVan.Common.Look;
 using SellaVan.Common.Regions;

@@ -2,7 +2,6 @@ using SellaVan.Common.Commands;
 using SellaVan.Common.Document.Translations;
 using SellaVan.Common.Events.Arguments;
 using SellaVan.Common.Regions.MathControl;
-using SellaVan.Document.Model.Regions.MathControl.Base;
 using SellaVan.Document.Views.Regions.MathControl;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.TranslationAdapters;

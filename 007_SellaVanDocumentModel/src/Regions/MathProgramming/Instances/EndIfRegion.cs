@@ -6,7 +6,6 @@ using SellaVan.Document.Views.Regions.MathProgramming;
 using System.Windows.Controls;
 using DevExpress.Xpf.Printing;
 using SellaVan.Common.Regions.MathExpression;
-using SellaVan.Document.Model.Regions.Base.Commands;
 using SellaVan.Document.Model.Regions.Base.Properties;
 
 namespace SellaVan.Document.Model.Regions.MathProgramming.Instances
