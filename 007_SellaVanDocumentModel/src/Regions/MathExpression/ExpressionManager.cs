@@ -179,7 +179,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
                 if (resultToken != null)
                 {
                     resultToken.Contents.Properties.CopyTo(result.Properties);
-                    if (MathExpression.EditingLine.IsResultSelected())
+                    if (((IMathExpressionRegion)MathExpression).EditingLine.IsResultSelected())
                     {
                         Replace(resultToken, resultToken.Contents, result);
                         SetEditingLineTokens(result, new IMathToken[] { result }, false);

@@ -57,7 +57,7 @@ namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
                         }
                         else
                         {
-                            FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Insert.ExecuteEnter();
+                            FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Insert.ExecuteEnter(1);
                         }
                     }
                     else
@@ -71,14 +71,14 @@ namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
 
                 if (Keyboard.Modifiers == ModifierKeys.None && e.Key == Key.Delete && canvasSurface.Selection.SelectionBoundsManager.Regions.Count() == 0)
                 {
-                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.Execute();
+                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.Execute(1);
                     e.Handled = true;
                     return;
                 }
 
                 if (Keyboard.Modifiers == ModifierKeys.None && e.Key == Key.Back && canvasSurface.Selection.SelectionBoundsManager.Regions.Count() == 0)
                 {
-                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.ExecuteBack();
+                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.ExecuteBack(1);
                     e.Handled = true;
                     return;
                 }

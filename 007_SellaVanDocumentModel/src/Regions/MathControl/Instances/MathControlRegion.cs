@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using SellaVan.Common.Document.Translations;
 using SellaVan.Common.Events.Arguments;
@@ -7,7 +8,7 @@ using SellaVan.Document.Model.Regions.Base;
 
 namespace SellaVan.Document.Model.Regions.MathControl.Instances
 {
-  internal abstract class MathControlRegion<T> : MathRegion<T>, IMathControlRegion
+  internal abstract class MathControlRegion<T> : MathRegion<T>, IMathControlRegion, INotifyPropertyChanged
     where T : FrameworkElement, new()
   {
     private bool isSubscribed;
@@ -34,6 +35,13 @@ namespace SellaVan.Document.Model.Regions.MathControl.Instances
     protected void RaiseValueChanged()
     {
       valueChanged(this, EventArgs.Empty);
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    protected void RaisePropertyChanged(string propertyName)
+    {
+      if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     private void InterlockedEvent(ref EventHandler @event, EventHandler value, bool combine = true)

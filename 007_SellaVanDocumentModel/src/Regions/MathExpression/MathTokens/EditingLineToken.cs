@@ -22,7 +22,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens
         public EditingLineToken(IExpressionManager manager)
             : base(manager)
         {
-            Tokens = new Tokens();
+            Tokens = new Tokens(null);
         }
 
         public void SetEditingLineTokens(IMathToken initialPosition, IEnumerable<IMathToken> tokens, bool infixPosition)

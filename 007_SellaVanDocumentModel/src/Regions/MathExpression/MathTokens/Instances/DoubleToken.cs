@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using SellaVan.Common;
+using Constants = SellaVan.Common.Constants;
 using SellaVan.Common.Regions.MathExpression;
 using SellaVan.Common.Regions.MathExpression.Areas;
 using SellaVan.Common.Regions.MathExpression.MathTokens;
