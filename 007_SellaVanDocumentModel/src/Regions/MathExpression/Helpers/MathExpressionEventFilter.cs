@@ -124,6 +124,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             var commands = FactoryLibrary.Factory<IMathExpressionCommandFactory>();
             char c = e.Text[0];
 
+            // Control characters (backspace, return, escape) are handled as keys.
+            if (char.IsControl(c))
+            {
+                return;
+            }
+
             if (c == ' ')
             {
                 // At the cross cursor the space moves the cursor.
