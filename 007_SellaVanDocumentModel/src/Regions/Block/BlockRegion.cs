@@ -1,12 +1,12 @@
 /*
  * A block groups regions in its container under a title. It can be collapsed (the container is
- * hidden) and locked with a password. Its view follows the block's properties through
- * PropertyChanged; while an initializer from GetInitializer is held, changes are gathered and
- * reported once it is disposed.
+ * hidden) and locked with a password; a locked block can show when it was locked. The view's
+ * header follows the block's properties; while an initializer from GetInitializer is held, the
+ * view is brought up to date only once, when the initializer is disposed.
  */
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
+using System.Globalization;
 using System.Windows;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Regions.Block;
@@ -14,7 +14,6 @@ using SellaVan.Common.Selection;
 using SellaVan.Common.Utils;
 using SellaVan.Document.Model.Regions.Base;
 using SellaVan.Document.Model.Regions.Base.Properties;
-using SellaVan.Document.Views.Interfaces;
 using SellaVan.Document.Views.Regions.Block;
 
 namespace SellaVan.Document.Model.Regions.Block
@@ -22,41 +21,34 @@ namespace SellaVan.Document.Model.Regions.Block
     [HorizontallyImmovable]
     [Selectable]
     [Deletable]
-    public class BlockRegion : StaticRegionContainer<BlockRegionView>, IBlockRegion, INotifyPropertyChanged
+    public class BlockRegion : StaticRegionContainer<BlockRegionView>, IBlockRegion
     {
         private bool collapsed;
-        private bool allowExpand;
         private bool showTimestamp;
         private DateTime lockTime;
         private string title;
-        private string password;
-        private bool copyable = true;
 
         private int initializers;
-        private bool changed;
 
         public BlockRegion()
         {
             Manager = new MathContainerManager(this);
             Title = string.Empty;
             Password = string.Empty;
-
-            var isLocked = DependencyPropertyDescriptor.FromProperty(Common.Regions.Properties.RegionProperties.IsLockedProperty, typeof(BlockRegion));
-            if (isLocked != null) isLocked.AddValueChanged(this, (sender, e) => RaisePropertyChanged("IsLocked"));
+            Copyable = true;
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
         /// <summary>
-        /// Creates the block's container and hands the block to its view.
+        /// Creates the block's container and shows it in the block's view.
         /// </summary>
         public void Initialize()
         {
             BlockContainer = FactoryLibrary.Factory<IRegionFactory>().BlockContainerRegion();
             BlockContainer.Parent = this;
             LinkedRegion.SetLinkedRegion(BlockContainer.Content, BlockContainer);
+            Content.blockContainer.Content = BlockContainer.Content;
 
-            ((IRegionView)Content).Initialize(this);
+            UpdateView();
         }
 
         public IBlockContainerRegion BlockContainer { get; private set; }
@@ -77,23 +69,11 @@ namespace SellaVan.Document.Model.Regions.Block
             set
             {
                 collapsed = value;
-                if (BlockContainer != null)
-                {
-                    BlockContainer.Content.Visibility = collapsed ? Visibility.Collapsed : Visibility.Visible;
-                }
-                RaisePropertyChanged("Collapsed");
+                UpdateView();
             }
         }
 
-        public bool AllowExpand
-        {
-            get { return allowExpand; }
-            set
-            {
-                allowExpand = value;
-                RaisePropertyChanged("AllowExpand");
-            }
-        }
+        public bool AllowExpand { get; set; }
 
         public bool ShowTimestamp
         {
@@ -101,7 +81,7 @@ namespace SellaVan.Document.Model.Regions.Block
             set
             {
                 showTimestamp = value;
-                RaisePropertyChanged("ShowTimestamp");
+                UpdateView();
             }
         }
 
@@ -111,7 +91,7 @@ namespace SellaVan.Document.Model.Regions.Block
             set
             {
                 lockTime = value;
-                RaisePropertyChanged("LockTime");
+                UpdateView();
             }
         }
 
@@ -121,29 +101,13 @@ namespace SellaVan.Document.Model.Regions.Block
             set
             {
                 title = value;
-                RaisePropertyChanged("Title");
+                UpdateView();
             }
         }
 
-        public string Password
-        {
-            get { return password; }
-            set
-            {
-                password = value;
-                RaisePropertyChanged("Password");
-            }
-        }
+        public string Password { get; set; }
 
-        public bool Copyable
-        {
-            get { return copyable; }
-            set
-            {
-                copyable = value;
-                RaisePropertyChanged("Copyable");
-            }
-        }
+        public bool Copyable { get; set; }
 
         public IRegionInitializer GetInitializer()
         {
@@ -158,8 +122,8 @@ namespace SellaVan.Document.Model.Regions.Block
         public void Lock(string password, DateTime timeStamp)
         {
             Password = password;
-            LockTime = timeStamp;
             IsLocked = true;
+            LockTime = timeStamp;
         }
 
         public void UnLock(string password)
@@ -167,26 +131,27 @@ namespace SellaVan.Document.Model.Regions.Block
             if (password == Password)
             {
                 IsLocked = false;
+                UpdateView();
             }
         }
 
-        private void RaisePropertyChanged(string propertyName)
+        private void UpdateView()
         {
             if (initializers > 0)
             {
-                changed = true;
                 return;
             }
 
-            if (PropertyChanged != null)
+            Content.title.Text = title;
+            Content.timestamp.Text = IsLocked && showTimestamp ? lockTime.ToString(CultureInfo.CurrentCulture) : string.Empty;
+            if (BlockContainer != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                BlockContainer.Content.Visibility = collapsed ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 
         /// <summary>
-        /// Holds back the block's change notices until it is disposed, then reports one change of
-        /// all properties.
+        /// Holds back the updates of the block's view until it is disposed.
         /// </summary>
         private sealed class BlockInitializer : IRegionInitializer
         {
@@ -201,11 +166,7 @@ namespace SellaVan.Document.Model.Regions.Block
             public void Dispose()
             {
                 block.initializers--;
-                if (block.initializers == 0 && block.changed)
-                {
-                    block.changed = false;
-                    block.RaisePropertyChanged(string.Empty);
-                }
+                block.UpdateView();
             }
         }
     }

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using SellaVan.Common.Regions.Block;
 using SellaVan.Common.Surface;
-using SellaVan.Document.Views.Regions.Controls;
 
 namespace SellaVan.Document.Model.Selection.Selection
 {

@@ -9,7 +9,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using SellaVan.Common.Regions;
 using SellaVan.Common.Surface;
-using SellaVan.Document.Views.Regions.Controls;
 
 namespace SellaVan.Document.Model.Selection.Selection
 {

@@ -7,7 +7,6 @@ using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.CrossCursor;
 using SellaVan.Document.Views.Helpers;
 using SellaVan.Common.Utils.Properties;
-using SellaVan.Document.Views.Regions.CrossCursor;
 
 namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
 {
