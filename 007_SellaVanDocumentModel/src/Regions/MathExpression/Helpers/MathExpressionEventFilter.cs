@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Input;
-using SellaVan.Common.Commands;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.CrossCursor;
 using SellaVan.Common.Regions.MathExpression;
@@ -67,7 +66,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
 
             var commands = FactoryLibrary.Factory<IMathExpressionCommandFactory>();
 
-            // check if pressed key is arrow key
+            // check if pressed key is arrow key (Home and End included)
             if (RegionConstants.ArrowKeysDirections.ContainsKey(e.Key))
             {
                 commands.ArrowKeys.Execute(RegionConstants.ArrowKeysDirections[e.Key]);
@@ -79,14 +78,6 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             {
                 switch (e.Key)
                 {
-                    case Key.Home:
-                        commands.ArrowKeys.Execute(ArrowKeys.Home);
-                        e.Handled = true;
-                        break;
-                    case Key.End:
-                        commands.ArrowKeys.Execute(ArrowKeys.End);
-                        e.Handled = true;
-                        break;
                     case Key.Back:
                         commands.Backspace.Execute();
                         e.Handled = true;
