@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+using SellaVan.Common.Actions;
+using SellaVan.Common.Application;
+using SellaVan.Common.Application.Coloring;
+using SellaVan.Common.Application.Settings;
+using SellaVan.Common.Application.Toolbars;
+using SellaVan.Common.Application.Window;
+using SellaVan.Common.Document;
+using SellaVan.Common.Utils;
+using SellaVan.Common.Utils.Document;
+using SellaVan.Model.Document;
+using SellaVan.Model.Services;
+using SellaVan.Model.Services.Translations;
+using SellaVan.UserActions.History;
+using Xunit;
+
+namespace SellaVan.Tests
+{
+    public class ModelTests
+    {
+        private class Step : IUndoableAction
+        {
+            private readonly List<string> log;
+            private readonly string name;
+            private readonly bool fails;
+
+            public Step(List<string> log, string name, bool fails = false)
+            {
+                this.log = log;
+                this.name = name;
+                this.fails = fails;
+            }
+
+            public void Do()
+            {
+                if (fails)
+                {
+                    throw new InvalidOperationException(name);
+                }
+                log.Add("do " + name);
+            }
+
+            public void Undo() { log.Add("undo " + name); }
+            public void Redo() { log.Add("redo " + name); }
+        }
+
+        private class Steps : MetaUserAction
+        {
+            private readonly List<string> log;
+            private readonly string[] names;
+
+            public Steps(List<string> log, params string[] names)
+            {
+                this.log = log;
+                this.names = names;
+            }
+
+            protected override void BuildAlgorithm()
+            {
+                foreach (string name in names)
+                {
+                    BuildAction(new Step(log, name, name == "fail"));
+                }
+            }
+        }
+
+        [Fact]
+        public void HistoryUndoesRedoesAndKnowsTheSavedState()
+        {
+            var log = new List<string>();
+            var document = new DocumentEntity();
+            int changes = 0;
+            document.HistoryChanged += (sender, e) => changes++;
+            var history = new HistoryManager(document);
+
+            history.Do(new Steps(log, "a", "b"));
+            history.SetIsSavedState();
+            Assert.False(history.Edited);
+
+            history.Do(new Steps(log, "c"));
+            Assert.True(history.Edited);
+
+            history.Undo(1);
+            Assert.False(history.Edited);
+            history.Undo(5);
+            Assert.True(history.Edited);
+            Assert.False(history.HasUndo);
+
+            history.Redo(1);
+            Assert.False(history.Edited);
+            Assert.True(history.HasRedo);
+
+            history.Do(new Steps(log, "d"));
+            Assert.False(history.HasRedo);
+
+            Assert.Equal(new[] { "do a", "do b", "do c", "undo c", "undo b", "undo a", "redo a", "redo b", "do d" }, log);
+            Assert.Equal(7, changes);
+        }
+
+        [Fact]
+        public void FailingActionEmptiesTheHistory()
+        {
+            var log = new List<string>();
+            var history = new HistoryManager(new DocumentEntity());
+            history.Do(new Steps(log, "a"));
+            history.Undo(1);
+
+            Assert.Throws<InvalidOperationException>(() => history.Do(new Steps(log, "b", "fail")));
+
+            Assert.False(history.HasUndo);
+            Assert.False(history.HasRedo);
+        }
+
+        private class RecentFilesView : IRecentFilesUIProvider
+        {
+            public List<string> Shown = new List<string>();
+
+            public void Update(IEnumerable<string> recentFiles)
+            {
+                Shown = new List<string>(recentFiles);
+            }
+        }
+
+        /// <summary>
+        /// The general settings as saved and read back (002's ApplicationSettings needs
+        /// PresentationFramework, which Mono lacks): Save keeps a copy of the recent files,
+        /// Read makes new settings from that copy.
+        /// </summary>
+        private class SavedSettings : IApplicationSettings
+        {
+            private static List<string> savedRecentFiles = new List<string>();
+
+            public static SavedSettings Read()
+            {
+                var settings = new SavedSettings { RecentFiles = new List<string>(savedRecentFiles), MaximumRecentFiles = 3 };
+                Program.Instance.RegisterProvider(settings);
+                return settings;
+            }
+
+            public event EventHandler Saved;
+
+            public void Save()
+            {
+                savedRecentFiles = new List<string>(RecentFiles);
+                if (Saved != null)
+                {
+                    Saved(this, EventArgs.Empty);
+                }
+            }
+
+            public List<string> RecentFiles { get; set; }
+            public uint MaximumRecentFiles { get; set; }
+            public string DefaultLibraryLocation { get; set; }
+            public string DefaultWorksheetLocation { get; set; }
+            public string DefaultCultureName { get { return "en-EN"; } }
+            public string CultureName { get; set; }
+            public DocumentStandard DocumentStandard { get; set; }
+            public int DefaultZoom { get; set; }
+            public bool PrintReferenceFileNames { get; set; }
+            public bool MatrixesLikeTables { get; set; }
+            public bool ActivateStandardAfterChanging { get; set; }
+            public IToolbarsLayoutSettings ToolbarsLayout { get { return null; } }
+            public IWindowPlacementsSettings WindowPlacements { get { return null; } }
+            public IColorsSettings Colors { get { return null; } }
+            public ISaveSettings SaveSettings { get; set; }
+        }
+
+        [Fact]
+        public void RecentFilesAreKeptAcrossASaveAndARead()
+        {
+            SavedSettings.Read();
+            var view = new RecentFilesView();
+            var recentFiles = new RecentFilesManager();
+            recentFiles.RegisterProvider(view);
+            recentFiles.AddFile("a.cfs");
+            recentFiles.AddFile("b.cfs");
+            recentFiles.AddFile("c.cfs");
+            recentFiles.AddFile("a.cfs");
+            recentFiles.AddFile("d.cfs");
+            Assert.Equal(new[] { "d.cfs", "a.cfs", "c.cfs" }, view.Shown);
+
+            // Another part of the program saves the settings after the list was read.
+            SavedSettings.Read();
+            new RecentFilesManager().RegisterProvider(view);
+            Program.Instance.Settings.Save();
+
+            SavedSettings.Read();
+            new RecentFilesManager().RegisterProvider(view);
+            Assert.Equal(new[] { "d.cfs", "a.cfs", "c.cfs" }, view.Shown);
+        }
+
+        [Fact]
+        public void TranslationGroupsKeepEachStandardInOneGroup()
+        {
+            Program.Instance.RegisterProvider<IStandardsManager>(new StandardsManager());
+            var groups = new TranslationGroupsManager();
+            var dutch = new DocumentStandard("CEN", "nl-NL");
+
+            groups.AddGroup("Site");
+            groups.MoveStandard("Site", dutch);
+            groups.RenameGroup("Site", "Works");
+            Assert.Equal("Works", groups.GetGroup(dutch).GroupName);
+
+            Assert.Throws<InvalidOperationException>(() => groups.AddGroup("Works"));
+            Assert.Throws<InvalidOperationException>(() => groups.AddGroup("Default"));
+            Assert.Throws<InvalidOperationException>(() => groups.RenameGroup("Default", "Other"));
+            Assert.Throws<InvalidOperationException>(() => groups.RemoveGroup("Default"));
+
+            groups.RemoveGroup("Works");
+            Assert.Equal("Default", groups.GetGroup(dutch).GroupName);
+            Assert.Single(groups.Groups);
+        }
+
+        [Fact]
+        public void FailedSaveKeepsThePreviousFileAndReportsItsOwnError()
+        {
+            var folder = TestEnvironment.NewFolder();
+            var saved = Path.Combine(folder, "saved.cfs");
+            var document = XDocument.Parse("<document version=\"25\" type=\"Document\"/>");
+            DocumentFile.Save(document, saved);
+
+            Assert.Throws<NullReferenceException>(() => DocumentFile.Save(null, saved));
+            Assert.True(XNode.DeepEquals(document, DocumentFile.Load(saved)));
+
+            var created = Path.Combine(folder, "new.cfs");
+            Assert.Throws<NullReferenceException>(() => DocumentFile.Save(null, created));
+            Assert.False(File.Exists(created));
+            Assert.Single(Directory.GetFiles(folder));
+        }
+    }
+}
