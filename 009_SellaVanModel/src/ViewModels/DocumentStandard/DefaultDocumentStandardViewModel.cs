@@ -29,7 +29,7 @@ namespace SellaVan.Model.ViewModels.DocumentStandard
                 FactoryLibrary.Factory<IDocumentStandardCommandFactory>().ChangeDefaultDocumentStandard()
                     .Execute(document, standard, group == null ? null : group.GroupName);
 
-                if (DocumentStandardViewModel.ActivateStandardAfterChanging)
+                if (DocumentStandardViewModel.ActivateStandardAfterChanging && document.ActiveStandard != standard)
                 {
                     document.ActiveStandard = standard;
                 }

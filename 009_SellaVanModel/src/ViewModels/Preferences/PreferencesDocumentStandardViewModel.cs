@@ -15,11 +15,20 @@ namespace SellaVan.Model.ViewModels.Preferences {
 		public PreferencesDocumentStandardViewModel() {
 			DocumentStandardViewModel = new DocumentStandardViewModel(Program.Instance.Documents.ActiveDocument, Program.Instance.Settings.DocumentStandard);
 
+			var initialGroup = DocumentStandardViewModel.SelectedTranslationGroup;
+
 			OkCommand = new RelayCommand(() => {
+				var standard = DocumentStandardViewModel.Standard;
 				var group = DocumentStandardViewModel.SelectedTranslationGroup;
 				Program.Instance.Settings.ActivateStandardAfterChanging = DocumentStandardViewModel.ActivateStandardAfterChanging;
-				FactoryLibrary.Factory<IDocumentStandardCommandFactory>().ChangeDocumentStandard()
-					.Execute(DocumentStandardViewModel.Standard, group == null ? null : group.GroupName);
+
+				// Open documents take the standard only when it or its group was changed here.
+				if (standard != Program.Instance.Settings.DocumentStandard || group != initialGroup) {
+					FactoryLibrary.Factory<IDocumentStandardCommandFactory>().ChangeDocumentStandard()
+						.Execute(standard, group == null ? null : group.GroupName);
+				} else {
+					Program.Instance.Settings.Save();
+				}
 			});
 		}
 	}
