@@ -42,7 +42,7 @@ namespace DevExpress.Xpf.Bars
 
         public BarDockInfo DockInfo { get; set; }
 
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        public BarItemLinkCollection ItemLinks { get; }
     }
 
     public class BarCollection : ObservableCollection<Bar>

@@ -57,7 +57,7 @@ namespace DevExpress.Xpf.Bars
         public BarManager Manager { get; internal set; }
 
         /// <summary>The links that show this item.</summary>
-        public ReadOnlyObservableCollection<BarItemLink> Links { get; private set; }
+        public ReadOnlyObservableCollection<BarItemLink> Links { get; }
 
         internal readonly ObservableCollection<BarItemLink> LinkList = new ObservableCollection<BarItemLink>();
 
@@ -127,7 +127,7 @@ namespace DevExpress.Xpf.Bars
             ItemLinks = new BarItemLinkCollection();
         }
 
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        public BarItemLinkCollection ItemLinks { get; }
 
         protected override BarItemLink NewLink()
         {

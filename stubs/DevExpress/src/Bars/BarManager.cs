@@ -31,11 +31,11 @@ namespace DevExpress.Xpf.Bars
             Categories = new ObservableCollection<BarManagerCategory>();
         }
 
-        public BarItemCollection Items { get; private set; }
+        public BarItemCollection Items { get; }
 
-        public BarCollection Bars { get; private set; }
+        public BarCollection Bars { get; }
 
-        public ObservableCollection<BarManagerCategory> Categories { get; private set; }
+        public ObservableCollection<BarManagerCategory> Categories { get; }
 
         /// <summary>The form's content, shown in the space the bars leave.</summary>
         public UIElement Content

@@ -39,7 +39,7 @@ namespace DevExpress.Xpf.Docking
             }
         }
 
-        public ObservableCollection<BaseLayoutItem> Items { get; private set; }
+        public ObservableCollection<BaseLayoutItem> Items { get; }
 
         public int SelectedTabIndex
         {

@@ -33,7 +33,7 @@ namespace DevExpress.Xpf.Grid
             Content = dataGrid;
         }
 
-        public ObservableCollection<GridColumn> Columns { get; private set; }
+        public ObservableCollection<GridColumn> Columns { get; }
 
         public IEnumerable ItemsSource
         {
