@@ -1,5 +1,6 @@
 // Stand-in for DevExpress WPF Grid: GridControl shows its ItemsSource as a table (a WPF DataGrid) with one
-// column per GridColumn (FieldName bound, Header shown); its View (TableView) holds the table's options.
+// column per GridColumn (FieldName bound, Header shown); FocusedRowHandle is the selected row; its View
+// (TableView) holds the table's options.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -16,6 +17,10 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
             "ItemsSource", typeof(IEnumerable), typeof(GridControl), new PropertyMetadata(null, OnItemsSourceChanged));
 
+        public static readonly DependencyProperty FocusedRowHandleProperty = DependencyProperty.Register(
+            "FocusedRowHandle", typeof(int), typeof(GridControl),
+            new FrameworkPropertyMetadata(-1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnFocusedRowHandleChanged));
+
         public static readonly DependencyProperty ViewProperty = DependencyProperty.Register(
             "View", typeof(TableView), typeof(GridControl), new PropertyMetadata(null, OnViewChanged));
 
@@ -30,6 +35,11 @@ namespace DevExpress.Xpf.Grid
         {
             Columns = new ObservableCollection<GridColumn>();
             Columns.CollectionChanged += OnColumnsChanged;
+            dataGrid.SelectionChanged += (sender, e) =>
+            {
+                if (e.OriginalSource == dataGrid)
+                    FocusedRowHandle = dataGrid.SelectedIndex;
+            };
             Content = dataGrid;
         }
 
@@ -39,6 +49,13 @@ namespace DevExpress.Xpf.Grid
         {
             get { return (IEnumerable)GetValue(ItemsSourceProperty); }
             set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        /// <summary>The index of the focused (selected) row, -1 for none.</summary>
+        public int FocusedRowHandle
+        {
+            get { return (int)GetValue(FocusedRowHandleProperty); }
+            set { SetValue(FocusedRowHandleProperty, value); }
         }
 
         public TableView View
@@ -55,6 +72,13 @@ namespace DevExpress.Xpf.Grid
         private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((GridControl)d).dataGrid.ItemsSource = (IEnumerable)e.NewValue;
+        }
+
+        private static void OnFocusedRowHandleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var grid = (GridControl)d;
+            if (grid.dataGrid.SelectedIndex != (int)e.NewValue)
+                grid.dataGrid.SelectedIndex = (int)e.NewValue;
         }
 
         private static void OnViewChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
