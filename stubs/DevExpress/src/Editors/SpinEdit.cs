@@ -1,5 +1,5 @@
-// Stand-in for DevExpress WPF Editors: SpinEdit, a numeric editor (EditValue is a decimal); the Up and Down
-// keys step the value by one.
+// Stand-in for DevExpress WPF Editors: SpinEdit, a numeric editor (EditValue is a decimal, or keeps the numeric
+// type of the value it was given); the Up and Down keys step the value by one.
 using System.Globalization;
 using System.Windows.Input;
 
@@ -21,8 +21,24 @@ namespace DevExpress.Xpf.Editors
         {
             decimal number;
             bool parsed = decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number);
-            value = number;
-            return parsed;
+            value = parsed ? AsValueType(number) : null;
+            return value != null;
+        }
+
+        /// <summary>The number as the type of the present value (a decimal when there is none); null when it does not fit.</summary>
+        private object AsValueType(decimal number)
+        {
+            object current = EditValue;
+            if (current == null || current is decimal || current is string || !(current is System.IConvertible))
+                return number;
+            try
+            {
+                return System.Convert.ChangeType(number, current.GetType(), CultureInfo.CurrentCulture);
+            }
+            catch (System.OverflowException)
+            {
+                return null;
+            }
         }
 
         protected override void OnPreviewKeyDown(KeyEventArgs e)
@@ -32,7 +48,9 @@ namespace DevExpress.Xpf.Editors
                 return;
             PostText();
             decimal current = EditValue == null ? 0m : System.Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture);
-            EditValue = current + (e.Key == Key.Up ? 1m : -1m);
+            object next = AsValueType(current + (e.Key == Key.Up ? 1m : -1m));
+            if (next != null)
+                EditValue = next;
             e.Handled = true;
         }
     }
