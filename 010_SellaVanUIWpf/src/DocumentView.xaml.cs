@@ -10,7 +10,6 @@ using SellaVan.Common.Document;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Events.Arguments;
-using SellaVan.Common.Document.Event.Arguments;
 
 namespace SellaVan.UI.Wpf
 {

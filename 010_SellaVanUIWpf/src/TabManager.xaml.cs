@@ -1,5 +1,4 @@
 using System.Windows;
-using SellaVan.Common.Application.Exceptions;
 using SellaVan.Common.Utils;
 using DevExpress.Xpf.Docking;
 

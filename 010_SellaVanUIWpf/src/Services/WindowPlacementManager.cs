@@ -5,7 +5,6 @@ using System.Windows;
 using System.Diagnostics.Contracts;
 
 using SellaVan.Common.Application;
-using SellaVan.Common.Application.Event.Arguments;
 using SellaVan.Common.Application.Settings;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Window;

@@ -1,4 +1,3 @@
-using SellaVan.UI.Wpf.Services.Menu;
 
 namespace SellaVan.UI.Wpf.UIConstants {
     /// <summary>

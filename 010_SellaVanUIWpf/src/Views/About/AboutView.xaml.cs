@@ -3,7 +3,6 @@ using SellaVan.Common.ViewModel;
 using SellaVan.Model;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Settings;
-using SellaVan.UI.Wpf.Services.DialogService;
 using SellaVan.Common.Permissions;
 using System.Windows;
 using System.Windows.Controls;

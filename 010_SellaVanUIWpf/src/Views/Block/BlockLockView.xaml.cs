@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using SellaVan.UI.Wpf.Services.DialogService;
 using SellaVan.Common.Permissions;
 using SellaVan.Common.ViewModel;
-using SellaVan.Common.Application.Commands;
 using SellaVan.UI.Wpf.Utils;
 using DevExpress.Xpf.Core;
 

@@ -1,11 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
-using SellaVan.UI.Wpf.Services.DialogService;
 using SellaVan.UI.Wpf.Utils;
 using SellaVan.Common.Permissions;
 using SellaVan.Common.ViewModel;
-using SellaVan.Common.Application.Commands;
 
 namespace SellaVan.UI.Wpf.Views.Block
 {

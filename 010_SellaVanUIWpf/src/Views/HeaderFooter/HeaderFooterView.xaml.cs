@@ -14,7 +14,6 @@ using System.Windows.Documents;
 
 using SellaVan.Common.Events.Arguments;
 using SellaVan.Common.ViewModel;
-using SellaVan.UI.Wpf.Utils.Logic;
 
 namespace SellaVan.UI.Wpf.Views.HeaderFooter
 {
