@@ -19,7 +19,7 @@ namespace SellaVan.UI.Wpf.Services.Formatting
             {
                 String text = BarEditItem.EditValue.ToString();
                 bool contains = Items.Contains(text);
-                return contains ? FontSizeConverter.ConvertFontSizeToWpfFormat(Convert.ToDouble(text)) : null;
+                return contains ? (Object)FontSizeConverter.ConvertFontSizeToWpfFormat(Convert.ToDouble(text)) : null;
             }
         }
 

@@ -20,6 +20,7 @@ using SellaVan.Common.ViewModel;
 
 using FontFamily = System.Windows.Media.FontFamily;
 using Control = System.Windows.Controls.Control;
+using FontSizeConverter = SellaVan.Common.Utils.Font.FontSizeConverter;
 
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Font;
