@@ -56,7 +56,7 @@ namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
                         }
                         else
                         {
-                            FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Insert.ExecuteEnter(1);
+                            FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Insert.ExecuteEnter();
                         }
                     }
                     else
@@ -70,14 +70,14 @@ namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
 
                 if (Keyboard.Modifiers == ModifierKeys.None && e.Key == Key.Delete && canvasSurface.Selection.SelectionBoundsManager.Regions.Count() == 0)
                 {
-                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.Execute(1);
+                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.Execute();
                     e.Handled = true;
                     return;
                 }
 
                 if (Keyboard.Modifiers == ModifierKeys.None && e.Key == Key.Back && canvasSurface.Selection.SelectionBoundsManager.Regions.Count() == 0)
                 {
-                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.ExecuteBack(1);
+                    FactoryLibrary.Factory<IInsertDeleteLinesCommandFactory>().Delete.ExecuteBack();
                     e.Handled = true;
                     return;
                 }
