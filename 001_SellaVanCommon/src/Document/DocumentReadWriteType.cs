@@ -5,7 +5,6 @@ namespace SellaVan.Common.Document
         Disk,
         Printable,
         Memory,
-        Clipboard,
         UserDefined,
         Editing,
         None,
@@ -14,6 +13,7 @@ namespace SellaVan.Common.Document
         All = Disk,
         Reading = Disk,
         Normal = Disk,
+        Clipboard = Memory,
         Printing = Printable,
         Import = Printable,
         Read = Printable
