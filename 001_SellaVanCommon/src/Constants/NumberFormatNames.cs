@@ -6,9 +6,9 @@ namespace SellaVan.Common.Constants
         Scientific,
         Engineering,
         Fraction,
-        Real,
-        Float,
-        Complex,
-        Rational
+        Real = General,
+        Float = Scientific,
+        Complex = Engineering,
+        Rational = Fraction
     }
 }

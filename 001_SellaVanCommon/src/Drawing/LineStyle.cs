@@ -5,7 +5,7 @@ namespace SellaVan.Common.Drawing
         Solid,
         Dashed,
         Dotted,
-        Dot = Dotted,
-        Chain
+        Dot = Dashed,
+        Chain = Dotted
     }
 }

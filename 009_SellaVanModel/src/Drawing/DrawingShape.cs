@@ -156,7 +156,7 @@ namespace SellaVan.Model.Drawing
 			{
 				try
 				{
-					this.StrokeDotSep = double.Parse(value);
+					this.StrokeDotSep = String.IsNullOrEmpty(value) ? 0.0 : double.Parse(value);
 					this.lineDotSep = value;
 				}
 				catch

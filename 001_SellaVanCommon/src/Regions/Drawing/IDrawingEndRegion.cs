@@ -1,8 +1,9 @@
+using SellaVan.Common.Calculator;
 using SellaVan.Common.Look;
 
 namespace SellaVan.Common.Regions.Drawing
 {
-    public interface IDrawingEndRegion : IRegion, IRegionLook
+    public interface IDrawingEndRegion : IRegion, IRegionLook, ICalculationIsNecessary
     {
     }
 }

@@ -1,10 +1,11 @@
+using SellaVan.Common.Calculator;
 using SellaVan.Common.Look;
 using SellaVan.Common.Regions.Messages;
 using SellaVan.Common.Surface;
 
 namespace SellaVan.Common.Regions.MathProgramming
 {
-    public interface IProgrammingRegion : IRegion, IRegionLook, IErrorHighlighting
+    public interface IProgrammingRegion : IRegion, IRegionLook, IErrorHighlighting, ICalculationIsNecessary
     {
     }
 
