@@ -52,6 +52,7 @@ namespace SellaVan.Document.Model.Regions.RegionTokens
         {
             Value = containerRegion.Value;
             Variable = new MathExpressionToken(containerRegion.Variable);
+            Tokens.Add((RegionToken)Variable);
         }
     }
 
