@@ -2,6 +2,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using SellaVan.Common.Regions;
 using SellaVan.Document.Views.Interfaces;
+using SellaVan.UI.Wpf.UserCommands.Containers;
 
 namespace SellaVan.Document.Views.Regions
 {
@@ -14,6 +15,22 @@ namespace SellaVan.Document.Views.Regions
         {
             Focusable = true;
             Background = Brushes.Transparent;
+            ContextMenu = new ContextMenu
+                              {
+                                  Items =
+                                      {
+                                          new MenuItem
+                                              {
+                                                  Header = SellaVan.Common.Utils.Properties.Resources.MenuInsertLines,
+                                                  Command = ContextMenuContainer.InsertLinesDialog
+                                              },
+                                          new MenuItem
+                                              {
+                                                  Header = SellaVan.Common.Utils.Properties.Resources.MenuDeleteLines,
+                                                  Command = ContextMenuContainer.DeleteLinesDialog
+                                              },
+                                      }
+                              };
         }
 
         public IRegion Region { get; private set; }

@@ -204,10 +204,17 @@ namespace SellaVan.Common.Utils.Properties {
         public static global::System.Drawing.Bitmap logarithm { get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("logarithm", resourceCulture))); } }
         public static global::System.Drawing.Bitmap matrix_column { get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("matrix_column", resourceCulture))); } }
         public static global::System.Drawing.Bitmap maximum { get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("maximum", resourceCulture))); } }
+        public static string MenuBlockLock { get { return ResourceManager.GetString("MenuBlockLock", resourceCulture); } }
+        public static string MenuBlockUnlock { get { return ResourceManager.GetString("MenuBlockUnlock", resourceCulture); } }
         public static string MenuBringToFront { get { return ResourceManager.GetString("MenuBringToFront", resourceCulture); } }
         public static string MenuConnectRegions { get { return ResourceManager.GetString("MenuConnectRegions", resourceCulture); } }
+        public static string MenuDeleteLines { get { return ResourceManager.GetString("MenuDeleteLines", resourceCulture); } }
         public static string MenuDisconnectRegions { get { return ResourceManager.GetString("MenuDisconnectRegions", resourceCulture); } }
+        public static string MenuFormatNumber { get { return ResourceManager.GetString("MenuFormatNumber", resourceCulture); } }
+        public static string MenuInsertLines { get { return ResourceManager.GetString("MenuInsertLines", resourceCulture); } }
+        public static string MenuProperties { get { return ResourceManager.GetString("MenuProperties", resourceCulture); } }
         public static string MenuSendToBack { get { return ResourceManager.GetString("MenuSendToBack", resourceCulture); } }
+        public static string MenuUpdateReferences { get { return ResourceManager.GetString("MenuUpdateReferences", resourceCulture); } }
         public static string MessageDoubleClick { get { return ResourceManager.GetString("MessageDoubleClick", resourceCulture); } }
         public static string MessageFailedToOpen { get { return ResourceManager.GetString("MessageFailedToOpen", resourceCulture); } }
         public static string MessageFailedToOpenFile { get { return ResourceManager.GetString("MessageFailedToOpenFile", resourceCulture); } }

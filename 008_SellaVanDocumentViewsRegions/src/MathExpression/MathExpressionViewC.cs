@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using SellaVan.Document.Views.Regions.MathExpression.Areas.Views;
+using SellaVan.UI.Wpf.UserCommands.Containers;
 
 namespace SellaVan.Document.Views.Regions.MathExpression
 {
@@ -13,6 +14,22 @@ namespace SellaVan.Document.Views.Regions.MathExpression
         {
             Focusable = true;
             FocusVisualStyle = null;
+            ContextMenu = new ContextMenu
+                              {
+                                  Items =
+                                      {
+                                          new MenuItem
+                                              {
+                                                  Header = SellaVan.Common.Utils.Properties.Resources.MenuFormatNumber,
+                                                  Command = ContextMenuContainer.FormatNumber
+                                              },
+                                          new MenuItem
+                                              {
+                                                  Header = SellaVan.Common.Utils.Properties.Resources.MenuProperties,
+                                                  Command = ContextMenuContainer.MathExpressionProperties
+                                              },
+                                      }
+                              };
         }
 
         /// <summary>
