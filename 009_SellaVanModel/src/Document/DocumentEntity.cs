@@ -128,7 +128,7 @@ namespace SellaVan.Model.Document
                 {
                     defaultStandard = value;
                     GetOrAddTranslatedDocument(TranslatedDocuments.TranslationGroups.GetOrAddGroup(defaultStandard).GroupName);
-                    standardChangedBeforeSaving = true;
+                    standardChangedBeforeSaving |= !IsLoading;
                     defaultStandardChanged(this, EventArgs.Empty);
                 }
             }
@@ -251,7 +251,7 @@ namespace SellaVan.Model.Document
                 DocumentTranslation.AddStandard(newStandard);
             }
 
-            standardChangedBeforeSaving = true;
+            standardChangedBeforeSaving |= !IsLoading;
             activeStandardChanged(this,
                 new DocumentStandardChangedEventArgs(oldStandard, newStandard));
         }
