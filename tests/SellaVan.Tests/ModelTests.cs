@@ -9,6 +9,7 @@ using SellaVan.Common.Application.Settings;
 using SellaVan.Common.Application.Toolbars;
 using SellaVan.Common.Application.Window;
 using SellaVan.Common.Document;
+using SellaVan.Common.Services;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Document;
 using SellaVan.Model.Document;
@@ -190,6 +191,33 @@ namespace SellaVan.Tests
             SavedSettings.Read();
             new RecentFilesManager().RegisterProvider(view);
             Assert.Equal(new[] { "d.cfs", "a.cfs", "c.cfs" }, view.Shown);
+        }
+
+        private class ViewManager : IDocumentViewManager
+        {
+            public event EventHandler ActiveDocumentChanged;
+            public void Activate() { ActiveDocumentChanged(this, EventArgs.Empty); }
+            public Common.Surface.IDocumentView ActiveDocument { get { return null; } }
+            public Common.Surface.IDocumentView NewDocument(IDocumentEntity documentEntity) { return null; }
+            public void ActivateDocument(IDocumentEntity documentEntity) { }
+            public void RemoveDocument(IDocumentEntity documentEntity) { }
+            public Common.Surface.IDocumentView GetView(IDocumentEntity documentEntity) { return null; }
+            public Common.Surface.ICanvasSurface GetCanvas(IDocumentEntity documentEntity) { return null; }
+        }
+
+        [Fact]
+        public void MainWindowViewsReachTheUserInterfaceAndReportTheActiveDocument()
+        {
+            // As the main window hands its document views to the document manager at start.
+            var views = new ViewManager();
+            var documents = new DocumentEntityManager();
+            int changes = 0;
+            documents.ActiveDocumentChanged += (sender, e) => changes++;
+            documents.Initialize(views);
+            Assert.Same(views, Program.Instance.UI.Documents);
+
+            views.Activate();
+            Assert.Equal(1, changes);
         }
 
         [Fact]
