@@ -11,8 +11,11 @@ namespace SellaVan.Document.Views.Regions.Block
     /// </summary>
     public class BlockContainerRegionView : Canvas, IRegionView
     {
+        private const double DefaultHeight = 100;
+
         public BlockContainerRegionView()
         {
+            Height = DefaultHeight;
             Background = Brushes.Transparent;
             ClipToBounds = true;
         }
