@@ -243,6 +243,31 @@ namespace SellaVan.Tests
         }
 
         [Fact]
+        public void TextTranslationsFallBackToTheDefaultStandard()
+        {
+            SavedSettings.Read().CultureName = "en-EN";
+            Program.Instance.RegisterProvider<IStandardsManager>(new StandardsManager());
+            var translations = new DocumentTranslationManager(new DocumentEntity());
+            var region = Guid.NewGuid();
+            var dutch = new DocumentStandard("CEN", "nl-NL");
+            var german = new DocumentStandard("CEN", "de-DE");
+
+            translations.SetTranslation(region, "text");
+            Assert.Equal("text", translations.GetTranslation(region, dutch));
+
+            // A standard added later starts from a copy of the default standard's text.
+            translations.AddStandard(german);
+            translations.SetTranslation(region, dutch, "tekst");
+            translations.SetTranslation(region, "new text");
+            Assert.Equal("text", translations.GetTranslation(region, german));
+            Assert.Equal("tekst", translations.GetTranslation(region, dutch));
+
+            translations.RemoveStandard(dutch);
+            Assert.Equal("new text", translations.GetTranslation(region, dutch));
+            Assert.DoesNotContain(dutch, translations.TranslatedStandards);
+        }
+
+        [Fact]
         public void FailedSaveKeepsThePreviousFileAndReportsItsOwnError()
         {
             var folder = TestEnvironment.NewFolder();
