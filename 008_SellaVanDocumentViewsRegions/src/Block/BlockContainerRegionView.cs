@@ -11,11 +11,11 @@ namespace SellaVan.Document.Views.Regions.Block
     /// </summary>
     public class BlockContainerRegionView : Canvas, IRegionView
     {
-        private const double DefaultHeight = 100;
-
         public BlockContainerRegionView()
         {
-            Height = DefaultHeight;
+            // A new block starts empty; its height is a number from the start, so that resizing
+            // the block and inserting lines in it add to it.
+            Height = 0;
             Background = Brushes.Transparent;
             ClipToBounds = true;
         }
