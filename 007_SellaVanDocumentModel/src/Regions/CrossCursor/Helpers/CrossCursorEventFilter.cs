@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
+using SellaVan.Common.Actions.Factories;
 using SellaVan.Common.Commands;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils;
@@ -101,6 +102,15 @@ namespace SellaVan.Document.Model.Regions.CrossCursor.Helpers
             if (e.Text == " ")
             {
                 FactoryLibrary.Factory<ICrossCursorCommandFactory>().Move.Execute(ArrowKeys.Right);
+                e.Handled = true;
+            }
+
+            // A double quote at the cross cursor starts a text region there.
+            if (e.Text == "\"" && canvasSurface.ActiveRegion is ICrossCursorRegion)
+            {
+                var createTextRegion = FactoryLibrary.Factory<ICreateTextRegionActionFactory>().New(canvasSurface, canvasSurface.Look);
+                canvasSurface.Document.History.Do(createTextRegion);
+                createTextRegion.TextRegion.Focus();
                 e.Handled = true;
             }
         }

@@ -69,8 +69,17 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             // check if pressed key is arrow key (Home and End included)
             if (RegionConstants.ArrowKeysDirections.ContainsKey(e.Key))
             {
+                var editingLine = ((IMathExpressionRegion)canvasSurface.ActiveRegion).EditingLine;
+                var first = editingLine.Tokens.First;
+                var last = editingLine.Tokens.Last;
+                bool infixPosition = editingLine.InfixPosition;
+
                 commands.ArrowKeys.Execute(RegionConstants.ArrowKeysDirections[e.Key]);
-                e.Handled = true;
+
+                // At the edge of the expression the editing line stays where it is: the arrow is
+                // left to the cross-cursor filter, which moves out of the expression.
+                e.Handled = e.Key == Key.Home || e.Key == Key.End || first != editingLine.Tokens.First
+                            || last != editingLine.Tokens.Last || infixPosition != editingLine.InfixPosition;
                 return;
             }
 
@@ -134,6 +143,11 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
 
             if (c == '"')
             {
+                // At the cross cursor the double quote starts a text region.
+                if (!expressionActive)
+                {
+                    return;
+                }
                 commands.CreateString.Execute();
             }
             else if (OperationKeys.ContainsKey(c))
