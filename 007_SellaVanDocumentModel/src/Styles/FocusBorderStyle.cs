@@ -24,8 +24,12 @@ namespace SellaVan.Document.Model.Styles
         public FocusBorderStyle(IRegion region_)
         {
             Region = region_;
-            // Region views built on UserControl (image, drawing, page break, ...) take no focus by default.
-            Setters.Add(new Setter(UIElement.FocusableProperty, true));
+            // Region views built on UserControl (image, drawing, page break, ...) take no focus by default;
+            // containers that give the focus to their children stay so.
+            if (!(region_ is IGiveFocusToChild))
+            {
+                Setters.Add(new Setter(UIElement.FocusableProperty, true));
+            }
             Setters.Add(new EventSetter(UIElement.GotFocusEvent, new RoutedEventHandler(region_GotFocus)));
         }
 
