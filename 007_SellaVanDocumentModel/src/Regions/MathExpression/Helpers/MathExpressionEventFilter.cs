@@ -3,6 +3,7 @@ using System.Windows.Input;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.CrossCursor;
 using SellaVan.Common.Regions.MathExpression;
+using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils;
 using SellaVan.Document.Views.Helpers;
@@ -132,10 +133,17 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
 
             if (c == ' ')
             {
-                // At the cross cursor the space moves the cursor.
+                // At the cross cursor the space moves the cursor; inside a string it is a character.
                 if (expressionActive)
                 {
-                    commands.Spacebar.Execute();
+                    if (IsInString(((IMathExpressionRegion)canvasSurface.ActiveRegion).EditingLine))
+                    {
+                        commands.InsertString.Execute(c);
+                    }
+                    else
+                    {
+                        commands.Spacebar.Execute();
+                    }
                     e.Handled = true;
                 }
                 return;
@@ -164,6 +172,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             }
 
             e.Handled = true;
+        }
+
+        private static bool IsInString(IEditingLineToken editingLine)
+        {
+            var parent = editingLine.Tokens.Count == 1 ? editingLine.Tokens[0].Parent : null;
+            return parent != null && (parent is IStringToken || parent.Parent is IStringToken);
         }
     }
 }
