@@ -3,6 +3,7 @@ using System.Windows.Input;
 using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Regions.CrossCursor;
 using SellaVan.Common.Regions.MathExpression;
+using SellaVan.Common.Regions.MathExpression.MathTokens;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils;
 using SellaVan.Document.Views.Helpers;
@@ -69,8 +70,17 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             // check if pressed key is arrow key (Home and End included)
             if (RegionConstants.ArrowKeysDirections.ContainsKey(e.Key))
             {
+                var editingLine = ((IMathExpressionRegion)canvasSurface.ActiveRegion).EditingLine;
+                var first = editingLine.Tokens.First;
+                var last = editingLine.Tokens.Last;
+                bool infixPosition = editingLine.InfixPosition;
+
                 commands.ArrowKeys.Execute(RegionConstants.ArrowKeysDirections[e.Key]);
-                e.Handled = true;
+
+                // At the edge of the expression the editing line stays where it is: the arrow is
+                // left to the cross-cursor filter, which moves out of the expression.
+                e.Handled = e.Key == Key.Home || e.Key == Key.End || first != editingLine.Tokens.First
+                            || last != editingLine.Tokens.Last || infixPosition != editingLine.InfixPosition;
                 return;
             }
 
@@ -123,10 +133,17 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
 
             if (c == ' ')
             {
-                // At the cross cursor the space moves the cursor.
+                // At the cross cursor the space moves the cursor; inside a string it is a character.
                 if (expressionActive)
                 {
-                    commands.Spacebar.Execute();
+                    if (IsInString(((IMathExpressionRegion)canvasSurface.ActiveRegion).EditingLine))
+                    {
+                        commands.InsertString.Execute(c);
+                    }
+                    else
+                    {
+                        commands.Spacebar.Execute();
+                    }
                     e.Handled = true;
                 }
                 return;
@@ -134,6 +151,11 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
 
             if (c == '"')
             {
+                // At the cross cursor the double quote starts a text region.
+                if (!expressionActive)
+                {
+                    return;
+                }
                 commands.CreateString.Execute();
             }
             else if (OperationKeys.ContainsKey(c))
@@ -150,6 +172,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
             }
 
             e.Handled = true;
+        }
+
+        private static bool IsInString(IEditingLineToken editingLine)
+        {
+            var parent = editingLine.Tokens.Count == 1 ? editingLine.Tokens[0].Parent : null;
+            return parent != null && (parent is IStringToken || parent.Parent is IStringToken);
         }
     }
 }
