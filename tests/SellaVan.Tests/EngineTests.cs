@@ -14,6 +14,7 @@ using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.CoreMessages.Drawing;
 using SellaVan.Common.Utils.CoreMessages.Expression;
 using SellaVan.Common.Utils.CoreMessages.Interpreter;
+using SellaVan.Common.Utils.CoreMessages.Programming;
 using SellaVan.Core;
 using Xunit;
 
@@ -109,6 +110,36 @@ namespace SellaVan.Tests
                 M("dbl", "n", ":=", "n", "*", "2"), new NextR("next2"), M("n", "n"));
             Assert.Equal("9", w.Results["s"]);
             Assert.Equal("128", w.Results["n"]);
+        }
+
+        [Fact]
+        public void IfWithAssignmentGivesTheBranchValueToItsVariable()
+        {
+            var w = Run(M("x", "x", ":=", "5"),
+                new IfAssignR("ifa", M("v", "y"), M("c", "x", ">", "3")), M("r1", "10"),
+                new ElseR("else"), M("r2", "20"), new EndIfR("endif"), M("y", "y"));
+            Assert.Equal("10", w.Results["y"]);
+        }
+
+        [Fact]
+        public void MissingEndIfAndNextAreReportedOnTheirOpeningRegions()
+        {
+            // The engine stops after such an error; CalculationWorker logs what it throws and shows the messages.
+            var w = new Worker { Regions = new List<IRegionToken> { new IfR("if", M("c", "1", ">", "0")), M("r", "y", ":=", "1") } };
+            Record.Exception(() => EngineFactory.GetEngine(w).Run());
+            var w2 = new Worker { Regions = new List<IRegionToken> { new ForR("for", "i", "1", "3", "1"), M("r", "y", ":=", "i") } };
+            Record.Exception(() => EngineFactory.GetEngine(w2).Run());
+            Assert.IsType<ErrorMissingEndIf>(w.Messages.Single(m => m.RegionId == "if"));
+            Assert.IsType<ErrorMissingNext>(w2.Messages.Single(m => m.RegionId == "for"));
+        }
+
+        [Fact]
+        public void ControlValueIsAssignedToItsVariableAsNumberOrString()
+        {
+            var w = Run(new ControlR("ctl", M("cv", "v"), "4"), M("u", "v", "*", "2"),
+                new ControlR("ctl2", M("cs", "s"), "abc"), M("s", "s"));
+            Assert.Equal("8", w.Results["u"]);
+            Assert.Equal("\"abc\"", w.Results["s"]);
         }
 
         [Fact]
@@ -241,6 +272,22 @@ namespace SellaVan.Tests
         {
             public DrawingBeginR(string id, IMathExpressionToken name) : base(id) { DrawingName = name; }
             public IMathExpressionToken DrawingName { get; private set; }
+            public IEnumerable<IRegionToken> Tokens { get { return new IRegionToken[0]; } }
+        }
+
+        private class IfAssignR : Simple, IIfWithAssignmentRegionToken
+        {
+            public IfAssignR(string id, IMathExpressionToken variable, IMathExpressionToken condition) : base(id) { Variable = variable; Condition = condition; }
+            public IMathExpressionToken Variable { get; private set; }
+            public IMathExpressionToken Condition { get; private set; }
+            public IEnumerable<IRegionToken> Tokens { get { return new IRegionToken[0]; } }
+        }
+
+        private class ControlR : Simple, IControlRegionToken
+        {
+            public ControlR(string id, IMathExpressionToken variable, string value) : base(id) { Variable = variable; Value = value; }
+            public IMathExpressionToken Variable { get; private set; }
+            public string Value { get; private set; }
             public IEnumerable<IRegionToken> Tokens { get { return new IRegionToken[0]; } }
         }
 
