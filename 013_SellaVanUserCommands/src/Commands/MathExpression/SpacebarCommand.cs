@@ -6,6 +6,7 @@ using SellaVan.UserActions.Actions.MathText;
 using SellaVan.UserActions.Actions.MathExpression;
 using SellaVan.UserCommands.Commands.MathExpression.Helpers;
 using SellaVan.Common.Regions.MathControl;
+using SellaVan.Common.Regions;
 
 namespace SellaVan.UserCommands.Commands.MathExpression
 {
@@ -23,7 +24,7 @@ namespace SellaVan.UserCommands.Commands.MathExpression
             var expression = MathExpressionHelper.MathExpression;
 
             // Check if the string is empty. if yes => change to text region
-            if (expression.TokenContainer.Count == 1 && expression.TokenContainer.Tokens.First is ITextToken && !(expression.Parent is IProgrammingRegion) && !(expression.Parent is IMathControlContainerRegion)) 
+            if (expression.TokenContainer.Count == 1 && expression.TokenContainer.Tokens.First is ITextToken && !(expression.Parent is IProgrammingRegion) && !(expression.Parent is IMathControlContainerRegion) && !(expression.Parent is IGiveFocusToChild)) 
             {
                 canvas.Document.History.Do(new MathToTextMetaAction(canvas, expression));
             }
