@@ -24,6 +24,7 @@ namespace SellaVan.Document.Views.Regions.MathControl
             InitializeComponent();
             DataContext = this;
             PreviewMouseDown += ControlView_PreviewMouseDown;
+            Loaded += (sender, e) => variableContainer.Visibility = assignmentArea.Visibility = DisplayVariable ? Visibility.Visible : Visibility.Collapsed;
         }
 
         void ControlView_PreviewMouseDown(object sender, MouseButtonEventArgs e)
