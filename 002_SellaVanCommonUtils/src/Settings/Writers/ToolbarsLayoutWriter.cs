@@ -4,6 +4,7 @@
  * ones ToolbarsLayoutReader reads, and if any one is missing there, the whole layout is emptied.
  */
 namespace SellaVan.Common.Utils.Settings.Writers {
+    using System.Globalization;
     using System.Linq;
     using System.Windows;
     using System.Xml.Linq;
@@ -25,7 +26,7 @@ namespace SellaVan.Common.Utils.Settings.Writers {
                         new XAttribute("Row", item.Row),
                         new XAttribute("Column", item.Column),
                         new XAttribute("Offset", item.Offset),
-                        new XAttribute("FloatBarOffset", item.FloatBarOffset),
+                        new XAttribute("FloatBarOffset", item.FloatBarOffset.ToString(CultureInfo.InvariantCulture)),
                         new XAttribute("FloatBarWidth", item.FloatBarWidth))));
 
             document.Save(this.fileName);

@@ -61,6 +61,7 @@ namespace DevExpress.Xpf.Bars
         public BarDockInfo()
         {
             ContainerType = BarContainerType.Top;
+            ContainerName = string.Empty;
         }
 
         public BarContainerType ContainerType { get; set; }
