@@ -1,7 +1,12 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows;
 using System.IO;
 using System.Security.Cryptography;
 using System.Xml.Linq;
+using SellaVan.Common.Application.Toolbars;
 using SellaVan.Common.Cryptography;
 using SellaVan.Common.Document;
 using SellaVan.Common.Utils.Document;
@@ -26,6 +31,28 @@ namespace SellaVan.Tests
             var read = new SaveSettingsReader().Read();
             Assert.True(read.Autosave);
             Assert.Equal(12, read.AutosaveInterval);
+        }
+
+        [Fact]
+        public void ToolbarsLayoutSavedInAnyCultureIsReadBack()
+        {
+            environment.DataFolder = TestEnvironment.NewFolder();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                new ToolbarsLayoutSettings { Items = { new BarSettingsItem { BarName = "barGreek", ContainerName = string.Empty, Row = 1, Column = 2, Offset = 0.5, FloatBarOffset = new Point(1.5, 2.5), FloatBarWidth = 80 } } }.Save();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var read = new ToolbarsLayoutReader().Read().Single();
+            Assert.Equal("barGreek", read.BarName);
+            Assert.False(read.Visible);
+            Assert.Equal(2, read.Column);
+            Assert.Equal(new Point(1.5, 2.5), read.FloatBarOffset);
         }
 
         [Fact]
