@@ -1,6 +1,7 @@
 // Stand-in for DevExpress WPF Bars: BarManager holds the bar items, the bars and the categories of a form and
 // shows its content with the bars around it: the main menu bar as a WPF Menu, the other bars as tool bars in
-// a tray at the side their DockInfo names (or in a BarContainerControl of the content).
+// a tray at the side their DockInfo names (or in a BarContainerControl of the content); the trays' and the main
+// menu's context menu shows or hides each tool bar.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace DevExpress.Xpf.Bars
     {
         private UIElement content;
         private readonly Dictionary<BarContainerType, ToolBarTray> trays = new Dictionary<BarContainerType, ToolBarTray>();
+        /// <summary>The menu of the trays and the main menu: one checkable entry per tool bar shows or hides it.</summary>
+        private readonly ContextMenu barsMenu = new ContextMenu();
 
         public BarManager()
         {
@@ -91,6 +94,7 @@ namespace DevExpress.Xpf.Bars
                 foreach (BarItemLink link in bar.ItemLinks)
                     AddIfAny(menu.Items, CreateMenuItem(link));
                 menu.SetBinding(VisibilityProperty, VisibleBinding(bar));
+                menu.ContextMenu = barsMenu;
                 SetDock(menu, Dock.Top);
                 Children.Insert(0, menu);
                 return;
@@ -102,7 +106,12 @@ namespace DevExpress.Xpf.Bars
             toolBar.SetBinding(VisibilityProperty, VisibleBinding(bar));
             toolBar.SetBinding(ToolBar.BandProperty, new Binding("Row") { Source = bar.DockInfo, Mode = BindingMode.TwoWay });
             toolBar.SetBinding(ToolBar.BandIndexProperty, new Binding("Column") { Source = bar.DockInfo, Mode = BindingMode.TwoWay });
-            GetTray(bar.DockInfo).ToolBars.Add(toolBar);
+            ToolBarTray barTray = GetTray(bar.DockInfo);
+            barTray.ToolBars.Add(toolBar);
+            barTray.ContextMenu = barsMenu;
+            var barMenuItem = new MenuItem { Header = bar.Caption, IsCheckable = true };
+            barMenuItem.SetBinding(MenuItem.IsCheckedProperty, new Binding("Visible") { Source = bar, Mode = BindingMode.TwoWay });
+            barsMenu.Items.Add(barMenuItem);
         }
 
         private static Binding VisibleBinding(Bar bar)
