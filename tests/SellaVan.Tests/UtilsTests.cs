@@ -12,6 +12,7 @@ using SellaVan.Common.Document;
 using SellaVan.Common.Utils.Document;
 using SellaVan.Common.Utils.Settings;
 using SellaVan.Common.Utils.Settings.Readers;
+using SellaVan.Common.Utils.Settings.Versioning;
 using Xunit;
 
 namespace SellaVan.Tests
@@ -31,6 +32,20 @@ namespace SellaVan.Tests
             var read = new SaveSettingsReader().Read();
             Assert.True(read.Autosave);
             Assert.Equal(12, read.AutosaveInterval);
+        }
+
+        [Fact]
+        public void OlderSettingsFileIsUpgradedAndRead()
+        {
+            environment.DataFolder = TestEnvironment.NewFolder();
+            var path = Path.Combine(environment.DataFolder, "settings", "Save.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "<Save version=\"5\"><Autosave>true</Autosave><AutosaveInterval>7</AutosaveInterval></Save>");
+
+            SettingsVersioning.Check();
+
+            Assert.Equal("8", XDocument.Load(path).Root.Attribute("version").Value);
+            Assert.Equal(7, new SaveSettingsReader().Read().AutosaveInterval);
         }
 
         [Fact]
