@@ -1,7 +1,6 @@
 // Stand-in for DevExpress WPF Bars: BarManager holds the bar items, the bars and the categories of a form and
 // shows its content with the bars around it: the main menu bar as a WPF Menu, the other bars as tool bars in
-// a tray at the side their DockInfo names (or in a BarContainerControl of the content); the trays' and the main
-// menu's context menu shows or hides each tool bar.
+// a tray at the side their DockInfo names (or in a BarContainerControl of the content).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,8 +22,6 @@ namespace DevExpress.Xpf.Bars
     {
         private UIElement content;
         private readonly Dictionary<BarContainerType, ToolBarTray> trays = new Dictionary<BarContainerType, ToolBarTray>();
-        /// <summary>The menu of the trays and the main menu: one checkable entry per tool bar shows or hides it.</summary>
-        private readonly ContextMenu barsMenu = new ContextMenu();
 
         public BarManager()
         {
@@ -94,7 +91,6 @@ namespace DevExpress.Xpf.Bars
                 foreach (BarItemLink link in bar.ItemLinks)
                     AddIfAny(menu.Items, CreateMenuItem(link));
                 menu.SetBinding(VisibilityProperty, VisibleBinding(bar));
-                menu.ContextMenu = barsMenu;
                 SetDock(menu, Dock.Top);
                 Children.Insert(0, menu);
                 return;
@@ -106,12 +102,7 @@ namespace DevExpress.Xpf.Bars
             toolBar.SetBinding(VisibilityProperty, VisibleBinding(bar));
             toolBar.SetBinding(ToolBar.BandProperty, new Binding("Row") { Source = bar.DockInfo, Mode = BindingMode.TwoWay });
             toolBar.SetBinding(ToolBar.BandIndexProperty, new Binding("Column") { Source = bar.DockInfo, Mode = BindingMode.TwoWay });
-            ToolBarTray barTray = GetTray(bar.DockInfo);
-            barTray.ToolBars.Add(toolBar);
-            barTray.ContextMenu = barsMenu;
-            var barMenuItem = new MenuItem { Header = bar.Caption, IsCheckable = true };
-            barMenuItem.SetBinding(MenuItem.IsCheckedProperty, new Binding("Visible") { Source = bar, Mode = BindingMode.TwoWay });
-            barsMenu.Items.Add(barMenuItem);
+            GetTray(bar.DockInfo).ToolBars.Add(toolBar);
         }
 
         private static Binding VisibleBinding(Bar bar)
