@@ -1,12 +1,18 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows;
 using System.IO;
 using System.Security.Cryptography;
 using System.Xml.Linq;
+using SellaVan.Common.Application.Toolbars;
 using SellaVan.Common.Cryptography;
 using SellaVan.Common.Document;
 using SellaVan.Common.Utils.Document;
 using SellaVan.Common.Utils.Settings;
 using SellaVan.Common.Utils.Settings.Readers;
+using SellaVan.Common.Utils.Settings.Versioning;
 using Xunit;
 
 namespace SellaVan.Tests
@@ -26,6 +32,42 @@ namespace SellaVan.Tests
             var read = new SaveSettingsReader().Read();
             Assert.True(read.Autosave);
             Assert.Equal(12, read.AutosaveInterval);
+        }
+
+        [Fact]
+        public void OlderSettingsFileIsUpgradedAndRead()
+        {
+            environment.DataFolder = TestEnvironment.NewFolder();
+            var path = Path.Combine(environment.DataFolder, "settings", "Save.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "<Save version=\"5\"><Autosave>true</Autosave><AutosaveInterval>7</AutosaveInterval></Save>");
+
+            SettingsVersioning.Check();
+
+            Assert.Equal("8", XDocument.Load(path).Root.Attribute("version").Value);
+            Assert.Equal(7, new SaveSettingsReader().Read().AutosaveInterval);
+        }
+
+        [Fact]
+        public void ToolbarsLayoutSavedInAnyCultureIsReadBack()
+        {
+            environment.DataFolder = TestEnvironment.NewFolder();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                new ToolbarsLayoutSettings { Items = { new BarSettingsItem { BarName = "barGreek", ContainerName = string.Empty, Row = 1, Column = 2, Offset = 0.5, FloatBarOffset = new Point(1.5, 2.5), FloatBarWidth = 80 } } }.Save();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var read = new ToolbarsLayoutReader().Read().Single();
+            Assert.Equal("barGreek", read.BarName);
+            Assert.False(read.Visible);
+            Assert.Equal(2, read.Column);
+            Assert.Equal(new Point(1.5, 2.5), read.FloatBarOffset);
         }
 
         [Fact]
