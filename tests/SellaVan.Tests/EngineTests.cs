@@ -196,6 +196,35 @@ namespace SellaVan.Tests
             Assert.IsType<ErrorMissingDrawingBegin>(w.Messages.Single(m => m.RegionId == "missing"));
         }
 
+        [Fact]
+        public void ToolbarFunctionsComputeUnderTheNamesTheyInsert()
+        {
+            var w = Run(M("sin", "sin", B("0")), M("tan", "tan", B("0")), M("asin", "asin", B("1")), M("acos", "acos", B("1")),
+                M("atan", "atan", B("0")), M("ln", "ln", B("e")), M("log", "log", B("100")), M("exp", new Pow(L("e"), L("0"))),
+                M("ceil", "ceil", B("1.2")), M("floor", "floor", B("1.8")), M("min", "min", B("4", ",", "2", ",", "3")));
+            Assert.Equal(new[] { "0", "0", (Math.PI / 2).ToString("R", CultureInfo.InvariantCulture), "0", "0", "1", "2", "1", "2", "1", "2" },
+                new[] { "sin", "tan", "asin", "acos", "atan", "ln", "log", "exp", "ceil", "floor", "min" }.Select(id => w.Results[id]));
+        }
+
+        [Fact]
+        public void PowersRootsAbsoluteValueInverseAndColumn()
+        {
+            var w = Run(M("sq", new Pow(L("3"), L("2"))), M("r", new Sqrt(L("16"))), M("n", new NRoot(L("3"), L("8"))),
+                M("abs", new Abs(L("-", "4"))), M("inv", new Div(L("1"), L("4"))),
+                M("m", "A", ":=", new Mat(2, 2, "1", "2", "3", "4")), M("col", new Col(L("A"), L("2"))));
+            Assert.Equal(new[] { "9", "4", "2", "4", "0.25", "[2;4]" }, new[] { "sq", "r", "n", "abs", "inv", "col" }.Select(id => w.Results[id]));
+        }
+
+        [Fact]
+        public void GreekNamesGlobalAssignmentUnitsEvaluationAndLineBreakPlus()
+        {
+            var w = Run(M("g", "α", "≡", "2"), M("u", new Div(L("α", "*", "kg"), L("s"))), M("e", "α", "+", "1", new Res()),
+                M("lb", new PlusLB(L("1"), L("2", "*", "α"))));
+            Assert.Equal("2*kg/s", w.Results["u"]);
+            Assert.Equal("3", w.Results["e"]);
+            Assert.Equal("5", w.Results["lb"]);
+        }
+
         #region The worker and the region tokens
 
         private static Worker Run(params IRegionToken[] regions)
@@ -369,6 +398,7 @@ namespace SellaVan.Tests
                     case "∨": return new Or();
                     case "⊕": return new Xor();
                     case "¬": return new Not();
+                    case "≡": return new GAssign();
                     default: return new Text((string)part);
                 }
             }
@@ -437,6 +467,29 @@ namespace SellaVan.Tests
             public IMathToken Dividend { get { return items[0]; } set { items[0] = value; } }
             public IMathToken Divisor { get { return items[1]; } set { items[1] = value; } }
         }
+        private class Pow : Tok, IPowerToken
+        {
+            public Pow(IMathToken mantisa, IMathToken exponent) : base(new[] { mantisa, exponent }) { }
+            public IMathToken Mantisa { get { return items[0]; } set { items[0] = value; } }
+            public IMathToken Exponent { get { return items[1]; } set { items[1] = value; } }
+        }
+        private class Sqrt : Tok, ISquareRootToken { public Sqrt(IMathToken r) : base(new[] { r }) { } public IMathToken Radicand { get { return items[0]; } } }
+        private class NRoot : Tok, INthRootToken
+        {
+            public NRoot(IMathToken degree, IMathToken radicand) : base(new[] { degree, radicand }) { }
+            public IMathToken Degree { get { return items[0]; } }
+            public IMathToken Radicand { get { return items[1]; } }
+        }
+        private class Abs : Tok, IModuleToken { public Abs(IMathToken v) : base(new[] { v }) { } public IMathToken Value { get { return items[0]; } } }
+        private class Col : Tok, IColumnToken
+        {
+            public Col(IMathToken variable, IMathToken column) : base(new[] { variable, column }) { }
+            public IMathToken Variable { get { return items[0]; } }
+            public IMathToken Column { get { return items[1]; } }
+        }
+        private class PlusLB : Tok, IPlusWithLineBreakToken { public PlusLB(params IMathToken[] lines) : base(lines) { } }
+        private class Res : Tok, IResultToken { public IMathToken Contents { get { return null; } } }
+        private class GAssign : Tok, IGlobalAssignmentToken { }
         private class Opt : Tok, IOptionalParametersToken
         {
             public Opt(IMathToken content) : base(new[] { content }) { }

@@ -32,6 +32,11 @@ namespace Formulas
 
                     return FSharpList<CoreToken>.Cons(item, FSharpFunc<IAssignmentToken, core_type>.InvokeFast(new AssignmentTokenMapper(formulaId), tAssignment, core_type.AssignmentToken, xacc));
                 }
+                if (x is IGlobalAssignmentToken)
+                {
+                    item = new CoreToken(new TokenLocation(x.Id, formulaId), core_type.DefToken);
+                    return FSharpList<CoreToken>.Cons(item, th(formulaId, x).Invoke(core_type.AssignmentToken).Invoke(xacc));
+                }
                 IMathToken iMathToken3 = x;
                 IStringToken t3 = iMathToken3 as IStringToken;
 

@@ -93,7 +93,7 @@ namespace SellaVan.Core
                     unitsNegativeString += text;
             }
 
-            return tokenBuilder.Get<ITextTokenFactory>().New(unitsString + unitsNegativeString);
+            return tokenBuilder.Get<ITextTokenFactory>().New(unitsNegativeString.Length == 0 ? unitsString : (unitsString.Length == 0 ? "1" : unitsString) + "/" + unitsNegativeString);
         }
 
         internal void setResult(string id, SellaVan.Core.Common.value value)

@@ -108,6 +108,13 @@ namespace SellaVan.Document.Model.Regions.MathExpression.Helpers
                 commands.ConvertToGreekSymbol.Execute();
                 e.Handled = true;
             }
+
+            // Ctrl+Enter breaks a sum over lines: a plus with a line break.
+            if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.Return)
+            {
+                commands.InsertOperation.Execute(Operation.PlusWithLineBreak);
+                e.Handled = true;
+            }
         }
 
         /// <summary>
