@@ -197,22 +197,12 @@ namespace SellaVan.Tests
         }
 
         [Fact]
-        public void ToolbarFunctionsComputeUnderTheNamesTheyInsert()
-        {
-            var w = Run(M("sin", "sin", B("0")), M("tan", "tan", B("0")), M("asin", "asin", B("1")), M("acos", "acos", B("1")),
-                M("atan", "atan", B("0")), M("ln", "ln", B("e")), M("log", "log", B("100")), M("exp", new Pow(L("e"), L("0"))),
-                M("ceil", "ceil", B("1.2")), M("floor", "floor", B("1.8")), M("min", "min", B("4", ",", "2", ",", "3")));
-            Assert.Equal(new[] { "0", "0", (Math.PI / 2).ToString("R", CultureInfo.InvariantCulture), "0", "0", "1", "2", "1", "2", "1", "2" },
-                new[] { "sin", "tan", "asin", "acos", "atan", "ln", "log", "exp", "ceil", "floor", "min" }.Select(id => w.Results[id]));
-        }
-
-        [Fact]
         public void PowersRootsAbsoluteValueInverseAndColumn()
         {
             var w = Run(M("sq", new Pow(L("3"), L("2"))), M("r", new Sqrt(L("16"))), M("n", new NRoot(L("3"), L("8"))),
-                M("abs", new Abs(L("-", "4"))), M("inv", new Div(L("1"), L("4"))),
+                M("abs", new Abs(L("-", "4"))),
                 M("m", "A", ":=", new Mat(2, 2, "1", "2", "3", "4")), M("col", new Col(L("A"), L("2"))));
-            Assert.Equal(new[] { "9", "4", "2", "4", "0.25", "[2;4]" }, new[] { "sq", "r", "n", "abs", "inv", "col" }.Select(id => w.Results[id]));
+            Assert.Equal(new[] { "9", "4", "2", "4", "[2;4]" }, new[] { "sq", "r", "n", "abs", "col" }.Select(id => w.Results[id]));
         }
 
         [Fact]

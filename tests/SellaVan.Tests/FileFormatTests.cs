@@ -59,12 +59,12 @@ namespace SellaVan.Tests
                 "<translated-document translation-group=\"Default\"/><translated-document translation-group=\"Other\"/>" +
                 "</translated-documents><translation-groups>" +
                 "<translation-group name=\"Default\"><standard name=\"CEN\" language=\"en-EN\"/></translation-group>" +
-                "<translation-group name=\"Other\"><standard name=\"ANSI\" language=\"de-DE\"/></translation-group>" +
+                "<translation-group name=\"Other\"><standard name=\"NEN\" language=\"de-DE\"/></translation-group>" +
                 "</translation-groups></document>");
 
-            Assert.Equal("Other", root.GetTranslatedDocumentElement(new DocumentStandard("ANSI", "de-DE")).Attribute("translation-group").Value);
-            Assert.Equal("Default", root.GetTranslatedDocumentElement(new DocumentStandard("ANSI", "en-EN")).Attribute("translation-group").Value);
-            Assert.Equal(new DocumentStandard("ANSI", "de-DE"), DocumentXml.GetFirstDocumentStandard(root, "Other"));
+            Assert.Equal("Other", root.GetTranslatedDocumentElement(new DocumentStandard("NEN", "de-DE")).Attribute("translation-group").Value);
+            Assert.Equal("Default", root.GetTranslatedDocumentElement(new DocumentStandard("NEN", "en-EN")).Attribute("translation-group").Value);
+            Assert.Equal(new DocumentStandard("NEN", "de-DE"), DocumentXml.GetFirstDocumentStandard(root, "Other"));
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Media.Imaging;
 using SellaVan.Common.Application;
 using SellaVan.UI.Wpf.UserCommands.Containers;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Bars.Native;
 
 namespace SellaVan.UI.Wpf.Services
 {

@@ -21,19 +21,9 @@ namespace DevExpress.Xpf.Printing
         public static readonly DependencyProperty TargetTypeProperty = DependencyProperty.RegisterAttached(
             "TargetType", typeof(TargetType), typeof(ExportSettings), new PropertyMetadata(TargetType.Default));
 
-        public static Thickness GetBorderThickness(DependencyObject element)
-        {
-            return (Thickness)element.GetValue(BorderThicknessProperty);
-        }
-
         public static void SetBorderThickness(DependencyObject element, Thickness value)
         {
             element.SetValue(BorderThicknessProperty, value);
-        }
-
-        public static TargetType GetTargetType(DependencyObject element)
-        {
-            return (TargetType)element.GetValue(TargetTypeProperty);
         }
 
         public static void SetTargetType(DependencyObject element, TargetType value)
@@ -56,19 +46,9 @@ namespace DevExpress.Xpf.Printing
         public static readonly DependencyProperty FontWeightProperty = DependencyProperty.RegisterAttached(
             "FontWeight", typeof(FontWeight), typeof(TextExportSettings), new PropertyMetadata(FontWeights.Normal));
 
-        public static double GetFontSize(DependencyObject element)
-        {
-            return (double)element.GetValue(FontSizeProperty);
-        }
-
         public static void SetFontSize(DependencyObject element, double value)
         {
             element.SetValue(FontSizeProperty, value);
-        }
-
-        public static FontFamily GetFontFamily(DependencyObject element)
-        {
-            return (FontFamily)element.GetValue(FontFamilyProperty);
         }
 
         public static void SetFontFamily(DependencyObject element, FontFamily value)
@@ -76,19 +56,9 @@ namespace DevExpress.Xpf.Printing
             element.SetValue(FontFamilyProperty, value);
         }
 
-        public static FontStyle GetFontStyle(DependencyObject element)
-        {
-            return (FontStyle)element.GetValue(FontStyleProperty);
-        }
-
         public static void SetFontStyle(DependencyObject element, FontStyle value)
         {
             element.SetValue(FontStyleProperty, value);
-        }
-
-        public static FontWeight GetFontWeight(DependencyObject element)
-        {
-            return (FontWeight)element.GetValue(FontWeightProperty);
         }
 
         public static void SetFontWeight(DependencyObject element, FontWeight value)
