@@ -57,32 +57,6 @@ namespace SellaVan.Core.Common
       get { return this._tag; }
     }
 
-    public bool IsNum { get { return this._tag == 0; } }
-    public bool IsVar { get { return this._tag == 1; } }
-    public bool IsText { get { return this._tag == 2; } }
-    public bool IsNeg { get { return this._tag == 3; } }
-    public bool IsNot { get { return this._tag == 4; } }
-    public bool IsAdd { get { return this._tag == 5; } }
-    public bool IsSub { get { return this._tag == 6; } }
-    public bool IsProd { get { return this._tag == 7; } }
-    public bool IsFrac { get { return this._tag == 8; } }
-    public bool IsEqual { get { return this._tag == 9; } }
-    public bool IsNotEqual { get { return this._tag == 10; } }
-    public bool IsGreaterThan { get { return this._tag == 11; } }
-    public bool IsLessThan { get { return this._tag == 12; } }
-    public bool IsGreaterThanOrEqual { get { return this._tag == 13; } }
-    public bool IsLessThanOrEqual { get { return this._tag == 14; } }
-    public bool IsXor { get { return this._tag == 15; } }
-    public bool IsAnd { get { return this._tag == 16; } }
-    public bool IsOr { get { return this._tag == 17; } }
-    public bool IsColumn { get { return this._tag == 18; } }
-    public bool IsFunc { get { return this._tag == 19; } }
-    public bool IsMatrice { get { return this._tag == 20; } }
-    public bool IsMatriceElement { get { return this._tag == 21; } }
-    public bool IsAssignMatriceElement { get { return this._tag == 22; } }
-    public bool IsSummation { get { return this._tag == 23; } }
-    public bool IsProduction { get { return this._tag == 24; } }
-
     public static expression NewNum(double item)
     {
       return new Num(item);

@@ -53,7 +53,6 @@ namespace SellaVan.Core.Common
       get { return this._tag; }
     }
 
-    public bool IsExpr { get { return this._tag == 0; } }
     public bool IsAssignVar { get { return this._tag == 1; } }
     public bool IsAssignFunc { get { return this._tag == 2; } }
     public bool IsStatementBlock { get { return this._tag == 3; } }
@@ -66,8 +65,6 @@ namespace SellaVan.Core.Common
     public bool IsBreak { get { return this._tag == 10; } }
     public bool IsContinue { get { return this._tag == 11; } }
     public bool IsNoStatament { get { return this._tag == 12; } }
-    public bool IsEmptyStatament { get { return this._tag == 13; } }
-    public bool IsEndOfProgram { get { return this._tag == 14; } }
 
     public static statement NewExpr(expression_block item)
     {

@@ -32,8 +32,6 @@ namespace SellaVan.Core.Common
       get { return this._tag; }
     }
 
-    public bool IsStatements { get { return this._tag == 0; } }
-
     public static statement_block NewStatements(FSharpList<statement_line> item)
     {
       return new Statements(item);

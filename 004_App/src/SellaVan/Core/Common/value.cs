@@ -41,8 +41,6 @@ namespace SellaVan.Core.Common
     public bool IsRNumber { get { return this._tag == 0; } }
     public bool IsRMatrice { get { return this._tag == 1; } }
     public bool IsRString { get { return this._tag == 2; } }
-    public bool IsRDrawing { get { return this._tag == 3; } }
-    public bool IsRNone { get { return this._tag == 4; } }
 
     public static value NewRNumber(double item1, Dictionary<Unit, double> item2)
     {
