@@ -1,7 +1,7 @@
 // Stand-in for Enterprise Library's ExceptionPolicy (not served by any package registry):
 // applies the policy named by the caller. Every policy writes the exception to the trace log;
 // "LogOnly Policy" then reports that the exception is handled, "Rethrow Policy" that the caller
-// should rethrow. An unknown policy name throws, as the real block does.
+// should rethrow. An unknown policy name throws (the caller shows it as an unexpected exception).
 using System;
 using System.Diagnostics;
 
@@ -11,10 +11,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling
     {
         public static bool HandleException(Exception exceptionToHandle, string policyName)
         {
-            if (exceptionToHandle == null)
-            {
-                throw new ArgumentNullException("exceptionToHandle");
-            }
             bool rethrow;
             switch (policyName)
             {

@@ -29,7 +29,6 @@ namespace SellaVan.Common.Database
         {
             using (OdbcConnection conn = new OdbcConnection(string.Format("DSN={0}", connection)))
             {
-                conn.ConnectionTimeout = 5;
                 conn.Open();
                 using (OdbcCommand command = conn.CreateCommand())
                 {
