@@ -68,15 +68,7 @@ namespace SellaVan.Core.Common
         return 1;
       if (this._tag != other._tag)
         return this._tag - other._tag;
-      object[] left = this.Fields();
-      object[] right = other.Fields();
-      for (int i = 0; i < left.Length; i++)
-      {
-        int n = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<object>(comp, left[i], right[i]);
-        if (n != 0)
-          return n;
-      }
-      return 0;
+      return UnionFields.Compare(this.Fields(), other.Fields(), comp);
     }
 
     public int CompareTo(statement_block obj)
@@ -94,14 +86,7 @@ namespace SellaVan.Core.Common
       statement_block other = obj as statement_block;
       if (other == null || this._tag != other._tag)
         return false;
-      object[] left = this.Fields();
-      object[] right = other.Fields();
-      for (int i = 0; i < left.Length; i++)
-      {
-        if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<object>(comp, left[i], right[i]))
-          return false;
-      }
-      return true;
+      return UnionFields.Equal(this.Fields(), other.Fields(), comp);
     }
 
     public bool Equals(statement_block obj)
@@ -116,10 +101,7 @@ namespace SellaVan.Core.Common
 
     public virtual int GetHashCode(IEqualityComparer comp)
     {
-      int n = this._tag;
-      foreach (object field in this.Fields())
-        n = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<object>(comp, field) + ((n << 6) + (n >> 2)));
-      return n;
+      return UnionFields.Hash(this._tag, this.Fields(), comp);
     }
 
     public sealed override int GetHashCode()

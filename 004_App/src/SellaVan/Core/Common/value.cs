@@ -172,14 +172,7 @@ namespace SellaVan.Core.Common
       value other = obj as value;
       if (other == null || this._tag != other._tag)
         return false;
-      object[] left = this.Fields();
-      object[] right = other.Fields();
-      for (int i = 0; i < left.Length; i++)
-      {
-        if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<object>(comp, left[i], right[i]))
-          return false;
-      }
-      return true;
+      return UnionFields.Equal(this.Fields(), other.Fields(), comp);
     }
 
     public bool Equals(value obj)
@@ -194,10 +187,7 @@ namespace SellaVan.Core.Common
 
     public virtual int GetHashCode(IEqualityComparer comp)
     {
-      int n = this._tag;
-      foreach (object field in this.Fields())
-        n = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<object>(comp, field) + ((n << 6) + (n >> 2)));
-      return n;
+      return UnionFields.Hash(this._tag, this.Fields(), comp);
     }
 
     public sealed override int GetHashCode()
