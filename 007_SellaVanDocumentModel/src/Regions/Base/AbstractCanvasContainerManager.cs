@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -78,28 +77,7 @@ namespace SellaVan.Document.Model.Regions.Base
         /// </summary>
         public IRegion GetRegionAtLocation(Point location)
         {
-            foreach (IRegion region in RegionContainer.RegionCollection.Reverse())
-            {
-                Rect bounds = new Rect(GetLocation(region), region.Content.DesiredSize);
-                if (!bounds.Contains(location))
-                {
-                    continue;
-                }
-
-                var container = region as IStaticRegionContainer;
-                if (container != null)
-                {
-                    IRegion inner = container.Manager.GetRegionAtLocation(location - (Vector)bounds.Location);
-                    if (inner != null)
-                    {
-                        return inner;
-                    }
-                }
-
-                return region;
-            }
-
-            return null;
+            return RegionHitTesting.GetRegionAtLocation(this, RegionContainer.RegionCollection, location);
         }
 
         /// <summary>
@@ -108,26 +86,7 @@ namespace SellaVan.Document.Model.Regions.Base
         /// </summary>
         public IRegionContainer GetRegionContainerAtLocation(Point location)
         {
-            foreach (IRegion region in RegionContainer.RegionCollection.Reverse())
-            {
-                var container = region as IStaticRegionContainer;
-                if (container == null)
-                {
-                    continue;
-                }
-
-                Rect bounds = new Rect(GetLocation(region), region.Content.DesiredSize);
-                if (bounds.Contains(location))
-                {
-                    IRegionContainer inner = container.Manager.GetRegionContainerAtLocation(location - (Vector)bounds.Location);
-                    if (inner != null)
-                    {
-                        return inner;
-                    }
-                }
-            }
-
-            return RegionContainer;
+            return RegionHitTesting.GetRegionContainerAtLocation(this, RegionContainer.RegionCollection, location) ?? RegionContainer;
         }
 
         private void RegisterRegion(int index, IRegion region)

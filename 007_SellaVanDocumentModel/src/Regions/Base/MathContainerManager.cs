@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using SellaVan.Common.Events.Arguments;
 using SellaVan.Common.Regions;
@@ -39,28 +38,7 @@ namespace SellaVan.Document.Model.Regions.Base
         /// </summary>
         public IRegion GetRegionAtLocation(Point location)
         {
-            foreach (IRegion region in RegionContainer.Regions.Reverse())
-            {
-                Rect bounds = new Rect(GetLocation(region), region.Content.DesiredSize);
-                if (!bounds.Contains(location))
-                {
-                    continue;
-                }
-
-                var container = region as IStaticRegionContainer;
-                if (container != null)
-                {
-                    IRegion inner = container.Manager.GetRegionAtLocation(location - (Vector)bounds.Location);
-                    if (inner != null)
-                    {
-                        return inner;
-                    }
-                }
-
-                return region;
-            }
-
-            return null;
+            return RegionHitTesting.GetRegionAtLocation(this, RegionContainer.Regions, location);
         }
 
         /// <summary>
@@ -69,26 +47,7 @@ namespace SellaVan.Document.Model.Regions.Base
         /// </summary>
         public IRegionContainer GetRegionContainerAtLocation(Point location)
         {
-            foreach (IRegion region in RegionContainer.Regions.Reverse())
-            {
-                var container = region as IStaticRegionContainer;
-                if (container == null)
-                {
-                    continue;
-                }
-
-                Rect bounds = new Rect(GetLocation(region), region.Content.DesiredSize);
-                if (bounds.Contains(location))
-                {
-                    IRegionContainer inner = container.Manager.GetRegionContainerAtLocation(location - (Vector)bounds.Location);
-                    if (inner != null)
-                    {
-                        return inner;
-                    }
-                }
-            }
-
-            return null;
+            return RegionHitTesting.GetRegionContainerAtLocation(this, RegionContainer.Regions, location);
         }
     }
 }
