@@ -112,12 +112,7 @@ namespace SellaVan.Core
 
         internal static double Number(Functions.parameterItem parameter)
         {
-            value.RNumber number = parameter.paramValue as value.RNumber;
-            if (number == null)
-            {
-                throw new InvalidParameterType(parameter.rangeStart, parameter.rangeEnd, new NotScalar());
-            }
-            return number.Item1;
+            return MathFunctions.ScalarParameter(parameter).Item1;
         }
 
         internal static string Text(Functions.parameterItem parameter)

@@ -6,6 +6,19 @@ namespace SellaVan.Core
 {
     public static partial class MathFunctions
     {
+        /// <summary>
+        /// The number a parameter holds; any other value is reported as not a scalar.
+        /// </summary>
+        internal static value.RNumber ScalarParameter(Functions.parameterItem parameter)
+        {
+            value.RNumber number = parameter.paramValue as value.RNumber;
+            if (number == null)
+            {
+                throw new InvalidParameterType(parameter.rangeStart, parameter.rangeEnd, new NotScalar());
+            }
+            return number;
+        }
+
         public partial class pow_Factory
         {
             /// <summary>
@@ -15,16 +28,8 @@ namespace SellaVan.Core
             {
                 Functions.parameterItem first = st.Head;
                 Functions.parameterItem second = st.Tail.Head;
-                value.RNumber x = first.paramValue as value.RNumber;
-                if (x == null)
-                {
-                    throw new InvalidParameterType(first.rangeStart, first.rangeEnd, new NotScalar());
-                }
-                value.RNumber y = second.paramValue as value.RNumber;
-                if (y == null)
-                {
-                    throw new InvalidParameterType(second.rangeStart, second.rangeEnd, new NotScalar());
-                }
+                value.RNumber x = ScalarParameter(first);
+                value.RNumber y = ScalarParameter(second);
                 Units.CheckNoneUnit(y.Item2, second.rangeStart, second.rangeEnd);
                 return value.NewRNumber(Math.Pow(x.Item1, y.Item1), Units.PowerUnit(x.Item2, y.Item1));
             }
@@ -39,16 +44,8 @@ namespace SellaVan.Core
             {
                 Functions.parameterItem first = st.Head;
                 Functions.parameterItem second = st.Tail.Head;
-                value.RNumber x = first.paramValue as value.RNumber;
-                if (x == null)
-                {
-                    throw new InvalidParameterType(first.rangeStart, first.rangeEnd, new NotScalar());
-                }
-                value.RNumber n = second.paramValue as value.RNumber;
-                if (n == null)
-                {
-                    throw new InvalidParameterType(second.rangeStart, second.rangeEnd, new NotScalar());
-                }
+                value.RNumber x = ScalarParameter(first);
+                value.RNumber n = ScalarParameter(second);
                 Units.CheckNoneUnit(n.Item2, second.rangeStart, second.rangeEnd);
                 double root = x.Item1 < 0.0 && Math.Abs(n.Item1 % 2.0) == 1.0
                     ? -Math.Pow(-x.Item1, 1.0 / n.Item1)
