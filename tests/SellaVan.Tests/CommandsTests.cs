@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SellaVan.Common.Actions;
 using SellaVan.Common.Menu.Validators;
 using SellaVan.UI.Wpf.UserCommands;
 using SellaVan.UserActions.History;
@@ -10,24 +9,6 @@ namespace SellaVan.Tests
 {
     public class CommandsTests
     {
-        private class Step : IUndoableAction
-        {
-            private readonly List<string> log;
-            private readonly string name;
-
-            public Step(List<string> log, string name)
-            {
-                this.log = log;
-                this.name = name;
-            }
-
-            public bool Done { get; private set; }
-
-            public void Do() { Done = true; log.Add("do " + name); }
-            public void Undo() { log.Add("undo " + name); }
-            public void Redo() { log.Add("redo " + name); }
-        }
-
         private class Steps : MetaUserAction
         {
             public readonly List<string> Log = new List<string>();
@@ -35,11 +16,11 @@ namespace SellaVan.Tests
             protected override void BuildAlgorithm()
             {
                 Log.Add("build");
-                if (BuildAction(new Step(Log, "a")).Done)
+                if (BuildAction(new LoggedStep(Log, "a")).Done)
                 {
-                    BuildAction(new Step(Log, "b"));
+                    BuildAction(new LoggedStep(Log, "b"));
                 }
-                BuildAction(new Step(Log, "c"));
+                BuildAction(new LoggedStep(Log, "c"));
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
-using SellaVan.Common.Actions;
 using SellaVan.Common.Application;
 using SellaVan.Common.Application.Coloring;
 using SellaVan.Common.Application.Settings;
@@ -22,32 +21,6 @@ namespace SellaVan.Tests
 {
     public class ModelTests
     {
-        private class Step : IUndoableAction
-        {
-            private readonly List<string> log;
-            private readonly string name;
-            private readonly bool fails;
-
-            public Step(List<string> log, string name, bool fails = false)
-            {
-                this.log = log;
-                this.name = name;
-                this.fails = fails;
-            }
-
-            public void Do()
-            {
-                if (fails)
-                {
-                    throw new InvalidOperationException(name);
-                }
-                log.Add("do " + name);
-            }
-
-            public void Undo() { log.Add("undo " + name); }
-            public void Redo() { log.Add("redo " + name); }
-        }
-
         private class Steps : MetaUserAction
         {
             private readonly List<string> log;
@@ -63,7 +36,7 @@ namespace SellaVan.Tests
             {
                 foreach (string name in names)
                 {
-                    BuildAction(new Step(log, name, name == "fail"));
+                    BuildAction(new LoggedStep(log, name, name == "fail"));
                 }
             }
         }
