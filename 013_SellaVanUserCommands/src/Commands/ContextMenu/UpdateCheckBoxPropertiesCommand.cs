@@ -12,7 +12,7 @@ namespace SellaVan.UserCommands.Commands.ContextMenu {
 
 		protected override void Execute(object parameter) {
 			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-			var region = activeRegion as ICheckBoxRegion ?? (activeRegion is IMathControlContainerRegion ? ((IMathControlContainerRegion)activeRegion).InnerControl as ICheckBoxRegion : null);
+			var region = activeRegion as ICheckBoxRegion ?? ((activeRegion as IMathControlContainerRegion ?? activeRegion?.Parent as IMathControlContainerRegion)?.InnerControl as ICheckBoxRegion);
 			if (region != null) {
 				this.Execute(region);
 			}

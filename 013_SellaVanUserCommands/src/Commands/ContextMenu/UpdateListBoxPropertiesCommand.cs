@@ -12,7 +12,7 @@ namespace SellaVan.UserCommands.Commands.ContextMenu {
 
 		protected override void Execute(object parameter) {
 			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-			var region = activeRegion as IListBoxRegion ?? (activeRegion is IMathControlContainerRegion ? ((IMathControlContainerRegion)activeRegion).InnerControl as IListBoxRegion : null);
+			var region = activeRegion as IListBoxRegion ?? ((activeRegion as IMathControlContainerRegion ?? activeRegion?.Parent as IMathControlContainerRegion)?.InnerControl as IListBoxRegion);
 			if (region != null) {
 				this.Execute(region);
 			}

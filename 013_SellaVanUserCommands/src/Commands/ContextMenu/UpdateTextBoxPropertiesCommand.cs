@@ -12,7 +12,7 @@ namespace SellaVan.UserCommands.Commands.ContextMenu {
 
 		protected override void Execute(object parameter) {
 			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-			var region = activeRegion as ITextBoxRegion ?? (activeRegion is IMathControlContainerRegion ? ((IMathControlContainerRegion)activeRegion).InnerControl as ITextBoxRegion : null);
+			var region = activeRegion as ITextBoxRegion ?? ((activeRegion as IMathControlContainerRegion ?? activeRegion?.Parent as IMathControlContainerRegion)?.InnerControl as ITextBoxRegion);
 			if (region != null) {
 				this.Execute(region);
 			}
