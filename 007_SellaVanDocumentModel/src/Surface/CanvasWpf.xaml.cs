@@ -479,7 +479,8 @@ namespace SellaVan.Document.Model.Surface
 					IRegion region = this.RootRegion.Manager.GetRegionAtLocation(point);
 
 					if (region == null
-						|| region is IRegionContainer)
+						|| region is IRegionContainer
+						|| region is ICrossCursorRegion)
 					{
 						return;
 					}
@@ -500,7 +501,7 @@ namespace SellaVan.Document.Model.Surface
 						IRegion previous = this.ActiveRegion;
 						this.CrossCursor.Focus();
 
-						this.Selection.SelectionBoundsManager.ActivateRegion(this.CrossCursor);
+						this.Selection.SelectionBoundsManager.ClearSelection();
 						this.Selection.SelectionBoundsManager.SelectRegion(previous);
 						this.Selection.SelectionBoundsManager.SelectRegion(region);
 					}
