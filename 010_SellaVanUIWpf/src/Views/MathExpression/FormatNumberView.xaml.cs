@@ -1,5 +1,5 @@
 /*
- * Number format dialog whose list offers every NumberFormatNames name as text. On each selection
+ * Number format dialog whose list offers each NumberFormatNames format once. On each selection
  * change, the code-behind reads the chosen format back from the view model to show or hide option
  * controls. The window closes when the view model raises OkCommandExecuted.
  */
@@ -7,6 +7,7 @@ using SellaVan.Common.Constants;
 using SellaVan.Common.ViewModel.MathExpression;
 using DevExpress.Xpf.Core;
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -22,8 +23,10 @@ namespace SellaVan.UI.Wpf.Views.MathExpression
         {
             this.viewModel = viewModel;
             this.InitializeComponent();
+            // One name a format (the aliases share their values), the name the converter shows,
+            // set before the binding selects the region's format.
+            this.listItems.ItemsSource = Enum.GetValues(typeof(NumberFormatNames)).Cast<NumberFormatNames>().Distinct().Select(format => format.ToString()).ToArray();
             this.DataContext = viewModel;
-            this.listItems.ItemsSource = Enum.GetNames(typeof(NumberFormatNames));
             viewModel.OkCommandExecuted += (sender, e) => { this.Close(); };
         }
 
