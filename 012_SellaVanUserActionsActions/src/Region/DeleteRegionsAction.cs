@@ -40,7 +40,7 @@ namespace SellaVan.UserActions.Actions.Region
       this.BuildAction<ConfirmSelectionAction>(new ConfirmSelectionAction(this.canvas));
 
       this.BuildAction<StoreRegionsPositionsAction>(new StoreRegionsPositionsAction(this.canvas, this.regions));
-      this.canvas.Selection.SelectionBoundsManager.UnselectRegions(this.regions);
+      this.BuildAction<AbstractAction>(new AbstractAction(() => this.canvas.Selection.SelectionBoundsManager.UnselectRegions(this.regions), () => { }));
       this.BuildAction<AbstractAction>(new AbstractAction(() => this.regions.ForEach(region => ((IRegionContainer)region.Parent).RegionCollection.Remove(region)),
         () => this.regionReferences.ForEach(tuple => tuple.Item1.RegionCollection.Insert(tuple.Item3, tuple.Item2))));
       this.BuildAction<RaiseCalculateAction>(new RaiseCalculateAction(this.canvas.Document.Calculation));

@@ -93,7 +93,7 @@ namespace SellaVan.Document.Model.Regions.Base
         {
             region.Parent = RegionContainer;
             LinkedRegion.SetLinkedRegion(region.Content, region);
-            Panel.Children.Add(region.Content);
+            Panel.Children.Insert(index, region.Content);
         }
 
         private void UnregisterRegion(IRegion region)
