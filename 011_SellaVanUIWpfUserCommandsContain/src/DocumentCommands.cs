@@ -9,5 +9,6 @@ namespace SellaVan.UI.Wpf.UserCommands.Containers
     {
         public static ICommand Zoom = new WpfCommand(FactoryLibrary.Factory<IZoomCommandFactory>().Zoom);
         public static ICommand ShowDefaultDocumentStandardDialog = new WpfCommand(FactoryLibrary.Factory<IDocumentStandardCommandFactory>().ShowDefaultDocumentStandardDialog());
+        public static ICommand ToggleBlock = new WpfCommand(FactoryLibrary.Factory<IBlockCommandFactory>().Toggle);
     }
 }

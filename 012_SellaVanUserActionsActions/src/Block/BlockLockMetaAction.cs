@@ -72,9 +72,9 @@ namespace SellaVan.UserActions.Actions.Block
         {
             this.BuildAction<BlockLockAction>(new BlockLockAction(this.Block, this.Password, this.AllowExpand, this.ShowTimeStamp));
 
-            if (this.CollapseBlock)
+            if (this.CollapseBlock && !this.Block.Collapsed)
             {
-                this.Block.Collapsed = true;
+                this.BuildAction<BlockToggleAction>(new BlockToggleAction(this.Block));
             }
 
             this.BuildAction<SetActiveRegionAction>(new SetActiveRegionAction(this.Canvas, this.Block));

@@ -56,9 +56,9 @@ namespace SellaVan.UserActions.Actions.Block
         {
             this.BuildAction<BlockUnlockAction>(new BlockUnlockAction(this.Block, this.Password));
 
-            if (this.ExpandBlock)
+            if (this.ExpandBlock && this.Block.Collapsed)
             {
-                this.Block.Collapsed = false;
+                this.BuildAction<BlockToggleAction>(new BlockToggleAction(this.Block));
             }
 
             this.BuildAction<SetActiveRegionAction>(new SetActiveRegionAction(this.Canvas, this.Block));

@@ -3,6 +3,7 @@ using SellaVan.Common.Document;
 using SellaVan.Common.Regions.Reference;
 using SellaVan.Common.Surface;
 using SellaVan.Common.Utils.Document.Readers;
+using SellaVan.UserActions.Actions.Block;
 using System;
 
 namespace SellaVan.UserActions.Actions.Reference
@@ -54,7 +55,8 @@ namespace SellaVan.UserActions.Actions.Reference
             ReferenceRegion.FileName = fileName;
             ReferenceRegion.IsRelative = isRelative;
             ReferenceRegion.BlockId = blockId;
-            ReferenceRegion.Block.Collapsed = true;
+            if (!ReferenceRegion.Block.Collapsed)
+                new BlockToggleAction(ReferenceRegion.Block).Do();
             LoadDocument(ReferenceRegion, fileName, blockId);
             ReferenceUtils.UpdateReferencesSize(ReferenceRegion);
             Canvas.Document.Calculation.Calculate();

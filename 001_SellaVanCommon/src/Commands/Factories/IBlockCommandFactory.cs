@@ -11,5 +11,7 @@ namespace SellaVan.Common.Commands.Factories
         IInsertBlockCommand Insert { get; }
 
         ISetBlockPropertiesCommand SetProperties { get; }
+
+        IBlockToggleCommand Toggle { get; }
     }
 }

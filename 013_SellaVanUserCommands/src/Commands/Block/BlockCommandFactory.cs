@@ -47,5 +47,15 @@ namespace SellaVan.UserCommands.Commands.Block {
 				return new SetBlockPropertiesCommand();
 			}
 		}
+
+		/// <summary>
+		/// Gets a command for collapsing or expanding a block.
+		/// </summary>
+		/// <value>A <see cref="BlockToggleCommand"/></value>
+		public IBlockToggleCommand Toggle {
+			get {
+				return new BlockToggleCommand();
+			}
+		}
 	}
 }
