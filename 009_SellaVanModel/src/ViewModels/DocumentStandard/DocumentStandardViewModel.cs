@@ -92,7 +92,8 @@ namespace SellaVan.Model.ViewModels.DocumentStandard
             }
             set
             {
-                SelectedStandard = value.Standard;
+                // A standard that is not offered (not licensed here) leaves the first one selected.
+                SelectedStandard = Standards.Contains(value.Standard) ? value.Standard : Standards.FirstOrDefault();
                 SelectedLanguage = Languages.FirstOrDefault(language => language.Item1 == value.Language) ?? Languages.FirstOrDefault();
             }
         }
