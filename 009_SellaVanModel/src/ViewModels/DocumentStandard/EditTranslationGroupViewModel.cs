@@ -41,7 +41,11 @@ namespace SellaVan.Model.ViewModels.DocumentStandard
             EditCommand = new RelayCommand(() =>
                 {
                     string oldGroupName = SelectedGroup.GroupName;
-                    ShowTranslationGroupDialog("Edit translation group", oldGroupName, groupName => TranslationGroups.RenameGroup(oldGroupName, groupName));
+                    ShowTranslationGroupDialog("Edit translation group", oldGroupName, groupName =>
+                        {
+                            TranslationGroups.RenameGroup(oldGroupName, groupName);
+                            document.TranslatedDocuments.RenameDocument(oldGroupName, groupName);
+                        });
                 }, () => SelectedGroup != null);
 
             DeleteCommand = new RelayCommand(() =>
