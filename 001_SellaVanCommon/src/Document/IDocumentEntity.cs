@@ -43,6 +43,7 @@ namespace SellaVan.Common.Document
         ITranslatedDocumentEntity ActiveTranslatedDocument { get; }
 
         ITranslatedDocumentEntity GetOrAddTranslatedDocument(string groupName);
+        void MoveStandard(string groupName, DocumentStandard documentStandard);
 
         #endregion
 

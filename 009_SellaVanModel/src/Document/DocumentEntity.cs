@@ -228,6 +228,18 @@ namespace SellaVan.Model.Document
                                 .Copy(regions, copyOfRegions);
         }
 
+        public void MoveStandard(string groupName, DocumentStandard documentStandard)
+        {
+            var activeDocument = ActiveTranslatedDocument;
+            TranslatedDocuments.TranslationGroups.MoveStandard(groupName, documentStandard);
+
+            var group = TranslatedDocuments.TranslationGroups.GetGroup(documentStandard);
+            if (group != null && TranslatedDocuments.GetDocument(group.GroupName) == null)
+            {
+                CopyTranslatedDocument(activeDocument, group.GroupName);
+            }
+        }
+
         void ChangeActiveStandard(DocumentStandard newStandard)
         {
             var oldStandard = activeStandard;

@@ -43,7 +43,7 @@ namespace SellaVan.UserActions.Actions.DocumentStandard
         {
             if (!string.IsNullOrEmpty(groupName))
             {
-                document.TranslatedDocuments.TranslationGroups.MoveStandard(groupName, defaultStandard);
+                document.MoveStandard(groupName, defaultStandard);
             }
 
             document.DefaultStandard = defaultStandard;

@@ -40,7 +40,7 @@ namespace SellaVan.UserActions.Actions.DocumentStandard
 
             if (!string.IsNullOrEmpty(groupName) && Program.Instance.Documents.ActiveDocument != null)
             {
-                Program.Instance.Documents.ActiveDocument.TranslatedDocuments.TranslationGroups.MoveStandard(groupName, documentStandard);
+                Program.Instance.Documents.ActiveDocument.MoveStandard(groupName, documentStandard);
                 performUndoing = true;
             }
 
