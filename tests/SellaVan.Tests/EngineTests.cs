@@ -124,13 +124,27 @@ namespace SellaVan.Tests
         [Fact]
         public void MissingEndIfAndNextAreReportedOnTheirOpeningRegions()
         {
-            // The engine stops after such an error; CalculationWorker logs what it throws and shows the messages.
-            var w = new Worker { Regions = new List<IRegionToken> { new IfR("if", M("c", "1", ">", "0")), M("r", "y", ":=", "1") } };
-            Record.Exception(() => EngineFactory.GetEngine(w).Run());
-            var w2 = new Worker { Regions = new List<IRegionToken> { new ForR("for", "i", "1", "3", "1"), M("r", "y", ":=", "i") } };
-            Record.Exception(() => EngineFactory.GetEngine(w2).Run());
+            // The engine evaluates nothing after such an error; CalculationWorker shows the messages.
+            var w = Run(new IfR("if", M("c", "1", ">", "0")), M("r", "y", ":=", "1"));
+            var w2 = Run(new ForR("for", "i", "1", "3", "1"), M("r", "y", ":=", "i"));
             Assert.IsType<ErrorMissingEndIf>(w.Messages.Single(m => m.RegionId == "if"));
             Assert.IsType<ErrorMissingNext>(w2.Messages.Single(m => m.RegionId == "for"));
+        }
+
+        [Fact]
+        public void AMissingEndIfInALaterRunShowsNoResultOfTheLastGoodRun()
+        {
+            // CalculationWorker keeps one engine per document and runs it again after each change.
+            var w = new Worker { Regions = new List<IRegionToken> { M("a", "x", ":=", "2"), M("b", "x", "+", "3") } };
+            var engine = EngineFactory.GetEngine(w);
+            engine.Run();
+            Assert.Equal("5", w.Results["b"]);
+            w.Results.Clear();
+            w.Regions = new List<IRegionToken> { M("a", "x", ":=", "2"), M("b", "x", "+", "10"),
+                new IfR("if", M("c", "1", ">", "0")), M("r", "y", ":=", "1") };
+            engine.Run();
+            Assert.False(w.Results.ContainsKey("b"));
+            Assert.IsType<ErrorMissingEndIf>(w.Messages.Single(m => m.RegionId == "if"));
         }
 
         [Fact]

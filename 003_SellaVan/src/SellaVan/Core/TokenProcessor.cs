@@ -203,6 +203,10 @@ namespace SellaVan.Core
 
             FSharpList<CoreToken> tokens = tokenProcessor.GetCoreTokens.Invoke(null);
             statement_block prog = parser.Parse(tokens);
+            if (prog == null)
+            {
+                return;
+            }
 
             statement_block analyzed = analize.Analize.Invoke(prog);
 

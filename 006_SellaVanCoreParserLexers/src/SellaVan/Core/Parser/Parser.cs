@@ -96,6 +96,7 @@ namespace SellaVan.Core.Parser
         /// </returns>
         public statement_block Parse(IEnumerable<CoreToken> tokens)
         {
+            this.prog = null;
             this.lexer.SetSource(tokens);
             this.Parse();
             return this.prog;
