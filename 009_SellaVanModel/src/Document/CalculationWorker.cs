@@ -133,6 +133,15 @@ namespace SellaVan.Model.Document
         {
             while (true)
             {
+                lock (lockObject)
+                {
+                    // A request aborted before its run began: no run ends to Stop() it, so it runs now.
+                    if (state == CalculationState.RunRequest)
+                    {
+                        state = CalculationState.Running;
+                    }
+                }
+
                 if (IsRunning)
                 {
                     RunSync();
