@@ -1,7 +1,8 @@
 // Stand-in for DevExpress WPF Printing: the sizes (portrait, in device-independent pixels) of the common
-// standard paper kinds.
+// standard paper kinds, and their print-ticket media sizes.
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Printing;
 using System.Windows;
 
 namespace DevExpress.Xpf.Printing
@@ -24,9 +25,32 @@ namespace DevExpress.Xpf.Printing
             { PaperKind.B5, new Size(182 * DipsPerMillimetre, 257 * DipsPerMillimetre) }
         };
 
+        private static readonly Dictionary<PaperKind, PageMediaSizeName> MediaSizeNames = new Dictionary<PaperKind, PageMediaSizeName>
+        {
+            { PaperKind.Letter, PageMediaSizeName.NorthAmericaLetter },
+            { PaperKind.Legal, PageMediaSizeName.NorthAmericaLegal },
+            { PaperKind.Executive, PageMediaSizeName.NorthAmericaExecutive },
+            { PaperKind.Tabloid, PageMediaSizeName.NorthAmericaTabloid },
+            { PaperKind.A3, PageMediaSizeName.ISOA3 },
+            { PaperKind.A4, PageMediaSizeName.ISOA4 },
+            { PaperKind.A5, PageMediaSizeName.ISOA5 },
+            { PaperKind.B4, PageMediaSizeName.JISB4 },
+            { PaperKind.B5, PageMediaSizeName.JISB5 }
+        };
+
         public static bool TryGetSize(PaperKind kind, out Size size)
         {
             return Sizes.TryGetValue(kind, out size);
+        }
+
+        /// <summary>The print ticket's media size (portrait, in device-independent pixels) of a paper kind.</summary>
+        public static bool TryGetMediaSize(PaperKind kind, out PageMediaSize mediaSize)
+        {
+            Size size;
+            mediaSize = Sizes.TryGetValue(kind, out size)
+                ? new PageMediaSize(MediaSizeNames[kind], size.Width, size.Height)
+                : null;
+            return mediaSize != null;
         }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for DevExpress WPF Printing: SimpleLink builds a printable document of DetailCount pages, asking
 // CreateDetail for each page's data and showing it through the Detail template on a page of the link's paper
-// (PaperKind, Landscape, Margins); PrintingSystem holds the built document, Print sends it to a printer.
+// (PaperKind, Landscape, Margins); PrintingSystem holds the built document, Print sends it to a printer on a
+// ticket of the link's orientation and paper.
 using System;
 using System.Drawing.Printing;
+using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -40,6 +42,9 @@ namespace DevExpress.Xpf.Printing
 
         public FixedDocument Document { get; internal set; }
 
+        /// <summary>The link that built the document (its Print serves the print preview's print button).</summary>
+        internal SimpleLink Link { get; set; }
+
         internal void OnPageSettingsChanged()
         {
             if (PageSettingsChanged != null)
@@ -57,7 +62,7 @@ namespace DevExpress.Xpf.Printing
 
         public SimpleLink()
         {
-            PrintingSystem = new PrintingSystem();
+            PrintingSystem = new PrintingSystem { Link = this };
             MinMargins = new Margins(0, 0, 0, 0);
             DocumentName = "Document";
         }
@@ -121,12 +126,16 @@ namespace DevExpress.Xpf.Printing
             PrintingSystem.Document = document;
         }
 
-        /// <summary>Sends the document to a printer the user chooses.</summary>
+        /// <summary>Sends the document to a printer the user chooses, offering the link's orientation and paper.</summary>
         public void Print()
         {
             if (PrintingSystem.Document == null)
                 CreateDocument(false);
             var dialog = new PrintDialog();
+            dialog.PrintTicket.PageOrientation = landscape ? PageOrientation.Landscape : PageOrientation.Portrait;
+            PageMediaSize mediaSize;
+            if (PaperSizes.TryGetMediaSize(paperKind, out mediaSize))
+                dialog.PrintTicket.PageMediaSize = mediaSize;
             if (dialog.ShowDialog() == true)
                 dialog.PrintDocument(PrintingSystem.Document.DocumentPaginator, DocumentName);
         }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WPF Printing: PrintPreview shows the document of a printing system (a WPF
-// DocumentViewer, with its zoom and print buttons).
+// DocumentViewer, with its zoom and print buttons; printing goes through the link, on its orientation and paper).
 using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Printing.UI
@@ -16,6 +16,14 @@ namespace DevExpress.Xpf.Printing.UI
                 printingSystem = value;
                 Document = printingSystem != null ? printingSystem.Document : null;
             }
+        }
+
+        protected override void OnPrintCommand()
+        {
+            if (printingSystem != null)
+                printingSystem.Link.Print();
+            else
+                base.OnPrintCommand();
         }
     }
 }
