@@ -212,8 +212,8 @@ namespace SellaVan.UI.Wpf
 
         private static void LoadDefaultDocuments()
         {
-            // Invokes the Recent File command handler.
-            string[] parameters = Environment.GetCommandLineArgs();
+            // Invokes the Recent File command handler with the full names of the files, as a second start hands them on.
+            string[] parameters = Environment.GetCommandLineArgs().Select(System.IO.Path.GetFullPath).ToArray();
             FileContainer.RecentFile.Execute(parameters);
 
             // If no documents are open then open an unnamed document.
