@@ -9,7 +9,7 @@ namespace SellaVan.UserActions.Actions.Block
     /// A collapsed block takes only its header's room, so the regions below it move up or down
     /// by the height of its contents.
     /// </summary>
-    class BlockToggleAction : IUndoableAction
+    public class BlockToggleAction : IUndoableAction
     {
         /// <summary>
         /// Gets or sets the block.

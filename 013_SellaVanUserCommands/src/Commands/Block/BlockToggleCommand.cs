@@ -15,7 +15,7 @@ namespace SellaVan.UserCommands.Commands.Block {
 				return;
 			}
 
-			canvas.Document.History.Do(new BlockToggleMetaAction(canvas, block));
+			canvas.Document.History.Do(new BlockToggleAction(block));
 		}
 
 		protected override void Execute(object parameter) {
