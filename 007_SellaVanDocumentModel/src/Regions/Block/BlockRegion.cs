@@ -47,6 +47,7 @@ namespace SellaVan.Document.Model.Regions.Block
             BlockContainer.Parent = this;
             LinkedRegion.SetLinkedRegion(BlockContainer.Content, BlockContainer);
             Content.blockContainer.Content = BlockContainer.Content;
+            Content.toggle.CommandParameter = this;
 
             UpdateView();
         }

@@ -1,7 +1,6 @@
 namespace SellaVan.UserCommands.Commands.Block {
 	using SellaVan.Common.Commands.Interfaces.Block;
 	using SellaVan.Common.Regions.Block;
-	using SellaVan.Common.Regions.Reference;
 	using SellaVan.Common.Utils;
 	using SellaVan.UserActions.Actions.Block;
 	using SellaVan.UserCommands.Infrastructure;
@@ -19,9 +18,8 @@ namespace SellaVan.UserCommands.Commands.Block {
 		}
 
 		protected override void Execute(object parameter) {
-			// The header's button makes its block (or the reference showing it) the active region.
-			var activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-			var block = activeRegion is IReferenceRegion ? ((IReferenceRegion)activeRegion).Block : activeRegion as IBlockRegion;
+			// The header's button hands on its own block, also where a reference shows it.
+			var block = parameter as IBlockRegion;
 			if (block != null) {
 				this.Execute(block);
 			}
