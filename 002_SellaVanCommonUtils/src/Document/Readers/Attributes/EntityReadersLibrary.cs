@@ -55,12 +55,12 @@ namespace SellaVan.Common.Utils.Document.Readers.Attributes
 				return EntityReaders[normalUsageTuple];
 			}
 
-			if (entityType.StartsWith("Control"))
+			if (entityType.StartsWith("Control") && entityType != "Control")
 			{
 				return EntityReadersLibrary.Get("Control", copyable, documentReadWriteType);
 			}
 
-			if (entityType.StartsWith("Programming"))
+			if (entityType.StartsWith("Programming") && entityType != "Programming")
 			{
 				return EntityReadersLibrary.Get("Programming", copyable,  documentReadWriteType);
 			}
