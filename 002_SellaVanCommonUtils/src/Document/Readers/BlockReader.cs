@@ -162,12 +162,12 @@ namespace SellaVan.Common.Utils.Document.Readers
                     continue;
 
                 var type = reader.Attribute(XmlTagNames.Type).Value;
-                if (type != regionType)
-                    continue;
-
-                var propertiesElement = reader.Element(XmlTagNames.Properties);
-                if (DocumentXml.GetPropertyValue(propertiesElement, propertyName) == propertyValue)
-                    return reader;
+                if (type == regionType)
+                {
+                    var propertiesElement = reader.Element(XmlTagNames.Properties);
+                    if (DocumentXml.GetPropertyValue(propertiesElement, propertyName) == propertyValue)
+                        return reader;
+                }
 
                 // The recursion descends into the region's own region children, so blocks nested
                 // in other blocks or in decrypted licence content are found too.
