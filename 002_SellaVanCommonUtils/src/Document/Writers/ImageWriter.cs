@@ -40,7 +40,7 @@ namespace SellaVan.Common.Utils.Document.Writers {
             // shown.
             var encoder = new JpegBitmapEncoder { Frames = { BitmapFrame.Create(image as BitmapSource) } };
             encoder.Save(stream);
-            return Convert.ToBase64String(stream.GetBuffer());
+            return Convert.ToBase64String(stream.ToArray());
         }
 
     }
