@@ -10,6 +10,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
@@ -26,6 +27,10 @@ namespace SellaVan.Common.Utils.Image
     public class BitmapResources
     {
 
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Moves a GDI+ bitmap into WPF by way of a native GDI bitmap handle. The result is a new
         /// WPF bitmap with the same pixel size as the input, and the input Bitmap object is not
@@ -41,7 +46,14 @@ namespace SellaVan.Common.Utils.Image
             // rather than a sub-rectangle, and FromEmptyOptions keeps the source size instead of
             // scaling it. The BitmapSource is not frozen here, so it belongs to the thread that
             // read the property; call Freeze on it before passing it to another thread.
-            return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, new IntPtr(0), Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            try
+            {
+                return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, new IntPtr(0), Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
 
         /// <summary>
