@@ -30,9 +30,10 @@ namespace SellaVan.Document.Model.Regions.Base
 
 		public bool Remove(IRegion item)
 		{
-			// Unregister is raised before the removal, and it is raised even for an item that is
-			// not in the list. Changed is raised whether or not anything was removed.
-			RaiseUnregisterRegion(item);
+			// Unregister is raised before the removal, and only for an item that is in the list.
+			// Changed is raised whether or not anything was removed.
+			if (regions.Contains(item))
+				RaiseUnregisterRegion(item);
 			bool success = regions.Remove(item);
 			
 			RaiseChanged();
@@ -70,7 +71,7 @@ namespace SellaVan.Document.Model.Regions.Base
 
 		public bool IsReadOnly
 		{
-			get { return true; }
+			get { return false; }
 		}
 
 		public IEnumerator<IRegion> GetEnumerator()
