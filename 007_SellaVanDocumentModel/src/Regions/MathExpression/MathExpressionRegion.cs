@@ -82,6 +82,9 @@ namespace SellaVan.Document.Model.Regions.MathExpression
 			top.AddValueChanged(Content, ContentTopChanged);
 			
 			Content.SizeChanged += ContentSizeChanged;
+			
+			Content.Loaded += ContentLoaded;
+			Content.Unloaded += ContentUnloaded;
 		}
 		
 		#endregion
@@ -120,6 +123,19 @@ namespace SellaVan.Document.Model.Regions.MathExpression
 				Canvas.SetTop(Content, virtualTop - diff);
 				canChangeTop = true;
 			}
+		}
+
+		private void ContentLoaded(object sender, RoutedEventArgs e)
+		{
+			var top = DependencyPropertyDescriptor.FromProperty(Canvas.TopProperty, typeof(MathExpressionViewC));
+			top.RemoveValueChanged(Content, ContentTopChanged);
+			top.AddValueChanged(Content, ContentTopChanged);
+		}
+
+		private void ContentUnloaded(object sender, RoutedEventArgs e)
+		{
+			var top = DependencyPropertyDescriptor.FromProperty(Canvas.TopProperty, typeof(MathExpressionViewC));
+			top.RemoveValueChanged(Content, ContentTopChanged);
 		}
 
 		private void ContentMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
