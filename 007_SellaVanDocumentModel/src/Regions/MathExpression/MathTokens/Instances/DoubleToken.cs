@@ -140,7 +140,9 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Instances
             }
             catch
             {
-                FormatToGeneral();
+                decimal dec;
+                object general = decimal.TryParse(value.ToString("R"), out dec) ? (object)dec : value;
+                Tokens.Add(new TextToken(Manager, ValueToString(Manager.MathExpression.ResultFormat, general)));
                 return;
             }
 
