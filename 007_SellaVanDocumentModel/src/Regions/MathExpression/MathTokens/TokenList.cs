@@ -85,6 +85,10 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens
 
         public void Clear()
         {
+            foreach (T token in tokens)
+            {
+                this.UnregisterToken(token);
+            }
             tokens.Clear();
         }
 
@@ -130,7 +134,8 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens
 
         public T Next(T token)
 		{
-			return this[IndexOf(token) + 1];
+			int index = IndexOf(token);
+			return index < 0 ? null : this[index + 1];
 		}
         IMathToken ITokens.Next(IMathToken token)
         {
