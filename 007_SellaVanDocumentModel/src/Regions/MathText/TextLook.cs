@@ -122,7 +122,7 @@ namespace SellaVan.Document.Model.Regions.MathText
         {
             var decorations = TextRange.GetPropertyValue(Inline.TextDecorationsProperty) as TextDecorationCollection
                               ?? new TextDecorationCollection();
-            var newDecorations = new TextDecorationCollection();
+            var newDecorations = new TextDecorationCollection(decorations);
 
             if (value && !decorations.Contains(decoration))
             {
