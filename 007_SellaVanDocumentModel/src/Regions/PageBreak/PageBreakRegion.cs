@@ -28,6 +28,11 @@ namespace SellaVan.Document.Model.Regions.PageBreak
 			get { return pageGrid; }
 			set
 			{
+				if (pageGrid != null && pageGrid != value)
+				{
+					pageGrid.PrintingBoundsChanged -= PageGrid_PrintingBoundsChanged;
+					pageGrid.RemovePageBreak(this);
+				}
 				pageGrid = value;
 				// The value must not be null, since its Width is read at once.
 				Content.pageBreak.X2 = pageGrid.Width;
@@ -85,6 +90,7 @@ namespace SellaVan.Document.Model.Regions.PageBreak
 				var top = DependencyPropertyDescriptor.FromProperty(Canvas.TopProperty, typeof(Canvas));
 				if (top != null)
 				{
+					top.RemoveValueChanged(Content, UpdatePageBreak);
 					top.AddValueChanged(Content, UpdatePageBreak);
 				}
 			}
