@@ -145,6 +145,7 @@ namespace SellaVan.Document.Model.Regions {
             }
 
             if (region == draggableRegion) {
+                region = draggableRegion.Parent;
                 while (region != null && !(region is IRegionContainer)) {
                     region = region.Parent;
                 }
