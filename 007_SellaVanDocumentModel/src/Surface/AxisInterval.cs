@@ -27,7 +27,7 @@ namespace SellaVan.Document.Model.Surface
             AxisInterval result;
             for (int i = 0; i < Childs.Count; i++ )
             {
-                if (Childs[i].Min > interval.Min)
+                if (Childs[i].Min >= interval.Max)
                 {
                     result = new AxisInterval(interval);
                     Childs.Insert(i, result);
@@ -40,8 +40,12 @@ namespace SellaVan.Document.Model.Surface
                 else if(Childs[i].Min >= interval.Min && Childs[i].Min <= interval.Max)
                 {
                     result = new AxisInterval(interval);
-                    result.Childs.Add(Childs[i]);
-                    Childs[i] = result;
+                    while (i < Childs.Count && Childs[i].Min < interval.Max)
+                    {
+                        result.Childs.Add(Childs[i]);
+                        Childs.RemoveAt(i);
+                    }
+                    Childs.Insert(i, result);
                     return result;
                 }
             }
