@@ -310,6 +310,9 @@ namespace SellaVan.Document.Model.Surface
 				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.YLocationProperty, typeof(CanvasWpf));
 			yLocationDPD.AddValueChanged(this.canvasWpf, this.OnLocationChanged);
 
+			this.Loaded += delegate { this.SetValueChangedHandlers(true); };
+			this.Unloaded += delegate { this.SetValueChangedHandlers(false); };
+
 			this.ContentPanel.Focus();
 
 			StyleManager = new StyleManager();
@@ -588,6 +591,27 @@ namespace SellaVan.Document.Model.Surface
 		}
 
 		#region Methods
+
+		private void SetValueChangedHandlers(bool attach)
+		{
+			DependencyPropertyDescriptor zoomFactorDPD
+				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.ZoomFactorProperty, typeof(CanvasWpf));
+			DependencyPropertyDescriptor xLocationDPD
+				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.XLocationProperty, typeof(CanvasWpf));
+			DependencyPropertyDescriptor yLocationDPD
+				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.YLocationProperty, typeof(CanvasWpf));
+
+			zoomFactorDPD.RemoveValueChanged(this.canvasWpf, this.OnZoomChanged);
+			xLocationDPD.RemoveValueChanged(this.canvasWpf, this.OnLocationChanged);
+			yLocationDPD.RemoveValueChanged(this.canvasWpf, this.OnLocationChanged);
+
+			if (attach)
+			{
+				zoomFactorDPD.AddValueChanged(this.canvasWpf, this.OnZoomChanged);
+				xLocationDPD.AddValueChanged(this.canvasWpf, this.OnLocationChanged);
+				yLocationDPD.AddValueChanged(this.canvasWpf, this.OnLocationChanged);
+			}
+		}
 
 		private void RaiseActiveRegionChanged()
 		{
