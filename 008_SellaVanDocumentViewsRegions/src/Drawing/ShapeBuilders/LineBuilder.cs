@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using SellaVan.Common.Drawing;
 using SellaVan.Document.Views.Regions.Drawing.Arrows;
@@ -19,8 +20,8 @@ namespace SellaVan.Document.Views.Regions.Drawing.ShapeBuilders
                 End = new Point(Data.X2, Helper.TransformY(Data.Y2)),
                 ArrowheadStart = (ArrowheadStyle)new Common.Utils.Drawing.ArrowheadStyleConverter().ConvertFromString(Data.ArrowheadStart),
                 ArrowheadEnd = (ArrowheadStyle)new Common.Utils.Drawing.ArrowheadStyleConverter().ConvertFromString(Data.ArrowheadEnd),
-                ArrowStartScale = double.Parse(Data.ArrowStartScale),
-                ArrowEndScale = double.Parse(Data.ArrowEndScale),
+                ArrowStartScale = double.Parse(Data.ArrowStartScale, CultureInfo.InvariantCulture),
+                ArrowEndScale = double.Parse(Data.ArrowEndScale, CultureInfo.InvariantCulture),
                 IsDoubleLine = true
             };
 
