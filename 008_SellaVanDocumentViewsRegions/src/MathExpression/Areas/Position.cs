@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using SellaVan.Common.Regions.MathExpression.Areas;
 using SellaVan.Common.Extensions;
@@ -218,8 +219,8 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas
         {
             var newLeft = this.Bounds.Left + this.Margins.Left;
             var newTop = this.Bounds.Top + this.Margins.Top;
-            var newWidth = this.Bounds.Width - this.Margins.Right - this.Margins.Left;
-            var newHeight = this.Bounds.Height - this.Margins.Bottom - this.Margins.Top;
+            var newWidth = Math.Max(0, this.Bounds.Width - this.Margins.Right - this.Margins.Left);
+            var newHeight = Math.Max(0, this.Bounds.Height - this.Margins.Bottom - this.Margins.Top);
 
             this.InnerBounds = new Rect(newLeft, newTop, newWidth, newHeight);
         }
