@@ -110,7 +110,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
 
             if ((ancestor is MathExpressionViewC) && (((MathExpressionViewC) ancestor).IsFocused))
             {
-                var position = new Point(startPoint.X + vLineX - path.StrokeThickness, 0);
+                var position = new Point(vLineX - path.StrokeThickness, 0);
                 var transPosition = AdornedElement.TranslatePoint(position, ancestor as UIElement);
                 var size = new Size(path.StrokeThickness, endPoint.Y);
                 var brintoToView = new Rect(transPosition, size);
