@@ -75,6 +75,7 @@ namespace SellaVan.Document.Views.Regions.TextRegion
         private void Content_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             lastKey = e.Key;
+            lastOffset = richTextBox.CaretPosition.GetOffsetToPosition(Document.ContentStart);
         }
 
         private void PerformArrowKeys(Key key)
