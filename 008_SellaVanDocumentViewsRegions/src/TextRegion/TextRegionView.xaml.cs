@@ -38,6 +38,7 @@ namespace SellaVan.Document.Views.Regions.TextRegion
             }
             set
             {
+                DependencyPropertyPagePadding.RemoveValueChanged(base.Document, PagePaddingChanged);
                 base.Document = value;
                 InitPagePadding();
             }
@@ -56,11 +57,13 @@ namespace SellaVan.Document.Views.Regions.TextRegion
         #region Override methods
         public override void BeginInit()
         {
+            base.BeginInit();
             init = true;
         }
 
         public override void EndInit()
         {
+            base.EndInit();
             init = false;
         }
         #endregion
