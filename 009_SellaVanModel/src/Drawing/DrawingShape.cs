@@ -81,12 +81,14 @@ namespace SellaVan.Model.Drawing
 
 			set
 			{
+				double thickness;
 				if (double.TryParse(
 					value, 
 					NumberStyles.Float, 
 					CultureInfo.InvariantCulture.NumberFormat, 
-					out this.strokeThickness))
+					out thickness))
 				{
+					this.strokeThickness = thickness;
 					this.lineThickness = value;
 				}
 				else
@@ -119,11 +121,11 @@ namespace SellaVan.Model.Drawing
 				{
 					try
 					{
-						string[] values = value.Split(new char[] { ',', ' ' });
+						string[] values = value.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 						dashes = new double[values.Length];
 						for (int i = 0; i < values.Length; i++)
                         {
-                            dashes[i] = double.Parse(values[i]);
+                            dashes[i] = double.Parse(values[i], NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat);
                         }
 					}
 					catch
@@ -156,7 +158,7 @@ namespace SellaVan.Model.Drawing
 			{
 				try
 				{
-					this.StrokeDotSep = String.IsNullOrEmpty(value) ? 0.0 : double.Parse(value);
+					this.StrokeDotSep = String.IsNullOrEmpty(value) ? 0.0 : double.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat);
 					this.lineDotSep = value;
 				}
 				catch
