@@ -1,6 +1,7 @@
 namespace SellaVan.Model.Drawing
 {
 	using System;
+	using System.Globalization;
 	using SellaVan.Common.Drawing;
 	using SellaVan.Common.Utils.Drawing;
 
@@ -86,7 +87,7 @@ namespace SellaVan.Model.Drawing
 			{
 				try
 				{
-					double.Parse(value);
+					double.Parse(value, CultureInfo.InvariantCulture);
 					this.arrowStartScale = value;
 				}
 				catch 
@@ -107,7 +108,7 @@ namespace SellaVan.Model.Drawing
 			{
 				try
 				{
-					double.Parse(value);
+					double.Parse(value, CultureInfo.InvariantCulture);
 					this.arrowEndScale = value;
 				}
 				catch
