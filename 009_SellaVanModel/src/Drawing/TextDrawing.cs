@@ -44,8 +44,10 @@ namespace SellaVan.Model.Drawing
 				try
 				{
 					System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Font));
-					System.Drawing.Font font = (System.Drawing.Font)converter.ConvertFromString(value); 
-					this.fontName = font.FontFamily.Name;
+					using (System.Drawing.Font font = (System.Drawing.Font)converter.ConvertFromString(value))
+					{
+						this.fontName = font.FontFamily.Name;
+					}
 				}
 				catch (Exception)
 				{
@@ -63,12 +65,14 @@ namespace SellaVan.Model.Drawing
 
 			set
 			{
+                double size;
                 if (double.TryParse(
 					value, 
 					NumberStyles.Float, 
 					CultureInfo.InvariantCulture.NumberFormat, 
-					out this.textSize))
+					out size))
                 {
+                    this.textSize = size;
                     this.fontSize = value;
                 }
                 else
