@@ -54,7 +54,9 @@ namespace SellaVan.Model.Services.Clipboard
         /// <returns>Data object</returns>
         public object GetData(Type format)
         {
-            var key = ObjectKeys[format];
+            string key;
+            if (!ObjectKeys.TryGetValue(format, out key))
+                return null;
             return GetData(key);
         }
 
