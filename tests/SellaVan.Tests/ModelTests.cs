@@ -255,6 +255,10 @@ namespace SellaVan.Tests
             Assert.Throws<NullReferenceException>(() => DocumentFile.Save(null, created));
             Assert.False(File.Exists(created));
             Assert.Single(Directory.GetFiles(folder));
+
+            var files = new SellaVan.Model.Services.File.FileManager();
+            Assert.Equal(DocumentType.Template, files.GetDocumentTypeByExtension("Plan.CTS"));
+            Assert.Equal(2, files.GetSaveFilesFilterIndex(DocumentType.Template, "Plan.CTS"));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace SellaVan.Model.Services.File
 		                                                              };
 
 		private static readonly Dictionary<string, DocumentType> extensionDocumentType =
-			new Dictionary<string, DocumentType>
+			new Dictionary<string, DocumentType>(StringComparer.OrdinalIgnoreCase)
 			{
 				{Program.Instance.Environment.SellaVanFileExtension, DocumentType.Document},
 				{Program.Instance.Environment.TemplateFileExtension, DocumentType.Template}
@@ -71,7 +71,7 @@ namespace SellaVan.Model.Services.File
 		public int GetSaveFilesFilterIndex(DocumentType documentType, string fullFileName)
 		{
 			var fileExtension = Path.GetExtension(fullFileName);
-			var index = saveFilesFilterIndexes.IndexOf(fileExtension);
+			var index = saveFilesFilterIndexes.FindIndex(extension => string.Equals(extension, fileExtension, StringComparison.OrdinalIgnoreCase));
 			return index + 1;
 		}
 
