@@ -116,8 +116,11 @@ namespace SellaVan.Model.ViewModels
                     openFileViewModel.FilesFilter = Program.Instance.FileManager.ImageFilesFilter;
                     openFileViewModel.OkAction = () =>
                     {
-                        System.Drawing.Image drawingImage = System.Drawing.Image.FromFile(openFileViewModel.FileName);
-                        ImageSource imageSource = ImageHelper.ImageToImageSource(drawingImage);
+                        ImageSource imageSource;
+                        using (System.Drawing.Image drawingImage = System.Drawing.Image.FromFile(openFileViewModel.FileName))
+                        {
+                            imageSource = ImageHelper.ImageToImageSource(drawingImage);
+                        }
                         RaiseInsertImageProcessed(imageSource);
                     };
                     Program.Instance.UI.Dialogs.ShowOpenFileDialog(openFileViewModel);
