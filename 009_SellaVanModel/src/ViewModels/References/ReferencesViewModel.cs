@@ -336,9 +336,10 @@ namespace SellaVan.Model.ViewModels.References
         private void PopulateTreeViewAsync(string path)
         {
             breakLoadingFileContent = true;
+            Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
             ThreadStart threadStart = () =>
             {
-                bool succeeded = (bool) Dispatcher.CurrentDispatcher.Invoke(DispatcherPriority.Normal, new Func<string, bool>(this.PopulateTreeView), path);
+                bool succeeded = (bool) dispatcher.Invoke(DispatcherPriority.Normal, new Func<string, bool>(this.PopulateTreeView), path);
                 if (succeeded && TreeViewModel != null)
                 {
                     IsLoadingFileContent = true;
