@@ -99,6 +99,7 @@ namespace SellaVan.UI.Wpf.Controls
         #region properties
         private RangeProperties Tick { get; set; }
         private RangeProperties Slide { get; set; }
+        private bool zoomHandlersAttached = true;
         #endregion
 
         #region static constructor
@@ -140,11 +141,36 @@ namespace SellaVan.UI.Wpf.Controls
             var zoomCenterDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar));
             zoomCenterDescriptor.AddValueChanged(this, OnZoomPropertiesChanged);
 
+            Loaded += ZoomTrackBar_Loaded;
+            Unloaded += ZoomTrackBar_Unloaded;
+
             SetSlider();
         }
         #endregion
 
         #region events
+        private void ZoomTrackBar_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (zoomHandlersAttached)
+                return;
+            DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomPropertiesChanged);
+            DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomChanged);
+            DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomPropertiesChanged);
+            zoomHandlersAttached = true;
+            SetSlider();
+            btnZoomFactor.Content = string.Format("{0}%", Zoom);
+        }
+
+        private void ZoomTrackBar_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (!zoomHandlersAttached)
+                return;
+            DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomPropertiesChanged);
+            DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomChanged);
+            DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomPropertiesChanged);
+            zoomHandlersAttached = false;
+        }
+
         private void slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // Assigning Zoom fires OnZoomChanged, which sets slider.Value again. This loop ends
@@ -179,14 +205,14 @@ namespace SellaVan.UI.Wpf.Controls
         /// </summary>
         private void SetSlider()
         {
-            UpdateSlider();
+            var zoom = Zoom;
             UpdateTick();
 
             slider.Maximum = Tick.Max;
-            slider.Value = ConvertTickToSlider(Zoom);
             slider.Minimum = Tick.Min;
+            UpdateSlider();
             slider.Ticks = ConvertTicksToSlider();
-            slider.Value = ConvertTickToSlider(ZoomCenter);
+            slider.Value = ConvertTickToSlider(zoom);
         }
 
         private DoubleCollection ConvertTicksToSlider()
@@ -212,7 +238,7 @@ namespace SellaVan.UI.Wpf.Controls
             if (tickValue <= Tick.Value)
                 return (tickValue - Tick.Min) / (Tick.Value - Tick.Min) * (Slide.Value - Slide.Min) + Slide.Min;
 
-            return (tickValue - Tick.Value) / (Slide.Max - Tick.Value) * (Slide.Max - Slide.Value) + Slide.Value;
+            return (tickValue - Tick.Value) / (Tick.Max - Tick.Value) * (Slide.Max - Slide.Value) + Slide.Value;
         }
 
         /// <summary>
