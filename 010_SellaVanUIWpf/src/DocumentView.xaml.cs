@@ -38,6 +38,9 @@ namespace SellaVan.UI.Wpf
             heightDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
             var widthDescriptor = DependencyPropertyDescriptor.FromProperty(ScrollViewer.ActualWidthProperty, typeof(ScrollViewer));
             widthDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
+
+            this.Loaded += (s, e) => this.SetSizeHandlers(true);
+            this.Unloaded += (s, e) => this.SetSizeHandlers(false);
         }
 
         #endregion Public Constructors
@@ -159,6 +162,20 @@ namespace SellaVan.UI.Wpf
             {
                 this.Surface.MinHeight = this.scrollViewer.ActualHeight; 
                 this.Surface.MinWidth = this.scrollViewer.ActualWidth;
+            }
+        }
+
+        private void SetSizeHandlers(bool attach)
+        {
+            var heightDescriptor = DependencyPropertyDescriptor.FromProperty(ScrollViewer.ActualHeightProperty, typeof(ScrollViewer));
+            var widthDescriptor = DependencyPropertyDescriptor.FromProperty(ScrollViewer.ActualWidthProperty, typeof(ScrollViewer));
+            heightDescriptor.RemoveValueChanged(scrollViewer, OnSizeChanged);
+            widthDescriptor.RemoveValueChanged(scrollViewer, OnSizeChanged);
+            if (attach)
+            {
+                heightDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
+                widthDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
+                OnSizeChanged(scrollViewer, EventArgs.Empty);
             }
         }
 
