@@ -46,7 +46,14 @@ namespace SellaVan.UI.Wpf.Services.Singleton
             {
                 var channel = ChannelFactory<IPriorInstance>.CreateChannel(new NetNamedPipeBinding(),
                     new EndpointAddress(ChannelUri + processId));
-                channel.Signal(currentDirectory, args);
+                try
+                {
+                    channel.Signal(currentDirectory, args);
+                }
+                finally
+                {
+                    CloseChannel(channel);
+                }
                 return true;
             }
             catch (EndpointNotFoundException)
@@ -67,11 +74,39 @@ namespace SellaVan.UI.Wpf.Services.Singleton
                 {
                     var channel = ChannelFactory<IPriorInstance>.CreateChannel(new NetNamedPipeBinding(),
                                 new EndpointAddress(ChannelUri + process.Id));
-                    channel.SetActive(currentProcess.Id == process.Id);
+                    try
+                    {
+                        channel.SetActive(currentProcess.Id == process.Id);
+                    }
+                    catch (Exception ex)
+                    {
+                        Debug.WriteLine(ex);
+                    }
+                    finally
+                    {
+                        CloseChannel(channel);
+                    }
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                Debug.WriteLine(ex);
+            }
+        }
+
+        private static void CloseChannel(IPriorInstance channel)
+        {
+            var communicationObject = (ICommunicationObject)channel;
+            try
+            {
+                if (communicationObject.State == CommunicationState.Faulted)
+                    communicationObject.Abort();
+                else
+                    communicationObject.Close();
+            }
+            catch (Exception)
+            {
+                communicationObject.Abort();
             }
         }
 
@@ -85,7 +120,14 @@ namespace SellaVan.UI.Wpf.Services.Singleton
             {
                 var channel = ChannelFactory<IPriorInstance>.CreateChannel(new NetNamedPipeBinding(),
                               new EndpointAddress(ChannelUri + processId));
-                return channel.IsActive();
+                try
+                {
+                    return channel.IsActive();
+                }
+                finally
+                {
+                    CloseChannel(channel);
+                }
             }
             catch (EndpointNotFoundException)
             {
