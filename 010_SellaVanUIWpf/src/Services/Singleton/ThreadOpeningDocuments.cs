@@ -24,7 +24,11 @@ namespace SellaVan.UI.Wpf.Services.Singleton
             {
                 while (documentsQueue.Count > 0)
                 {
-                    string[] parameters = documentsQueue.Dequeue();
+                    string[] parameters;
+                    lock (documentsQueue)
+                    {
+                        parameters = documentsQueue.Dequeue();
+                    }
 
                     // Invokes main thread to open the document(s).
                     currentApplication.Dispatcher.Invoke(
@@ -39,7 +43,13 @@ namespace SellaVan.UI.Wpf.Services.Singleton
                 }
 
                 // Waits for a new work.
-                eventWaintHandle.Reset();
+                lock (documentsQueue)
+                {
+                    if (documentsQueue.Count == 0)
+                    {
+                        eventWaintHandle.Reset();
+                    }
+                }
 
                 // Waits for a new document ready to be opened.
                 eventWaintHandle.WaitOne();
@@ -68,7 +78,10 @@ namespace SellaVan.UI.Wpf.Services.Singleton
         public static void AddDocument(string[] documentParameters)
         {
             // Adds a document to the queue.
-            documentsQueue.Enqueue(documentParameters);
+            lock (documentsQueue)
+            {
+                documentsQueue.Enqueue(documentParameters);
+            }
 
             // Sends message to the thread.
             if (thread.IsAlive)
