@@ -77,7 +77,9 @@ namespace SellaVan.UI.Wpf.Views.HeaderFooter
                 // Enum.Parse on a numeric string returns the enum member with that underlying
                 // value. The tab order must therefore match the enum values: tab index 1 maps to
                 // the member whose value is 1.
-                tabbedGroupSelectedProperty.AddValueChanged(tabbedGroup, (sender, e) => ViewModel.PageHeaderFooter.ActiveElement = (SellaVan.Common.Surface.HeaderFooterElement)Enum.Parse(typeof(SellaVan.Common.Surface.HeaderFooterElement), tabbedGroup.SelectedTabIndex.ToString()));
+                EventHandler selectedTabIndexChanged = (sender, e) => ViewModel.PageHeaderFooter.ActiveElement = (SellaVan.Common.Surface.HeaderFooterElement)Enum.Parse(typeof(SellaVan.Common.Surface.HeaderFooterElement), tabbedGroup.SelectedTabIndex.ToString());
+                tabbedGroupSelectedProperty.AddValueChanged(tabbedGroup, selectedTabIndexChanged);
+                Closed += (sender, e) => tabbedGroupSelectedProperty.RemoveValueChanged(tabbedGroup, selectedTabIndexChanged);
             }
         }
 
@@ -163,9 +165,13 @@ namespace SellaVan.UI.Wpf.Views.HeaderFooter
                     }
                     else
                     {
-                       // The caret is not inside an inline (for example, in an empty paragraph),
-                       // so the image is appended to the end of the paragraph.
-                       paragraph.Inlines.AddRange(inlines);
+                       // The caret is not inside an inline, so the image is placed beside the
+                       // adjacent inline, or appended when the paragraph is empty.
+                       var prevInline = richTextBox.Selection.Start.GetAdjacentElement(LogicalDirection.Backward) as Inline;
+                       var nextInline = richTextBox.Selection.Start.GetAdjacentElement(LogicalDirection.Forward) as Inline;
+                       if (prevInline != null) paragraph.Inlines.InsertAfter(prevInline, inlineUiContainer);
+                       else if (nextInline != null) paragraph.Inlines.InsertBefore(nextInline, inlineUiContainer);
+                       else paragraph.Inlines.AddRange(inlines);
                     }
                 }
                 else // should not happen, it's here only for case
