@@ -51,6 +51,12 @@ namespace SellaVan.UI.Wpf.Views.HeaderFooter
                 // Writing the property lets the TwoWay binding update its source. When the stored
                 // value actually differs, OnDocumentChanged runs and clears TextHasChanged.
                 SetValue(DocumentProperty, richTextBox.Document);
+                // The same document instance raises no change, so push it to the source explicitly.
+                var bindingExpression = GetBindingExpression(DocumentProperty);
+                if (bindingExpression != null)
+                {
+                    bindingExpression.UpdateSource();
+                }
             }
         }
     }
