@@ -41,13 +41,13 @@ namespace SellaVan.UI.Wpf.Views.PrintPreview
         {
             xpsStream = new MemoryStream();
             package = Package.Open(xpsStream, FileMode.Create, FileAccess.ReadWrite);
-            packageUri = new Uri(@"memorystream://SellaVan.UI.Services.Print.data.xps");
+            packageUri = new Uri(@"memorystream://SellaVan.UI.Services.Print." + Guid.NewGuid().ToString("N") + ".data.xps");
 
             PackageStore.AddPackage(packageUri, package);
 
             xpsDocument = new XpsDocument(package,
                                           CompressionOption.Maximum,
-                                          @"memorystream://SellaVan.UI.Services.Print.data.xps");
+                                          packageUri.AbsoluteUri);
 
             var writer = XpsDocument.CreateXpsDocumentWriter(xpsDocument);
             writer.Write(documentPaginator);
