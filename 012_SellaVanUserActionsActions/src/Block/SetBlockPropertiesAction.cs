@@ -39,6 +39,18 @@ namespace SellaVan.UserActions.Actions.Block
         private bool ShowTimeStamp { get; set; }
 
         /// <summary>
+        /// Gets or sets the previous allow expand value.
+        /// </summary>
+        /// <value>The previous allow expand value.</value>
+        private bool PreviousAllowExpand { get; set; }
+
+        /// <summary>
+        /// Gets or sets the previous show time stamp value.
+        /// </summary>
+        /// <value>The previous show time stamp value.</value>
+        private bool PreviousShowTimeStamp { get; set; }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="SetBlockPropertiesAction"/> class.
         /// </summary>
         /// <param name="block">The block.</param>
@@ -61,6 +73,8 @@ namespace SellaVan.UserActions.Actions.Block
         public void Do()
         {
             this.PreviousTitle = this.Block.Title;
+            this.PreviousAllowExpand = this.Block.AllowExpand;
+            this.PreviousShowTimeStamp = this.Block.ShowTimestamp;
             this.Block.Title = this.Title;
             this.Block.AllowExpand = this.AllowExpand;
             this.Block.ShowTimestamp = this.ShowTimeStamp;
@@ -72,6 +86,8 @@ namespace SellaVan.UserActions.Actions.Block
         public void Undo()
         {
             this.Block.Title = this.PreviousTitle;
+            this.Block.AllowExpand = this.PreviousAllowExpand;
+            this.Block.ShowTimestamp = this.PreviousShowTimeStamp;
         }
 
         /// <summary>
@@ -80,6 +96,8 @@ namespace SellaVan.UserActions.Actions.Block
         public void Redo()
         {
             this.Block.Title = this.Title;
+            this.Block.AllowExpand = this.AllowExpand;
+            this.Block.ShowTimestamp = this.ShowTimeStamp;
         }
 
         #endregion
