@@ -13,7 +13,10 @@ namespace SellaVan.UserActions.Actions.Hyperlink.Helpers
         {
             textRegion.IsLocked = true;
             string text = textRange.Text;
-            textRange.Text = "";
+            if (textRegion.SelectedHyperlink == default(System.Windows.Documents.Hyperlink))
+            {
+                textRange.Text = "";
+            }
             var hyperlink = GetHyperlink(textRegion, textRange, text);
           
             // updating las NavigateUri
