@@ -16,6 +16,7 @@ namespace SellaVan.UserActions.Actions.Hyperlink
         private readonly TextRange textRange;
 
         private System.Windows.Documents.Hyperlink hyperlink;
+        private Uri previousUri;
 
         public InsertTextRegionHyperlinkAction(Uri fileName, bool isRelative)
         {
@@ -41,11 +42,20 @@ namespace SellaVan.UserActions.Actions.Hyperlink
 
         public void Undo()
         {
-            HyperlinkHelper.HyperlinkToText(textRegion, textRange, hyperlink);
+            if (previousUri != null)
+            {
+                hyperlink.NavigateUri = previousUri;
+            }
+            else
+            {
+                HyperlinkHelper.HyperlinkToText(textRegion, textRange, hyperlink);
+            }
         }
 
         public void Redo()
         {
+            System.Windows.Documents.Hyperlink existing = textRegion.SelectedHyperlink;
+            previousUri = existing != null ? existing.NavigateUri : null;
             hyperlink = HyperlinkHelper.TextToHyperlink(navigateUri, textRegion, textRange);
         }
     }
