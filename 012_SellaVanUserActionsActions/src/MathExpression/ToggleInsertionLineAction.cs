@@ -18,6 +18,8 @@ namespace SellaVan.UserActions.Actions.MathExpression
             storeEditingLine = new StoreEditingLineAction(Expression);
 
             Expression.EditingLine.SetEditingLineTokens(EditingLine.InitialPosition, new List<Common.Regions.MathExpression.MathTokens.IMathToken>(EditingLine.Tokens), EditingLine.InfixPosition == false);
+
+            storeEditingLine.Do();
         }
 
         public override void Undo()
