@@ -40,8 +40,11 @@ namespace SellaVan.UserActions.Actions.Menu.File
 			viewModel.FileName = doc.Info.Name;
 			viewModel.OkAction = delegate
 			                     {
+			                     	DocumentType oldType = doc.Type;
 			                     	doc.Type = Program.Instance.FileManager.GetDocumentTypeByExtension(viewModel.FileName);
 			                     	SaveDocument(viewModel.FileName, doc);
+			                     	if (doc.Info.FileName != viewModel.FileName)
+			                     		doc.Type = oldType;
 			                     	res = true;
 			                     };
 

@@ -12,6 +12,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
         protected void SaveDocument(string fileName, IDocumentEntity doc)
         {
             string oldFileName = doc.Info.FileName;
+            DocumentType oldType = doc.Type;
             try
             {
 
@@ -39,6 +40,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
             catch
             {
                 doc.Info.FileName = oldFileName;
+                doc.Type = oldType;
 
                 Program.Instance.UI.Dialogs.ShowOkDialog(
                                                          String.Format(Resources.ErrorSaveFile,
