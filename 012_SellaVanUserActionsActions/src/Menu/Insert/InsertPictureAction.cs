@@ -15,9 +15,11 @@ namespace SellaVan.UserActions.Actions.Menu.Insert
             viewModel.FilesFilter = Program.Instance.FileManager.ImageFilesFilter;
             viewModel.OkAction = () =>
                                      {
-                                         var image = System.Drawing.Image.FromFile(viewModel.FileName);
-                                         var imageSource = ImageHelper.ImageToImageSource(image);
-                                         FactoryLibrary.Factory<IImageCommandFactory>().Insert.Execute(imageSource);
+                                         using (var image = System.Drawing.Image.FromFile(viewModel.FileName))
+                                         {
+                                             var imageSource = ImageHelper.ImageToImageSource(image);
+                                             FactoryLibrary.Factory<IImageCommandFactory>().Insert.Execute(imageSource);
+                                         }
                                      };
             Program.Instance.UI.Dialogs.ShowOpenFileDialog(viewModel);
         }
