@@ -50,8 +50,12 @@ namespace SellaVan.UserActions.Actions.Reference
 				                                         DialogIcons.Error);
 				return;
 			}
-			catch
+			catch (Exception exception)
 			{
+				ExceptionHandlingBackground.HandleException(exception, "LogOnly Policy");
+				Program.Instance.UI.Dialogs.ShowOkDialog(exception.Message,
+				                                         Program.Instance.Environment.ApplicationName,
+				                                         DialogIcons.Error);
 				return;
 			}
 
