@@ -81,6 +81,8 @@ namespace SellaVan.UserActions.Actions.Region
 
         private void AnalyzeRegionsToSeparate(AlignTo alignTo)
         {
+            if (this.regionAlignRectangles.Count == 0)
+                return;
 
             switch (alignTo)
             {
