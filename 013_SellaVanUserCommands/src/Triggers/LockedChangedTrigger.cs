@@ -43,7 +43,10 @@ namespace SellaVan.UserCommands.Triggers
 
             currentDocument = Program.Instance.Documents.ActiveDocument;
             if (currentDocument != null)
+            {
                 Program.Instance.UI.Documents.GetCanvas(currentDocument).ActiveRegionChanged += Documents_ActiveRegionChanged;
+                Documents_ActiveRegionChanged(this, EventArgs.Empty);
+            }
         }
 
         void Documents_ActiveRegionChanged(object sender, EventArgs e)
