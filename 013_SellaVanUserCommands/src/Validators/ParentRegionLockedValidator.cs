@@ -10,11 +10,11 @@ namespace SellaVan.UserCommands.Validators {
 
 		public bool ValidateStatus() {
 			IRegion activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-			IStaticRegionContainer zgUpper = activeRegion?.Parent;
-			while ((zgUpper != null) && !zgUpper.IsLocked) {
-				zgUpper = zgUpper.Parent;
+			IStaticRegionContainer container = activeRegion?.Parent;
+			while ((container != null) && !container.IsLocked) {
+				container = container.Parent;
 			}
-			return (zgUpper == null);
+			return (container == null);
 		}
 
 		public IEnumerable<ICommandTrigger> Triggers {
