@@ -34,14 +34,14 @@ namespace SellaVan.UserActions.Actions.Region
       {
 
         var previousLocation = region.GetLocation();
-        var scont = region.Parent as IRegionContainer;
-        if (scont == null)
+        var container = region.Parent as IRegionContainer;
+        if (container == null)
           return;
 
-        scont.RegionCollection.Remove(region);
+        container.RegionCollection.Remove(region);
         if (toBack)
-          scont.RegionCollection.Insert(0, region);
-        else scont.RegionCollection.Add(region);
+          container.RegionCollection.Insert(0, region);
+        else container.RegionCollection.Add(region);
         region.SetLocation(previousLocation);
       }
     }
