@@ -14,12 +14,12 @@ namespace SellaVan.UserActions.Actions.MathExpression
     public class BackspaceAction : MetaUserAction
     {
         private readonly IMathExpressionRegion expression;
-        private readonly ICanvasSurface document;
+        private readonly ICanvasSurface canvas;
 
-        public BackspaceAction(IMathExpressionRegion expression, ICanvasSurface document)
+        public BackspaceAction(IMathExpressionRegion expression, ICanvasSurface canvas)
         {
             this.expression = expression;
-            this.document = document;
+            this.canvas = canvas;
         }
 
         protected override void BuildAlgorithm()
@@ -58,8 +58,8 @@ namespace SellaVan.UserActions.Actions.MathExpression
                 expression.Result = expression.Create.Get<ITextTokenFactory>().New();
             }
 
-            document.CoreMessageProvider.ClearMessage(expression);
-            BuildAction(new RemoveExpressionMetaAction(document, expression));
+            canvas.CoreMessageProvider.ClearMessage(expression);
+            BuildAction(new RemoveExpressionMetaAction(canvas, expression));
         }
     }
 }

@@ -14,12 +14,12 @@ namespace SellaVan.UserActions.Actions.MathExpression
     public class DeleteAction : MetaUserAction
     {
         private readonly IMathExpressionRegion expression;
-        private readonly ICanvasSurface document;
+        private readonly ICanvasSurface canvas;
 
-        public DeleteAction(IMathExpressionRegion expression, ICanvasSurface document) 
+        public DeleteAction(IMathExpressionRegion expression, ICanvasSurface canvas) 
         {
             this.expression = expression;
-            this.document = document;
+            this.canvas = canvas;
         }
         
         protected override void BuildAlgorithm()
@@ -145,7 +145,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
             }
             else if (expression.EditingLine.InfixPosition)
             {
-                BuildAction(new BackspaceAction(expression, document));
+                BuildAction(new BackspaceAction(expression, canvas));
                 return;
             }
 
@@ -155,8 +155,8 @@ namespace SellaVan.UserActions.Actions.MathExpression
                 expression.Result = expression.Create.Get<ITextTokenFactory>().New();
             }
 
-            document.CoreMessageProvider.ClearMessage(expression);
-            BuildAction(new RemoveExpressionMetaAction(document, expression));
+            canvas.CoreMessageProvider.ClearMessage(expression);
+            BuildAction(new RemoveExpressionMetaAction(canvas, expression));
         }
     }
 }

@@ -13,12 +13,12 @@ namespace SellaVan.UserActions.Actions.MathExpression
 {
     internal class RemoveExpressionMetaAction : MetaUserAction
     {
-        private ICanvasSurface Document { get; set; }
+        private ICanvasSurface Canvas { get; set; }
         private IMathExpressionRegion Expression { get; set; }
 
-        public RemoveExpressionMetaAction(ICanvasSurface document, IMathExpressionRegion expression)
+        public RemoveExpressionMetaAction(ICanvasSurface canvas, IMathExpressionRegion expression)
         {
-            this.Document = document;
+            this.Canvas = canvas;
             this.Expression = expression;
         }
 
@@ -51,7 +51,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
                     this.Expression.TokenContainer.Tokens.First is ITextToken &&
                     (this.Expression.TokenContainer.Tokens.First as ITextToken).Count == 0)
             {
-                this.BuildAction(new SetActiveCursorAction(Document));
+                this.BuildAction(new SetActiveCursorAction(Canvas));
                 this.BuildAction(new RemoveExpressionAction(Expression));
             }
         }
