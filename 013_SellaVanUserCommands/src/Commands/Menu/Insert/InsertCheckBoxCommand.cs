@@ -13,8 +13,8 @@ namespace SellaVan.UserCommands.Commands.Menu.Insert
         /// </summary>
         public void Execute()
         {
-            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertCheckBox();
-            canvas.Do();
+            var action = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertCheckBox();
+            action.Do();
         }
 
         #endregion

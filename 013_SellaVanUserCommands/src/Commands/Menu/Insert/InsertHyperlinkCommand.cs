@@ -24,8 +24,8 @@ namespace SellaVan.UserCommands.Commands.Menu.Insert
         /// </summary>
         public void Execute(Uri hyperlink, bool isRelative)
         {
-            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertHyperlink(hyperlink, isRelative);
-            canvas.Do();
+            var action = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertHyperlink(hyperlink, isRelative);
+            action.Do();
         }
         #endregion
 

@@ -15,8 +15,8 @@ namespace SellaVan.UserCommands.Commands.Menu.Insert
         /// </summary>
         public void Execute()
         {
-            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertPicture();
-            canvas.Do();
+            var action = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertPicture();
+            action.Do();
         }
         #endregion
 

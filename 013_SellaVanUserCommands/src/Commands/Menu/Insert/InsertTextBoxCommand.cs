@@ -13,8 +13,8 @@ namespace SellaVan.UserCommands.Commands.Menu.Insert
         /// </summary>
         public void Execute()
         {
-            var canvas = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertTextBox();
-            canvas.Do();
+            var action = FactoryLibrary.Factory<SellaVan.Common.Actions.Factories.Menu.IInsertMenuActionFactory>().InsertTextBox();
+            action.Do();
         }
 
         #endregion
