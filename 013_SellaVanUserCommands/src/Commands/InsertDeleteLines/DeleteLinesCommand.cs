@@ -29,16 +29,16 @@ namespace SellaVan.UserCommands.Commands.InsertDeleteLines
             var validator = backDelete ? (DeleteLinesValidator)new BackDeleteLinesValidator(canvas) : new DeleteLinesValidator(canvas);
             if (validator.IsValid())
             {
-                var paper = canvas.CrossCursor;
+                var cursor = canvas.CrossCursor;
 
-                var delta = lineNumbers * paper.Size;
-                var action = new InsertLinesMetaAction(paper.Parent, paper.GetLocation().Y, -delta);
+                var delta = lineNumbers * cursor.Size;
+                var action = new InsertLinesMetaAction(cursor.Parent, cursor.GetLocation().Y, -delta);
                 canvas.Document.History.Do(action);
 
                 if (backDelete)
                 {
-                    var location = paper.GetLocation();
-                    paper.SetLocation(new Point(location.X, location.Y - delta));
+                    var location = cursor.GetLocation();
+                    cursor.SetLocation(new Point(location.X, location.Y - delta));
                 }
             }
         }
