@@ -19,14 +19,14 @@ namespace SellaVan.UserCommands.Validators
         /// <returns>True if the command can be executed, otherwise false.</returns>
         public bool ValidateStatus()
         {
-            var activeDocument = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument);
-            if (activeDocument.ActiveRegion is ITextRegion)
+            var canvas = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument);
+            if (canvas.ActiveRegion is ITextRegion)
             {
-                return (activeDocument.ActiveRegion as ITextRegion).Selection.IsEmpty == false;
+                return (canvas.ActiveRegion as ITextRegion).Selection.IsEmpty == false;
             }
             else
             {
-                return activeDocument.Selection.SelectionBoundsManager.Regions.FirstOrDefault() != null;
+                return canvas.Selection.SelectionBoundsManager.Regions.FirstOrDefault() != null;
             }
             
         }

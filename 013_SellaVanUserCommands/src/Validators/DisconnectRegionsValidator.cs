@@ -10,11 +10,11 @@ namespace SellaVan.UserCommands.Validators {
 
 		public bool ValidateStatus() {
 			var doc = Program.Instance.Documents.ActiveDocument;
-			var bounds = Program.Instance.UI.Documents.GetCanvas(doc).Selection.SelectionBoundsManager.Regions;
-			if (bounds.Count() <= 1)
+			var selectedRegions = Program.Instance.UI.Documents.GetCanvas(doc).Selection.SelectionBoundsManager.Regions;
+			if (selectedRegions.Count() <= 1)
 				return false;
 		
-			var groups = doc.Managers.LinkedRegions.GetGroups(bounds);
+			var groups = doc.Managers.LinkedRegions.GetGroups(selectedRegions);
 			if (groups.Count() > 0)
 				return true;
 		
