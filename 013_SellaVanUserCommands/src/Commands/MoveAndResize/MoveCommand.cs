@@ -36,8 +36,8 @@ namespace SellaVan.UserCommands.Commands.MoveAndResize
                     Point newLocationRelative = canvas.RegionManager.GetAbsoluteLocation(selectedRegion);
                     newLocationRelative.Offset(delta.X, delta.Y);
 
-                    IRegionContainer newprogramRegion = ((IStaticRegionContainer)canvas.RootRegion).Manager.GetRegionContainerAtLocation(newLocationRelative);
-                    if (ContainerExists(selectedRegion.BlockContainer, newprogramRegion)) return;
+                    IRegionContainer newContainer = ((IStaticRegionContainer)canvas.RootRegion).Manager.GetRegionContainerAtLocation(newLocationRelative);
+                    if (ContainerExists(selectedRegion.BlockContainer, newContainer)) return;
                 }
 
                 #endregion
