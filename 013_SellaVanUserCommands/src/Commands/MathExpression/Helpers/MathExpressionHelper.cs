@@ -21,10 +21,10 @@ namespace SellaVan.UserCommands.Commands.MathExpression.Helpers
             {
                 var canvasSurface = CanvasSurface;
 
-                var mathControlRegion = canvasSurface.ActiveRegion as IMathExpressionRegion;
-                if (mathControlRegion != null)
+                var mathExpression = canvasSurface.ActiveRegion as IMathExpressionRegion;
+                if (mathExpression != null)
                 {
-                    return mathControlRegion as IMathExpressionRegion;
+                    return mathExpression as IMathExpressionRegion;
                 }
 
                 return null;
