@@ -27,7 +27,7 @@ namespace SellaVan.UserActions.Actions.Region
 
             this.InitializeRegions(regions);
 
-            this.AnalyzeRegionsToSeparate(alignTo);
+            this.AnalyzeRegionsToAlign(alignTo);
         }
 
         #endregion
@@ -79,7 +79,7 @@ namespace SellaVan.UserActions.Actions.Region
             }
         }
 
-        private void AnalyzeRegionsToSeparate(AlignTo alignTo)
+        private void AnalyzeRegionsToAlign(AlignTo alignTo)
         {
             if (this.regionAlignRectangles.Count == 0)
                 return;
