@@ -179,10 +179,10 @@ namespace SellaVan.UserActions.Actions.Clipboard
                 return;
             }
 
-            var maFromClipboard = GetMathExpression(clipboard.Root.Regions);
-            if (maFromClipboard != null)
+            var mathExpressionFromClipboard = GetMathExpression(clipboard.Root.Regions);
+            if (mathExpressionFromClipboard != null)
             {
-                var text = MathExpressionWriter.FormulaToString(maFromClipboard, canvas);
+                var text = MathExpressionWriter.FormulaToString(mathExpressionFromClipboard, canvas);
                 textBox.Paste(text);
             }
             else

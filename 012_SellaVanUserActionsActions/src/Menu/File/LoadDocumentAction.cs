@@ -38,10 +38,10 @@ namespace SellaVan.UserActions.Actions.Menu.File
                 return;
             }
 
-            var isOpen = Program.Instance.Documents.All.FirstOrDefault(doc => doc.Info.FileName == fullFileName);
-            if (isOpen != null)
+            var openDocument = Program.Instance.Documents.All.FirstOrDefault(doc => doc.Info.FileName == fullFileName);
+            if (openDocument != null)
             {
-                Program.Instance.Documents.Activate(isOpen);
+                Program.Instance.Documents.Activate(openDocument);
                 return;
             }
 
