@@ -48,9 +48,9 @@ namespace SellaVan.UserCommands.Commands.InsertDeleteLines.Helpers
                     return false;
                 }
 
-                int linesNumber1 = canvas.Document.Managers.Lines.GetMaxLinesToDelete();
+                int maxLinesToDelete = canvas.Document.Managers.Lines.GetMaxLinesToDelete();
 
-                return linesNumber1 > 0;
+                return maxLinesToDelete > 0;
             }
             else
             {
@@ -76,9 +76,9 @@ namespace SellaVan.UserCommands.Commands.InsertDeleteLines.Helpers
 
             var location = Cursor.GetLocation();
             var bounds = region.GetBounds();
-            int linesNumber = canvas.Document.Managers.Lines.GetMaxLinesToDelete();
+            int maxLinesToDelete = canvas.Document.Managers.Lines.GetMaxLinesToDelete();
 
-            return location.Y >= bounds.Bottom || linesNumber > 0;
+            return location.Y >= bounds.Bottom || maxLinesToDelete > 0;
         }
 
     }
