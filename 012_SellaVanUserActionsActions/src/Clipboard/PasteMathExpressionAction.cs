@@ -31,8 +31,8 @@ namespace SellaVan.UserActions.Actions.Clipboard
 
             if (activeParent is ITextToken)
             {
-                activeTokens = new List<IMathToken> { activeParent as IMathToken};
-                activeParent = (activeParent as IMathToken).Parent;
+                activeTokens = new List<IMathToken> { activeParent };
+                activeParent = activeParent.Parent;
             }
 
             newTokens = new List<IMathToken>();

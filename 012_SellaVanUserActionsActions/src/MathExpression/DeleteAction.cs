@@ -70,7 +70,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
             }
             else if (expression.EditingLine.Tokens.Count == 1 && oldFirstToken is ITextToken &&
                 (oldFirstToken as ITextToken).Tokens.Count == 0 && oldFirstToken.Parent is IDynamicContainerToken &&
-                (oldFirstToken.Parent as IMathToken).Parent is IPlusWithLineBreakToken)
+                oldFirstToken.Parent.Parent is IPlusWithLineBreakToken)
             {
                 BuildAction(new RemovePlusWithLineBreakTokens(expression, oldFirstToken, false));
             }
@@ -101,7 +101,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
                 expression.EditingLine.SetEditingLineTokens(oldFirstToken, false);
             }
             else if (oldFirstToken.Parent is IDynamicContainerToken &&
-                    (oldFirstToken.Parent as IMathToken).Parent is IPlusWithLineBreakToken &&
+                    oldFirstToken.Parent.Parent is IPlusWithLineBreakToken &&
                     !expression.EditingLine.InfixPosition && expression.EditingLine.Tokens.Count == 1 &&
                     expression.EditingLine.Tokens.Last == oldFirstToken.Parent.Tokens.Last)
             {
@@ -110,15 +110,15 @@ namespace SellaVan.UserActions.Actions.MathExpression
             else if (oldFirstToken.Parent is IDynamicContainerToken &&
                     !expression.EditingLine.InfixPosition && expression.EditingLine.Tokens.Count == 1 &&
                     expression.EditingLine.Tokens.Last == oldFirstToken.Parent.Tokens.Last &&
-                    (oldFirstToken.Parent as IMathToken).Parent != null &&
-                    ((oldFirstToken.Parent as IMathToken).Parent.Tokens.Count == 1 ||
-                    (oldFirstToken.Parent as IMathToken).Parent.Tokens.Count == 2))
+                    oldFirstToken.Parent.Parent != null &&
+                    (oldFirstToken.Parent.Parent.Tokens.Count == 1 ||
+                    oldFirstToken.Parent.Parent.Tokens.Count == 2))
             {
                 BuildAction(new RemoveLinearContainer(expression, oldFirstToken.Parent));
                 expression.EditingLine.SetEditingLineTokens(oldFirstToken, false);
             }
             else if (oldFirstToken.Parent is IDynamicContainerToken &&
-                    (oldFirstToken.Parent as IMathToken).Parent is IDynamicContainerToken &&
+                    oldFirstToken.Parent.Parent is IDynamicContainerToken &&
                     !expression.EditingLine.InfixPosition && expression.EditingLine.Tokens.Count == 1 &&
                     expression.EditingLine.Tokens.Last == oldFirstToken.Parent.Tokens.Last)
             {

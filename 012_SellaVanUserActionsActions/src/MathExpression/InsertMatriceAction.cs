@@ -88,7 +88,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
 
             if (expression.Result != null)
             {
-                expression.Result = (IMathToken)expression.Create.Get<ITextTokenFactory>().New();
+                expression.Result = expression.Create.Get<ITextTokenFactory>().New();
             }
 
             Canvas.CoreMessageProvider.ClearMessage(expression);

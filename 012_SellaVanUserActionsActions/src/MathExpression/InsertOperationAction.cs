@@ -187,7 +187,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
 
             if (expression.Result != null)
             {
-                expression.Result = (IMathToken)expression.Create.Get<ITextTokenFactory>().New();
+                expression.Result = expression.Create.Get<ITextTokenFactory>().New();
             }
 
             canvas.CoreMessageProvider.ClearMessage(expression);

@@ -16,7 +16,7 @@ namespace SellaVan.UserActions.Actions.MathExpression
     public RemoveExpressionAction(IMathExpressionRegion expression)
     {
       Expression = expression;
-      Parent = (IRegionContainer)(object)expression.Parent;
+      Parent = (IRegionContainer)expression.Parent;
     }
 
     public void Do()

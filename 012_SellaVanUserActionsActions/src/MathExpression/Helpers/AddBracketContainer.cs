@@ -36,7 +36,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
             {
                 foreach (var token in Tokens.Skip(1))
                 {
-                    (oldParent as ILinearContainerToken as IDynamicContainerToken).Remove(token);
+                    (oldParent as ILinearContainerToken).Remove(token);
                     (bracketToken as IDynamicContainerToken).Add(token);
                 }
             }
@@ -55,7 +55,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
                 }
                 for (int i = 1; i < Tokens.Length; i++)
                 {
-                    (oldParent as ILinearContainerToken as IDynamicContainerToken).Insert(indexes[i], Tokens[i]);
+                    (oldParent as ILinearContainerToken).Insert(indexes[i], Tokens[i]);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
                 for (int i = 1; i < Tokens.Length; i++)
                 {
                     IMathToken token = Tokens[i];
-                    (oldParent as ILinearContainerToken as IDynamicContainerToken).Remove(token);
+                    (oldParent as ILinearContainerToken).Remove(token);
                 }
                 for (int i = 1; i < Tokens.Length; i++)
                 {

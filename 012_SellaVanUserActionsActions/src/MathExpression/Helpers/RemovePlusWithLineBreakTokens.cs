@@ -23,7 +23,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
 
         protected override void BuildAlgorithm()
         {
-            var plusWithLineBreakToken = ((IMathToken)currentToken.Parent).Parent as IPlusWithLineBreakToken;
+            var plusWithLineBreakToken = currentToken.Parent.Parent as IPlusWithLineBreakToken;
             if (plusWithLineBreakToken == null)
             {
                 throw new InvalidOperationException("Parent token must be IPlusWithLineBreakToken");
@@ -35,7 +35,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
                 throw new InvalidOperationException("Child token must be ILinearContainerToken");
             }
 
-            IMathToken newPositionForEditingLineTokens = ((IMathToken)containerOfToken).Next ?? plusWithLineBreakToken;
+            IMathToken newPositionForEditingLineTokens = containerOfToken.Next ?? plusWithLineBreakToken;
 
             if (containerOfToken.Tokens.Count == 1 &&
                 currentToken is ITextToken && (currentToken as ITextToken).Tokens.Count == 0)
@@ -48,8 +48,8 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
 
                 if (currentToken == nativeToken)
                 {
-                    ILinearContainerToken containerToRemove = infixPosition ? containerOfToken : ((IMathToken)containerOfToken).Next as ILinearContainerToken;
-                    var containerInsertTo = infixPosition ? ((IMathToken)containerOfToken).Previous as ILinearContainerToken : containerOfToken;
+                    ILinearContainerToken containerToRemove = infixPosition ? containerOfToken : containerOfToken.Next as ILinearContainerToken;
+                    var containerInsertTo = infixPosition ? containerOfToken.Previous as ILinearContainerToken : containerOfToken;
 
                     if (containerToRemove != null && containerInsertTo != null)
                     {
