@@ -65,7 +65,7 @@ namespace SellaVan.UserCommands.Commands.MathExpression
             {
                 if (OperationChars.ContainsKey(operation))
                 {
-                    char chAppend = OperationChars[(Operation)operation];
+                    char chAppend = OperationChars[operation];
 
                     (currentDocumentCanvas.ActiveRegion as ITextRegion).Insert(chAppend);
                     currentDocumentCanvas.Document.History.Do(new UndoRedoTextAction(currentDocumentCanvas));
@@ -80,14 +80,14 @@ namespace SellaVan.UserCommands.Commands.MathExpression
             }
             else
             {
-                if (OperationChars.TryGetValue((Operation)operation, out char chInsert))
+                if (OperationChars.TryGetValue(operation, out char chInsert))
                 {
                     currentDocumentCanvas.Document.History.Do(new InsertLetterAction(currentDocumentCanvas, chInsert));
                 }
             }
 
             // Exception
-            if ((Operation)operation == Operation.Comma)
+            if (operation == Operation.Comma)
             {
                 currentDocumentCanvas.Document.Calculation.Calculate();
                 return;

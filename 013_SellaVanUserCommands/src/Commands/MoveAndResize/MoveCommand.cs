@@ -36,7 +36,7 @@ namespace SellaVan.UserCommands.Commands.MoveAndResize
                     Point newLocationRelative = canvas.RegionManager.GetAbsoluteLocation(selectedRegion);
                     newLocationRelative.Offset(delta.X, delta.Y);
 
-                    IRegionContainer newContainer = ((IStaticRegionContainer)canvas.RootRegion).Manager.GetRegionContainerAtLocation(newLocationRelative);
+                    IRegionContainer newContainer = canvas.RootRegion.Manager.GetRegionContainerAtLocation(newLocationRelative);
                     if (ContainerExists(selectedRegion.BlockContainer, newContainer)) return;
                 }
 

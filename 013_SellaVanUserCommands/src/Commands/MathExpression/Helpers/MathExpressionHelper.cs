@@ -24,7 +24,7 @@ namespace SellaVan.UserCommands.Commands.MathExpression.Helpers
                 var mathExpression = canvasSurface.ActiveRegion as IMathExpressionRegion;
                 if (mathExpression != null)
                 {
-                    return mathExpression as IMathExpressionRegion;
+                    return mathExpression;
                 }
 
                 return null;
