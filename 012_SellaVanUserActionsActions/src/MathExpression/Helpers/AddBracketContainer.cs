@@ -30,14 +30,14 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
             indexes = Tokens.Select((token) => { return token.IndexOfThis; }).ToArray();
 
             oldParent.Replace(Tokens[0], bracketToken);
-            (bracketToken as IDynamicContainerToken).Add(Tokens[0]);
+            bracketToken.Add(Tokens[0]);
             
             if (oldParent is ILinearContainerToken)
             {
                 foreach (var token in Tokens.Skip(1))
                 {
                     (oldParent as ILinearContainerToken).Remove(token);
-                    (bracketToken as IDynamicContainerToken).Add(token);
+                    bracketToken.Add(token);
                 }
             }
         }
@@ -45,13 +45,13 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
         public override void Undo()
         {
             oldParent.Replace(bracketToken, Tokens[0]);
-            (bracketToken as IDynamicContainerToken).Remove(Tokens[0]);
+            bracketToken.Remove(Tokens[0]);
             
             if (oldParent is ILinearContainerToken)
             {
                 for (int i = 1; i < Tokens.Length; i++)
                 {
-                   (bracketToken as IDynamicContainerToken).Remove(Tokens[i]);
+                   bracketToken.Remove(Tokens[i]);
                 }
                 for (int i = 1; i < Tokens.Length; i++)
                 {
@@ -63,7 +63,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
         public override void Redo()
         {
             oldParent.Replace(Tokens[0], bracketToken);
-            (bracketToken as IDynamicContainerToken).Add(Tokens[0]);
+            bracketToken.Add(Tokens[0]);
             
             if(oldParent is ILinearContainerToken)
             {
@@ -75,7 +75,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
                 for (int i = 1; i < Tokens.Length; i++)
                 {
                     IMathToken token = Tokens[i];
-                    (bracketToken as IDynamicContainerToken).Add(token);
+                    bracketToken.Add(token);
                 }
             }
         }
