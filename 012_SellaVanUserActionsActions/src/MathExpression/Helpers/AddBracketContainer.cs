@@ -25,8 +25,7 @@ namespace SellaVan.UserActions.Actions.MathExpression.Helpers
 
         public override void Do()
         {
-            IContainerToken oldParent = Tokens[0].Parent;
-            this.oldParent = oldParent;
+            oldParent = Tokens[0].Parent;
             indexes = Tokens.Select((token) => { return token.IndexOfThis; }).ToArray();
 
             oldParent.Replace(Tokens[0], bracketToken);
