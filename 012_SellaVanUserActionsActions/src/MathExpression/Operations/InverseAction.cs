@@ -20,11 +20,9 @@ namespace SellaVan.UserActions.Actions.MathExpression.Operations
         {
             BuildAction(new StoreEditingLineAction(expression));
 
-            var unkownToken = expression.EditingLine.InfixPosition
+            var unknownOperationToken = (expression.EditingLine.InfixPosition
                                    ? expression.EditingLine.Tokens.First.Previous
-                                   : expression.EditingLine.Tokens.Last.Next;
-
-            var unknownOperationToken = unkownToken as IUnknownOperationToken;
+                                   : expression.EditingLine.Tokens.Last.Next) as IUnknownOperationToken;
             if (unknownOperationToken != null)
             {
                 BuildAction(new DeleteToken(expression, unknownOperationToken, expression.EditingLine.InfixPosition));
