@@ -4,7 +4,7 @@ using SellaVan.Common.Surface;
 namespace SellaVan.UserActions.Actions.Canvas
 {
     /// <summary>
-    /// Action for aborting testing code process on interactive button 
+    /// Action for aborting the calculation of the document.
     /// </summary>
     public class CalculationAbortAction : IAction
     {

@@ -7,7 +7,7 @@ using SellaVan.Common.Surface;
 namespace SellaVan.UserActions.Actions.Region
 {
     /// <summary>
-    ///     Brings regions to the front or back. The same logic is used for both cases.
+    ///     Brings the selected regions to the front.
     /// </summary>
     public class BringToFrontAction : OrderRegionAction
     {

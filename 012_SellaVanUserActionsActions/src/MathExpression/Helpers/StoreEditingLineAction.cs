@@ -5,7 +5,7 @@ using SellaVan.Common.Regions.MathExpression.MathTokens;
 namespace SellaVan.UserActions.Actions.MathExpression.Helpers
 {
     /// <summary>
-    /// Stores size of two arrays and elements of this arrays.
+    /// Stores the editing line when created and when done; undo brings back the first, redo the second.
     /// </summary>
     internal class StoreEditingLineAction : ExpressionAction
     {
