@@ -14,7 +14,7 @@ namespace SellaVan.UserCommands.Commands.Zoom
         /// <summary>
         /// Changes canvas' zoom factor
         /// </summary>
-        /// <param name="zoom">The new zoom factor</param>
+        /// <param name="zoom">The new zoom in percent</param>
         public void Execute(int zoom)
         {
             var document = Program.Instance.Documents.ActiveDocument;
