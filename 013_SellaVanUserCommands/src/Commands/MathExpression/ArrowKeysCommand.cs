@@ -14,7 +14,7 @@ namespace SellaVan.UserCommands.Commands.MathExpression
     /// </summary>
     internal class ArrowKeysCommand : IArrowKeysCommand
     {
-        /// <summary>Gets the Canvas which created this instance.</summary>
+        /// <summary>Gets the canvas of the active document.</summary>
         private ICanvasSurface Canvas
         {
             get { return MathExpressionHelper.CanvasSurface; }

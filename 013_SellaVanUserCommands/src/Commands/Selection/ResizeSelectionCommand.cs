@@ -14,7 +14,7 @@ namespace SellaVan.UserCommands.Commands.Selection
     internal class ResizeSelectionCommand : IResizeSelectionCommand
     {
         /// <summary>
-        /// Start the selection.
+        /// Expands the selection box to the point and selects the regions it takes.
         /// </summary>
         /// <param name="point">The point command.</param>
         public void Execute(Point point)
