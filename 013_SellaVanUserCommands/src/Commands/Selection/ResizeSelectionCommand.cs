@@ -22,10 +22,10 @@ namespace SellaVan.UserCommands.Commands.Selection
             ICanvasSurface canvas = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument);
 
             canvas.Selection.SelectingArea.ExpandSelectionBox(point);
-            IEnumerable<IRegion> selectedRegions = canvas.Selection.SelectingArea.Container.Regions;
+            IEnumerable<IRegion> containerRegions = canvas.Selection.SelectingArea.Container.Regions;
 
             new ExpandSelectionAction(
-                selectedRegions,
+                containerRegions,
                 canvas.Selection,
                 canvas.Selection.SelectingArea.Bounds,
                 canvas.Selection.SelectingArea.SelectionMethod
