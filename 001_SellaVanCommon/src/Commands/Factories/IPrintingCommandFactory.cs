@@ -1,6 +1,5 @@
 namespace SellaVan.Common.Commands.Factories
 {
-    using Common.Commands.Interfaces.Printing;
     using SellaVan.Common.Commands.Interfaces.Printing;
     using SellaVan.Common.Factories;
 

@@ -1,6 +1,5 @@
 namespace SellaVan.Common.Commands.Factories
 {
-    using Common.Commands.Interfaces.Reference;
     using SellaVan.Common.Commands.Interfaces.Reference;
     using SellaVan.Common.Factories;
 

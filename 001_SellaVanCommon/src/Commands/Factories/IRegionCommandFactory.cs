@@ -1,7 +1,6 @@
 namespace SellaVan.Common.Commands.Factories
 {
     using SellaVan.Common.Commands.Interfaces.Region;
-    using SellaVan.Common.Commands.Interfaces.Region;
     using SellaVan.Common.Factories;
 
 	public interface IRegionCommandFactory : ICommandFactory, IFactory

@@ -1,7 +1,5 @@
 using SellaVan.Common.Commands.Factories;
-using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Document;
-using SellaVan.Common.Commands.Factories;
 using SellaVan.Common.Commands.Interfaces.Menu.View;
 using SellaVan.Common.Factories;
 

@@ -1,7 +1,6 @@
 namespace SellaVan.Common.Commands.Interfaces.ContextMenu
 {
     using SellaVan.Common.Regions.MathExpression;
-    using SellaVan.Common.Regions.MathExpression;
     using SellaVan.Common.Commands.Interfaces.MathExpression;
     using SellaVan.Common.Menu;
 

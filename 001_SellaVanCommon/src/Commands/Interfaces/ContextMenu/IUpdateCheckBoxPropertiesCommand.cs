@@ -3,7 +3,6 @@ namespace SellaVan.Common.Commands.Interfaces.ContextMenu
     using SellaVan.Common.Menu;
     using SellaVan.Common.Regions.MathControl;
     using SellaVan.Common.Commands.Interfaces.Region;
-    using SellaVan.Common.Regions.MathControl;
 
 	public interface IUpdateCheckBoxPropertiesCommand : IStatefulCommand
 	{

@@ -2,7 +2,6 @@ namespace SellaVan.Common.Commands.Interfaces.ContextMenu
 {
     using SellaVan.Common.Menu;
     using SellaVan.Common.Regions.MathControl;
-    using SellaVan.Common.Regions.MathControl;
 
 	public interface IUpdateRadioButtonGroupPropertiesCommand : IStatefulCommand
 	{

@@ -1,7 +1,6 @@
 namespace SellaVan.Common.Commands.Interfaces.ContextMenu
 {
     using SellaVan.Common.Regions.Reference;
-    using SellaVan.Common.Regions.Reference;
 
 	public interface IUpdateReferencesCommand : SellaVan.Common.Menu.IStatefulCommand
 	{

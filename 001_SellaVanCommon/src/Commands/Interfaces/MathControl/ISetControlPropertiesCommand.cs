@@ -2,7 +2,6 @@ namespace SellaVan.Common.Commands.Interfaces.MathControl
 {
     using System.Collections.Generic;
     using SellaVan.Common.Regions.MathControl;
-    using SellaVan.Common.Regions.MathControl;
 
     public interface ISetControlPropertiesCommand : ICommand
 	{

@@ -2,7 +2,6 @@ namespace SellaVan.Common.Commands.Interfaces.MathExpression
 {
     using SellaVan.Common.Regions.MathExpression.Areas;
     using SellaVan.Common.Regions.MathExpression;
-    using SellaVan.Common.Regions.MathExpression.Areas;
 
 	public interface ISetResultFormatCommand : ICommand
 	{

@@ -1,7 +1,6 @@
 namespace SellaVan.Common.Commands.Interfaces.Region
 {
     using SellaVan.Common.Regions;
-    using SellaVan.Common.Regions;
 
     public interface IActivateRegionCommand : ICommand
 	{

@@ -2,7 +2,6 @@ namespace SellaVan.Common.Commands.Interfaces.Region
 {
     using SellaVan.Common.Menu;
     using SellaVan.Common.Regions.Align;
-    using SellaVan.Common.Regions.Align;
 
 	public interface IAlignRegionsCommand : IStatefulCommand
 	{

@@ -2,7 +2,6 @@ namespace SellaVan.Common.Commands.Interfaces.Menu.Edit
 {
     using SellaVan.Common.Document;
     using SellaVan.Common.Menu;
-    using SellaVan.Common.Document;
 
 	public interface IRedoCommand : IStatefulCommand
 	{
