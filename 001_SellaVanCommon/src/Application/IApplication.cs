@@ -36,9 +36,9 @@ namespace SellaVan.Common.Application
 
         void RegisterProvider(IApplicationSettings settings);
 
-        void RegisterProvider(IApplicationClipboard settings);
+        void RegisterProvider(IApplicationClipboard clipboard);
 
-        void RegisterProvider(IFileManager settings);
+        void RegisterProvider(IFileManager fileManager);
 
         void RegisterProvider(IRecentFilesManager recentFilesManager);
 
@@ -46,7 +46,7 @@ namespace SellaVan.Common.Application
 
         void RegisterProvider(IStandardsManager standardsManager);
 
-        void RegisterProvider(IDocumentEntityManager settings);
+        void RegisterProvider(IDocumentEntityManager documents);
 
         void RegisterProvider(IEnvironmentSettings settings);
 

@@ -9,7 +9,7 @@ namespace SellaVan.Common.Application
 
         Dictionary<string, BitmapSource> LanguagesFlagsDictionary { get; }
 
-        void RegisterProvider(ILanguagesUIProvider recentFiles);
+        void RegisterProvider(ILanguagesUIProvider languagesProvider);
 
         void SelectLanguage(string cultureName);
     }

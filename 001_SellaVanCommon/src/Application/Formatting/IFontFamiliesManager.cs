@@ -2,7 +2,7 @@ namespace SellaVan.Common.Application.Formatting
 {
     public interface IFontFamiliesManager
     {
-        void RegisterProvider(IFontFamiliesUIProvider recentFiles);
+        void RegisterProvider(IFontFamiliesUIProvider fontFamiliesProvider);
 
         void Select(
             string fontName);

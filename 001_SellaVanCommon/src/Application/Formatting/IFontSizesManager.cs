@@ -2,7 +2,7 @@ namespace SellaVan.Common.Application.Formatting
 {
     public interface IFontSizesManager
     {
-        void RegisterProvider(IFontSizesUIProvider recentFiles);
+        void RegisterProvider(IFontSizesUIProvider fontSizesProvider);
 
         void Select(double? fontSize);
     }
