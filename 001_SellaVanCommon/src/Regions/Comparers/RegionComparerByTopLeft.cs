@@ -2,9 +2,9 @@ using System.Collections.Generic;
 
 namespace SellaVan.Common.Regions.Comparers {
 	public class RegionComparerByTopLeft : IComparer<IRegion> {
-		public int Compare(IRegion formula1, IRegion formula2) {
-			var region1Location = Surface.ContainerManagerUtils.GetLocation(formula1);
-			var region2Location = Surface.ContainerManagerUtils.GetLocation(formula2);
+		public int Compare(IRegion region1, IRegion region2) {
+			var region1Location = Surface.ContainerManagerUtils.GetLocation(region1);
+			var region2Location = Surface.ContainerManagerUtils.GetLocation(region2);
 			if (region1Location.Y > region2Location.Y) {
 				return 1;
 			}
