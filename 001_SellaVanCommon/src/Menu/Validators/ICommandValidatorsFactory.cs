@@ -28,12 +28,12 @@ namespace SellaVan.Common.Menu.Validators
         ICommandStatusValidator Undo();
 
         /// <summary>
-        /// Command will be enabled only if there at least one operation.
+        /// Command will be enabled only if the active region is the cross cursor, a math expression or a text region.
         /// </summary>
         ICommandStatusValidator Operation();
 
         /// <summary>
-        /// Command will be enabled only if there at least one region selected.
+        /// Command will be enabled only if the active region is a text region.
         /// </summary>
         ICommandStatusValidator SubscriptSuperscript();
 
