@@ -24,27 +24,27 @@ namespace Formulas
         static FunctionCatalog()
         {
             AssemblyTypes = typeof(Functions.IFuncionFactory).Assembly.GetTypes();
-            FactoryTypes = ArrayModule.Filter<Type>(new Functions.FunctionFactoryFilter(), Functions.FactoryTypes);
-            CandidateTypes = Functions.ConverterTypes;
+            FactoryTypes = ArrayModule.Filter<Type>(new Functions.FunctionFactoryFilter(), Functions.AssemblyTypes);
+            CandidateTypes = Functions.FactoryTypes;
             // A missing type list stops the constructor here, and any exception thrown in it
             // leaves the class unusable for the rest of the run.
-            if (Functions.AttributeTypes == null)
+            if (Functions.CandidateTypes == null)
             {
                 throw new ArgumentNullException("array");
             }
-            CandidateTypeCount = Functions.AttributeTypes.Length;
+            CandidateTypeCount = Functions.CandidateTypes.Length;
             ItemBuffer = new Functions.functionItem[Functions.TypeCount];
             int last = Functions.TypeCount - 1;
             for (int i = 0; i <= last; i++)
             {
-                Functions.functionItem[] target = Functions.ExtraFunctions;
-                Type factoryType = Functions.AttributeTypes[i];
+                Functions.functionItem[] target = Functions.ItemBuffer;
+                Type factoryType = Functions.CandidateTypes[i];
                 // Each type needs a public parameterless constructor and must implement the
                 // factory interface, or the cast below throws.
                 object factory = Activator.CreateInstance(factoryType);
                 target[i] = ((Functions.IFuncionFactory)factory).Build();
             }
-            FunctionItems = Functions.ExtraFunctions;
+            FunctionItems = Functions.ItemBuffer;
         }
     }
 }

@@ -14,17 +14,17 @@ namespace Formulas
             get { return FunctionCatalog.FunctionItems; }
         }
 
-        internal static Type[] factoryTypes
+        internal static Type[] assemblyTypes
         {
             get { return FunctionCatalog.AssemblyTypes; }
         }
 
-        internal static Type[] converterTypes
+        internal static Type[] factoryTypes
         {
             get { return FunctionCatalog.FactoryTypes; }
         }
 
-        internal static Type[] attributeTypes
+        internal static Type[] candidateTypes
         {
             get { return FunctionCatalog.CandidateTypes; }
         }
@@ -34,7 +34,7 @@ namespace Formulas
             get { return FunctionCatalog.CandidateTypeCount; }
         }
 
-        internal static Functions.functionItem[] extraFunctions
+        internal static Functions.functionItem[] itemBuffer
         {
             get { return FunctionCatalog.ItemBuffer; }
         }

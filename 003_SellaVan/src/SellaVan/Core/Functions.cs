@@ -244,6 +244,14 @@ namespace SellaVan.Core
             }
         }
 
+        internal static Type[] AssemblyTypes
+        {
+            get
+            {
+                return Formulas.FunctionRegistry.assemblyTypes;
+            }
+        }
+
         internal static Type[] FactoryTypes
         {
             get
@@ -252,19 +260,11 @@ namespace SellaVan.Core
             }
         }
 
-        internal static Type[] ConverterTypes
+        internal static Type[] CandidateTypes
         {
             get
             {
-                return Formulas.FunctionRegistry.converterTypes;
-            }
-        }
-
-        internal static Type[] AttributeTypes
-        {
-            get
-            {
-                return Formulas.FunctionRegistry.attributeTypes;
+                return Formulas.FunctionRegistry.candidateTypes;
             }
         }
 
@@ -276,11 +276,11 @@ namespace SellaVan.Core
             }
         }
 
-        internal static functionItem[] ExtraFunctions
+        internal static functionItem[] ItemBuffer
         {
             get
             {
-                return Formulas.FunctionRegistry.extraFunctions;
+                return Formulas.FunctionRegistry.itemBuffer;
             }
         }
     }
