@@ -45,10 +45,10 @@ namespace Formulas
 
         internal partial class DuplicateParamReporter
         {
-            internal DuplicateParamReporter(statement_line line, Guid namespaceId, Guid endId, string name, SemanticAnalysis @this)
+            internal DuplicateParamReporter(statement_line line, Guid startId, Guid endId, string name, SemanticAnalysis @this)
             {
                 this.Line = line;
-                this.NamespaceId = namespaceId;
+                this.StartId = startId;
                 this.EndId = endId;
                 this.name = name;
                 this.@this = @this;

@@ -256,13 +256,13 @@ namespace Formulas
             return false;
         }
 
-        internal static bool CheckUniqueParams(SemanticAnalysis @this, statement_line s, FSharpList<string> param_list, FSharpList<Tuple<string, Guid, Guid, expression_block>> opt_args, Guid nsId, Guid neId, string name, Unit unitVar0)
+        internal static bool CheckUniqueParams(SemanticAnalysis @this, statement_line s, FSharpList<string> param_list, FSharpList<Tuple<string, Guid, Guid, expression_block>> opt_args, Guid startId, Guid endId, string name, Unit unitVar0)
         {
             SemanticAnalysis analysis = @this;
             FSharpList<string> list = Operators.op_Append<string>(param_list, ListModule.Map<Tuple<string, Guid, Guid, expression_block>, string>(new ParamNameSelector(), opt_args));
             Dictionary<string, int> dict = new Dictionary<string, int>();
             ListModule.Iterate<string>(new ParamCounter(dict), list);
-            return SeqModule.ForAll<KeyValuePair<string, int>>(new DuplicateParamReporter(s, nsId, neId, name, analysis), (IEnumerable<KeyValuePair<string, int>>) dict);
+            return SeqModule.ForAll<KeyValuePair<string, int>>(new DuplicateParamReporter(s, startId, endId, name, analysis), (IEnumerable<KeyValuePair<string, int>>) dict);
         }
 
         internal static bool AnalyzeOptionalArgs(SemanticAnalysis @this, statement_line s, FSharpList<Tuple<string, Guid, Guid, expression_block>> opt_args, Unit unitVar0)
@@ -501,7 +501,7 @@ namespace Formulas
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public statement_line Line;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Guid NamespaceId;
+            public Guid StartId;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Guid EndId;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -514,7 +514,7 @@ namespace Formulas
                 bool flag = x.Value == 0;
                 if (!flag)
                 {
-                    this.@this.syntaxError.Trigger(new ErrorDuplicateFunctionParam(this.Line.Id, this.NamespaceId, this.EndId, this.name, x.Key));
+                    this.@this.syntaxError.Trigger(new ErrorDuplicateFunctionParam(this.Line.Id, this.StartId, this.EndId, this.name, x.Key));
                 }
                 return flag;
             }
