@@ -13,90 +13,75 @@ namespace Formulas
         {
             public override FSharpList<CoreToken> Invoke(FSharpList<CoreToken> xacc, IMathToken x)
             {
-                IMathToken iMathToken = x;
-                ITextToken t = iMathToken as ITextToken;
+                ITextToken textToken = x as ITextToken;
 
-                if (t != null)
+                if (textToken != null)
                 {
-                    return FSharpFunc<ITextToken, core_type>.InvokeFast(new TextTokenMapper(formulaId), t, core_type.NewTextToken(t.GetText()), xacc);
+                    return FSharpFunc<ITextToken, core_type>.InvokeFast(new TextTokenMapper(formulaId), textToken, core_type.NewTextToken(textToken.GetText()), xacc);
                 }
-                IMathToken iMathToken2 = x;
-                IAssignmentToken t2 = iMathToken2 as IAssignmentToken;
+                IAssignmentToken assignmentToken = x as IAssignmentToken;
 
                 CoreToken item;
-                if (t2 != null)
+                if (assignmentToken != null)
                 {
-                    IAssignmentToken tAssignment = t2;
-                    IMathToken @this = (IMathToken)tAssignment;
-                    item = new CoreToken(new TokenLocation(@this.Id, formulaId), core_type.DefToken);
+                    item = new CoreToken(new TokenLocation(x.Id, formulaId), core_type.DefToken);
 
-                    return FSharpList<CoreToken>.Cons(item, FSharpFunc<IAssignmentToken, core_type>.InvokeFast(new AssignmentTokenMapper(formulaId), tAssignment, core_type.AssignmentToken, xacc));
+                    return FSharpList<CoreToken>.Cons(item, FSharpFunc<IAssignmentToken, core_type>.InvokeFast(new AssignmentTokenMapper(formulaId), assignmentToken, core_type.AssignmentToken, xacc));
                 }
                 if (x is IGlobalAssignmentToken)
                 {
                     item = new CoreToken(new TokenLocation(x.Id, formulaId), core_type.DefToken);
                     return FSharpList<CoreToken>.Cons(item, th(formulaId, x).Invoke(core_type.AssignmentToken).Invoke(xacc));
                 }
-                IMathToken iMathToken3 = x;
-                IStringToken t3 = iMathToken3 as IStringToken;
+                IStringToken stringToken = x as IStringToken;
 
-                if (t3 != null)
+                if (stringToken != null)
                 {
-                    return FSharpFunc<IStringToken, core_type>.InvokeFast(new StringTokenMapper(formulaId), t3, core_type.NewStringToken(t3.String.GetText()), xacc);
+                    return FSharpFunc<IStringToken, core_type>.InvokeFast(new StringTokenMapper(formulaId), stringToken, core_type.NewStringToken(stringToken.String.GetText()), xacc);
                 }
-                IMathToken iMathToken4 = x;
-                IPlusToken t4 = iMathToken4 as IPlusToken;
+                IPlusToken plusToken = x as IPlusToken;
 
-                if (t4 != null)
+                if (plusToken != null)
                 {
-                    return FSharpFunc<IPlusToken, core_type>.InvokeFast(new PlusTokenMapper(formulaId), t4, core_type.PlusToken, xacc);
+                    return FSharpFunc<IPlusToken, core_type>.InvokeFast(new PlusTokenMapper(formulaId), plusToken, core_type.PlusToken, xacc);
                 }
-                IMathToken iMathToken5 = x;
-                IPlusWithLineBreakToken t5 = iMathToken5 as IPlusWithLineBreakToken;
+                IPlusWithLineBreakToken plusWithLineBreakToken = x as IPlusWithLineBreakToken;
 
-                if (t5 != null)
+                if (plusWithLineBreakToken != null)
                 {
-                    var pattern_Input = t5;
-                    IEnumerable<IMathToken> item4 = (IEnumerable<IMathToken>)((IContainerToken)pattern_Input).Tokens;
-                    FSharpFunc<FSharpList<CoreToken>, FSharpFunc<IMathToken, FSharpList<CoreToken>>> folder = new PlusLineBreakMapper(@this, formulaId, buildCoreToken, pattern_Input);
+                    IEnumerable<IMathToken> lineTokens = (IEnumerable<IMathToken>)((IContainerToken)plusWithLineBreakToken).Tokens;
+                    FSharpFunc<FSharpList<CoreToken>, FSharpFunc<IMathToken, FSharpList<CoreToken>>> folder = new PlusLineBreakMapper(@this, formulaId, buildCoreToken, plusWithLineBreakToken);
 
-                    return Operators.op_Append(xacc, ListModule.Tail(SeqModule.Fold(folder, FSharpList<CoreToken>.Empty, item4)));
+                    return Operators.op_Append(xacc, ListModule.Tail(SeqModule.Fold(folder, FSharpList<CoreToken>.Empty, lineTokens)));
                 }
-                IMathToken iMathToken6 = x;
-                IMinusToken t6 = iMathToken6 as IMinusToken;
+                IMinusToken minusToken = x as IMinusToken;
 
-                if (t6 != null)
+                if (minusToken != null)
                 {
-                    return FSharpFunc<IMinusToken, core_type>.InvokeFast(new MinusTokenMapper(formulaId), t6, core_type.MinusToken, xacc);
+                    return FSharpFunc<IMinusToken, core_type>.InvokeFast(new MinusTokenMapper(formulaId), minusToken, core_type.MinusToken, xacc);
                 }
-                IMathToken iMathToken7 = x;
-                IMultiplyToken t7 = iMathToken7 as IMultiplyToken;
+                IMultiplyToken multiplyToken = x as IMultiplyToken;
 
-                if (t7 != null)
+                if (multiplyToken != null)
                 {
-                    return FSharpFunc<IMultiplyToken, core_type>.InvokeFast(new MultiplyTokenMapper(formulaId), t7, core_type.MultiplyToken, xacc);
+                    return FSharpFunc<IMultiplyToken, core_type>.InvokeFast(new MultiplyTokenMapper(formulaId), multiplyToken, core_type.MultiplyToken, xacc);
                 }
-                IMathToken iMathToken8 = x;
-                IDivToken t8 = iMathToken8 as IDivToken;
+                IDivToken divToken = x as IDivToken;
 
-                if (t8 != null)
+                if (divToken != null)
                 {
-                    var pattern_Input2 = t8;
-
-                    return Operators.op_Append(xacc, Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input2.Dividend, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IDivToken, core_type>.InvokeFast(new DivisionTokenMapper(buildCoreToken), pattern_Input2, core_type.DivisionToken), @this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input2.Divisor, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty))));
+                    return Operators.op_Append(xacc, Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(divToken.Dividend, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IDivToken, core_type>.InvokeFast(new DivisionTokenMapper(buildCoreToken), divToken, core_type.DivisionToken), @this.getCoreTokens(FSharpList<IMathToken>.Cons(divToken.Divisor, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty))));
                 }
-                IMathToken iMathToken9 = x;
-                IBracketToken t9 = iMathToken9 as IBracketToken;
+                IBracketToken bracketToken = x as IBracketToken;
 
-                if (t9 != null)
+                if (bracketToken != null)
                 {
-                    IBracketToken containerToken = t9;
-                    FSharpList<CoreToken> opening = FSharpFunc<IBracketToken, core_type>.InvokeFast(new BracketStartMapper(formulaId), containerToken, core_type.StartContainerToken, xacc);
-                    FSharpList<CoreToken> middle = @this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)containerToken).Tokens), formulaId, FSharpList<CoreToken>.Empty);
+                    FSharpList<CoreToken> opening = FSharpFunc<IBracketToken, core_type>.InvokeFast(new BracketStartMapper(formulaId), bracketToken, core_type.StartContainerToken, xacc);
+                    FSharpList<CoreToken> middle = @this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)bracketToken).Tokens), formulaId, FSharpList<CoreToken>.Empty);
                     FSharpList<CoreToken> closing;
-                    if (containerToken.ShowClosingBracket)
+                    if (bracketToken.ShowClosingBracket)
                     {
-                        closing = FSharpFunc<IBracketToken, core_type>.InvokeFast(new BracketEndMapper(buildCoreToken), containerToken, core_type.EndContainerToken);
+                        closing = FSharpFunc<IBracketToken, core_type>.InvokeFast(new BracketEndMapper(buildCoreToken), bracketToken, core_type.EndContainerToken);
                     }
                     else
                     {
@@ -104,220 +89,166 @@ namespace Formulas
                     }
                     return Operators.op_Append(opening, Operators.op_Append(middle, closing));
                 }
-                IMathToken iMathToken10 = x;
-                ILinearContainerToken t10 = iMathToken10 as ILinearContainerToken;
+                ILinearContainerToken linearContainerToken = x as ILinearContainerToken;
 
-                ILinearContainerToken iLinearContainerToken;
-                if (t10 != null)
+                if (linearContainerToken != null)
                 {
-                    iLinearContainerToken = t10;
-
-                    return Operators.op_Append(FSharpFunc<ILinearContainerToken, core_type>.InvokeFast(new LinearContainerStartMapper(formulaId), iLinearContainerToken, core_type.StartContainerToken, xacc), Operators.op_Append(@this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)iLinearContainerToken).Tokens), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ILinearContainerToken, core_type>.InvokeFast(new LinearContainerEndMapper(buildCoreToken), iLinearContainerToken, core_type.EndContainerToken)));
+                    return Operators.op_Append(FSharpFunc<ILinearContainerToken, core_type>.InvokeFast(new LinearContainerStartMapper(formulaId), linearContainerToken, core_type.StartContainerToken, xacc), Operators.op_Append(@this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)linearContainerToken).Tokens), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ILinearContainerToken, core_type>.InvokeFast(new LinearContainerEndMapper(buildCoreToken), linearContainerToken, core_type.EndContainerToken)));
                 }
-                IMathToken iMathToken11 = x;
-                IMatriceToken t11 = iMathToken11 as IMatriceToken;
+                IMatriceToken matriceToken = x as IMatriceToken;
 
-                if (t11 != null)
+                if (matriceToken != null)
                 {
-                    IMatriceToken iMatriceToken = t11;
-                    FSharpFunc<FSharpList<CoreToken>, FSharpFunc<IMathToken, FSharpList<CoreToken>>> folder = new MatriceRowMapper(@this, formulaId, buildCoreToken, iMatriceToken);
+                    FSharpFunc<FSharpList<CoreToken>, FSharpFunc<IMathToken, FSharpList<CoreToken>>> folder = new MatriceRowMapper(@this, formulaId, buildCoreToken, matriceToken);
 
-                    return Operators.op_Append(FSharpFunc<IMatriceToken, core_type>.InvokeFast(new FormulaMatriceTokenClosure(formulaId), iMatriceToken, core_type.NewMatriceToken(iMatriceToken.Rows, iMatriceToken.Columns), xacc), Operators.op_Append(FSharpFunc<IMatriceToken, core_type>.InvokeFast(new MatriceStartContainerMapper(buildCoreToken), iMatriceToken, core_type.StartContainerToken), Operators.op_Append(ListModule.Tail(SeqModule.Fold(folder, FSharpList<CoreToken>.Empty, (IEnumerable<IMathToken>)((IContainerToken)iMatriceToken).Tokens)), FSharpFunc<IMatriceToken, core_type>.InvokeFast(new MatriceEndMapper(buildCoreToken), iMatriceToken, core_type.EndContainerToken))));
+                    return Operators.op_Append(FSharpFunc<IMatriceToken, core_type>.InvokeFast(new FormulaMatriceTokenClosure(formulaId), matriceToken, core_type.NewMatriceToken(matriceToken.Rows, matriceToken.Columns), xacc), Operators.op_Append(FSharpFunc<IMatriceToken, core_type>.InvokeFast(new MatriceStartContainerMapper(buildCoreToken), matriceToken, core_type.StartContainerToken), Operators.op_Append(ListModule.Tail(SeqModule.Fold(folder, FSharpList<CoreToken>.Empty, (IEnumerable<IMathToken>)((IContainerToken)matriceToken).Tokens)), FSharpFunc<IMatriceToken, core_type>.InvokeFast(new MatriceEndMapper(buildCoreToken), matriceToken, core_type.EndContainerToken))));
                 }
-                IMathToken iMathToken12 = x;
-                IIndexToken t12 = iMathToken12 as IIndexToken;
+                IIndexToken indexToken = x as IIndexToken;
 
-                if (t12 != null)
+                if (indexToken != null)
                 {
-                    IIndexToken pattern_Input3 = t12;
-
-                    return Operators.op_Append(FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexStartMapper(formulaId), pattern_Input3, core_type.StartIndexToken, xacc), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input3.Matrix, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexCommaMapper(buildCoreToken), pattern_Input3, core_type.CommaToken), Operators.op_Append(FSharpFunc<string, FSharpList<CoreToken>>.InvokeFast(ti(@this, pattern_Input3.Index), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexEndMapper(buildCoreToken), pattern_Input3, core_type.EndIndexToken)))));
+                    return Operators.op_Append(FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexStartMapper(formulaId), indexToken, core_type.StartIndexToken, xacc), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(indexToken.Matrix, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexCommaMapper(buildCoreToken), indexToken, core_type.CommaToken), Operators.op_Append(FSharpFunc<string, FSharpList<CoreToken>>.InvokeFast(ti(@this, indexToken.Index), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IIndexToken, core_type>.InvokeFast(new IndexEndMapper(buildCoreToken), indexToken, core_type.EndIndexToken)))));
                 }
-                IMathToken iMathToken13 = x;
-                ICommaToken t13 = iMathToken13 as ICommaToken;
+                ICommaToken commaToken = x as ICommaToken;
 
-                if (t13 != null)
+                if (commaToken != null)
                 {
-                    return FSharpFunc<ICommaToken, core_type>.InvokeFast(new CommaTokenFormulaBinder(formulaId), t13, core_type.CommaToken, xacc);
+                    return FSharpFunc<ICommaToken, core_type>.InvokeFast(new CommaTokenFormulaBinder(formulaId), commaToken, core_type.CommaToken, xacc);
                 }
-                IMathToken iMathToken14 = x;
-                IResultToken t14 = iMathToken14 as IResultToken;
+                IResultToken resultToken = x as IResultToken;
 
-                if (t14 != null)
+                if (resultToken != null)
                 {
-                    return FSharpFunc<IResultToken, core_type>.InvokeFast(new ResultTokenFormulaBinder(formulaId), t14, core_type.ResultToken, xacc);
+                    return FSharpFunc<IResultToken, core_type>.InvokeFast(new ResultTokenFormulaBinder(formulaId), resultToken, core_type.ResultToken, xacc);
                 }
-                IMathToken iMathToken15 = x;
-                IPowerToken t15 = iMathToken15 as IPowerToken;
+                IPowerToken powerToken = x as IPowerToken;
 
-                if (t15 != null)
+                if (powerToken != null)
                 {
-                    IPowerToken pattern_Input4 = t15;
-
-                    return Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerTokenFormulaBinder(formulaId), pattern_Input4, core_type.NewTextToken("pow"), xacc), Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerStartMapper(buildCoreToken), pattern_Input4, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input4.Mantisa, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerCommaMapper(buildCoreToken), pattern_Input4, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input4.Exponent, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerEndMapper(buildCoreToken), pattern_Input4, core_type.EndContainerToken))))));
+                    return Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerTokenFormulaBinder(formulaId), powerToken, core_type.NewTextToken("pow"), xacc), Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerStartMapper(buildCoreToken), powerToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(powerToken.Mantisa, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerCommaMapper(buildCoreToken), powerToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(powerToken.Exponent, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IPowerToken, core_type>.InvokeFast(new PowerEndMapper(buildCoreToken), powerToken, core_type.EndContainerToken))))));
                 }
-                IMathToken iMathToken16 = x;
-                ISquareRootToken t16 = iMathToken16 as ISquareRootToken;
+                ISquareRootToken squareRootToken = x as ISquareRootToken;
 
-                if (t16 != null)
+                if (squareRootToken != null)
                 {
-                    var pattern_Input5 = t16;
-
-                    return Operators.op_Append(FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootFormulaBinder(formulaId), pattern_Input5, core_type.NewTextToken("&sqrt"), xacc), Operators.op_Append(FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootStartMapper(buildCoreToken), pattern_Input5, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input5.Radicand, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootCoreTypeBuilder(buildCoreToken), pattern_Input5, core_type.EndContainerToken))));
+                    return Operators.op_Append(FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootFormulaBinder(formulaId), squareRootToken, core_type.NewTextToken("&sqrt"), xacc), Operators.op_Append(FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootStartMapper(buildCoreToken), squareRootToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(squareRootToken.Radicand, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ISquareRootToken, core_type>.InvokeFast(new SquareRootCoreTypeBuilder(buildCoreToken), squareRootToken, core_type.EndContainerToken))));
                 }
-                IMathToken iMathToken17 = x;
-                INthRootToken t17 = iMathToken17 as INthRootToken;
+                INthRootToken nthRootToken = x as INthRootToken;
 
-                if (t17 != null)
+                if (nthRootToken != null)
                 {
-                    INthRootToken pattern_Input6 = t17;
-
-                    return Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new FormulaNthRootBinder(formulaId), pattern_Input6, core_type.NewTextToken("&nthroot"), xacc), Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootStartMapper(buildCoreToken), pattern_Input6, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input6.Radicand, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootCommaMapper(buildCoreToken), pattern_Input6, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input6.Degree, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootEndMapper(buildCoreToken), pattern_Input6, core_type.EndContainerToken))))));
+                    return Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new FormulaNthRootBinder(formulaId), nthRootToken, core_type.NewTextToken("&nthroot"), xacc), Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootStartMapper(buildCoreToken), nthRootToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(nthRootToken.Radicand, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootCommaMapper(buildCoreToken), nthRootToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(nthRootToken.Degree, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<INthRootToken, core_type>.InvokeFast(new NthRootEndMapper(buildCoreToken), nthRootToken, core_type.EndContainerToken))))));
                 }
-                IMathToken iMathToken18 = x;
-                IEqualToToken t18 = iMathToken18 as IEqualToToken;
+                IEqualToToken equalToToken = x as IEqualToToken;
 
-                if (t18 != null)
+                if (equalToToken != null)
                 {
-                    return FSharpFunc<IEqualToToken, core_type>.InvokeFast(new EqualToFormulaBinder(formulaId), t18, core_type.EqualToToken, xacc);
+                    return FSharpFunc<IEqualToToken, core_type>.InvokeFast(new EqualToFormulaBinder(formulaId), equalToToken, core_type.EqualToToken, xacc);
                 }
-                IMathToken iMathToken19 = x;
-                ILessThanToken t19 = iMathToken19 as ILessThanToken;
+                ILessThanToken lessThanToken = x as ILessThanToken;
 
-                if (t19 != null)
+                if (lessThanToken != null)
                 {
-                    return FSharpFunc<ILessThanToken, core_type>.InvokeFast(new LessThanFormulaBinder(formulaId), t19, core_type.LessThanToken, xacc);
+                    return FSharpFunc<ILessThanToken, core_type>.InvokeFast(new LessThanFormulaBinder(formulaId), lessThanToken, core_type.LessThanToken, xacc);
                 }
-                IMathToken iMathToken20 = x;
-                IGreaterThanToken t20 = iMathToken20 as IGreaterThanToken;
+                IGreaterThanToken greaterThanToken = x as IGreaterThanToken;
 
-                if (t20 != null)
+                if (greaterThanToken != null)
                 {
-                    return FSharpFunc<IGreaterThanToken, core_type>.InvokeFast(new GreaterThanFormulaBinder(formulaId), t20, core_type.GreaterThanToken, xacc);
+                    return FSharpFunc<IGreaterThanToken, core_type>.InvokeFast(new GreaterThanFormulaBinder(formulaId), greaterThanToken, core_type.GreaterThanToken, xacc);
                 }
-                IMathToken iMathToken21 = x;
-                ILessThanOrEqualToToken t21 = iMathToken21 as ILessThanOrEqualToToken;
+                ILessThanOrEqualToToken lessThanOrEqualToToken = x as ILessThanOrEqualToToken;
 
-                if (t21 != null)
+                if (lessThanOrEqualToToken != null)
                 {
-                    return FSharpFunc<ILessThanOrEqualToToken, core_type>.InvokeFast(new LessThanOrEqualBinder(formulaId), t21, core_type.LessThanOrEqualToToken, xacc);
+                    return FSharpFunc<ILessThanOrEqualToToken, core_type>.InvokeFast(new LessThanOrEqualBinder(formulaId), lessThanOrEqualToToken, core_type.LessThanOrEqualToToken, xacc);
                 }
-                IMathToken iMathToken22 = x;
-                IGreaterThanOrEqualToToken t22 = iMathToken22 as IGreaterThanOrEqualToToken;
+                IGreaterThanOrEqualToToken greaterThanOrEqualToToken = x as IGreaterThanOrEqualToToken;
 
-                if (t22 != null)
+                if (greaterThanOrEqualToToken != null)
                 {
-                    return FSharpFunc<IGreaterThanOrEqualToToken, core_type>.InvokeFast(new GreaterThanOrEqualBinder(formulaId), t22, core_type.GreaterThanOrEqualToToken, xacc);
+                    return FSharpFunc<IGreaterThanOrEqualToToken, core_type>.InvokeFast(new GreaterThanOrEqualBinder(formulaId), greaterThanOrEqualToToken, core_type.GreaterThanOrEqualToToken, xacc);
                 }
-                IMathToken iMathToken23 = x;
-                INotEqualToToken t23 = iMathToken23 as INotEqualToToken;
+                INotEqualToToken notEqualToToken = x as INotEqualToToken;
 
-                if (t23 != null)
+                if (notEqualToToken != null)
                 {
-                    return FSharpFunc<INotEqualToToken, core_type>.InvokeFast(new NotEqualBinder(formulaId), t23, core_type.NotEqualToToken, xacc);
+                    return FSharpFunc<INotEqualToToken, core_type>.InvokeFast(new NotEqualBinder(formulaId), notEqualToToken, core_type.NotEqualToToken, xacc);
                 }
-                IMathToken iMathToken24 = x;
-                INotToken t24 = iMathToken24 as INotToken;
+                INotToken notToken = x as INotToken;
 
-                if (t24 != null)
+                if (notToken != null)
                 {
-                    return FSharpFunc<INotToken, core_type>.InvokeFast(new NotBinder(formulaId), t24, core_type.NotToken, xacc);
+                    return FSharpFunc<INotToken, core_type>.InvokeFast(new NotBinder(formulaId), notToken, core_type.NotToken, xacc);
                 }
-                IMathToken iMathToken25 = x;
-                IAndToken t25 = iMathToken25 as IAndToken;
+                IAndToken andToken = x as IAndToken;
 
-                if (t25 != null)
+                if (andToken != null)
                 {
-                    return FSharpFunc<IAndToken, core_type>.InvokeFast(new AndBinder(formulaId), t25, core_type.AndToken, xacc);
+                    return FSharpFunc<IAndToken, core_type>.InvokeFast(new AndBinder(formulaId), andToken, core_type.AndToken, xacc);
                 }
-                IMathToken iMathToken26 = x;
-                IOrToken t26 = iMathToken26 as IOrToken;
+                IOrToken orToken = x as IOrToken;
 
-                if (t26 != null)
+                if (orToken != null)
                 {
-                    return FSharpFunc<IOrToken, core_type>.InvokeFast(new OrBinder(formulaId), t26, core_type.OrToken, xacc);
+                    return FSharpFunc<IOrToken, core_type>.InvokeFast(new OrBinder(formulaId), orToken, core_type.OrToken, xacc);
                 }
-                IMathToken iMathToken27 = x;
-                IXorToken t27 = iMathToken27 as IXorToken;
+                IXorToken xorToken = x as IXorToken;
 
-                if (t27 != null)
+                if (xorToken != null)
                 {
-                    return FSharpFunc<IXorToken, core_type>.InvokeFast(new XorBinder(formulaId), t27, core_type.XorToken, xacc);
+                    return FSharpFunc<IXorToken, core_type>.InvokeFast(new XorBinder(formulaId), xorToken, core_type.XorToken, xacc);
                 }
-                IMathToken iMathToken28 = x;
-                IIfToken t28 = iMathToken28 as IIfToken;
+                IIfToken ifToken = x as IIfToken;
 
-                if (t28 != null)
+                if (ifToken != null)
                 {
-                    IIfToken pattern_Input7 = t28;
-
-                    return Operators.op_Append(FSharpFunc<IIfToken, core_type>.InvokeFast(new IfTokenBinder(formulaId), pattern_Input7, core_type.IfToken, xacc), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input7.Condition, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IIfToken, core_type>.InvokeFast(new IfTokenBuilder(buildCoreToken), pattern_Input7, core_type.ThenToken), @this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input7.Then, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty))));
+                    return Operators.op_Append(FSharpFunc<IIfToken, core_type>.InvokeFast(new IfTokenBinder(formulaId), ifToken, core_type.IfToken, xacc), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(ifToken.Condition, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IIfToken, core_type>.InvokeFast(new IfTokenBuilder(buildCoreToken), ifToken, core_type.ThenToken), @this.getCoreTokens(FSharpList<IMathToken>.Cons(ifToken.Then, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty))));
                 }
-                IMathToken iMathToken29 = x;
-                IElseToken t29 = iMathToken29 as IElseToken;
+                IElseToken elseToken = x as IElseToken;
 
-                if (t29 != null)
+                if (elseToken != null)
                 {
-                    IElseToken pattern_Input8 = t29;
-
-                    return Operators.op_Append(FSharpFunc<IElseToken, core_type>.InvokeFast(new ElseTokenBinder(formulaId), pattern_Input8, core_type.ElseToken, xacc), @this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input8.Else, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty));
+                    return Operators.op_Append(FSharpFunc<IElseToken, core_type>.InvokeFast(new ElseTokenBinder(formulaId), elseToken, core_type.ElseToken, xacc), @this.getCoreTokens(FSharpList<IMathToken>.Cons(elseToken.Else, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty));
                 }
-                IMathToken iMathToken30 = x;
-                IModuleToken t30 = iMathToken30 as IModuleToken;
+                IModuleToken moduleToken = x as IModuleToken;
 
-                if (t30 != null)
+                if (moduleToken != null)
                 {
-                    IModuleToken pattern_Input9 = t30;
-
-                    return Operators.op_Append(FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleTokenBinder(formulaId), pattern_Input9, core_type.NewTextToken("&abs"), xacc), Operators.op_Append(FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleStartMapper(buildCoreToken), pattern_Input9, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input9.Value, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleEndMapper(buildCoreToken), pattern_Input9, core_type.EndContainerToken))));
+                    return Operators.op_Append(FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleTokenBinder(formulaId), moduleToken, core_type.NewTextToken("&abs"), xacc), Operators.op_Append(FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleStartMapper(buildCoreToken), moduleToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(moduleToken.Value, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IModuleToken, core_type>.InvokeFast(new ModuleEndMapper(buildCoreToken), moduleToken, core_type.EndContainerToken))));
                 }
-                IMathToken iMathToken31 = x;
-                ISumToken t31 = iMathToken31 as ISumToken;
+                ISumToken sumToken = x as ISumToken;
 
-                if (t31 != null)
+                if (sumToken != null)
                 {
-                    ISumToken pattern_Input10 = t31;
-
-                    return Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumTokenBinder(formulaId), pattern_Input10, core_type.SummationToken, xacc), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumStartMapper(buildCoreToken), pattern_Input10, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input10.Counter, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumCounterCommaMapper(buildCoreToken), pattern_Input10, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input10.Start, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumStartCommaMapper(buildCoreToken), pattern_Input10, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input10.End, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumEndCommaMapper(buildCoreToken), pattern_Input10, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input10.Body, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ISumToken, core_type>.InvokeFast(new SumBodyEndMapper(buildCoreToken), pattern_Input10, core_type.EndContainerToken))))))))));
+                    return Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumTokenBinder(formulaId), sumToken, core_type.SummationToken, xacc), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumStartMapper(buildCoreToken), sumToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(sumToken.Counter, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumCounterCommaMapper(buildCoreToken), sumToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(sumToken.Start, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumStartCommaMapper(buildCoreToken), sumToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(sumToken.End, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<ISumToken, core_type>.InvokeFast(new SumEndCommaMapper(buildCoreToken), sumToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(sumToken.Body, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<ISumToken, core_type>.InvokeFast(new SumBodyEndMapper(buildCoreToken), sumToken, core_type.EndContainerToken))))))))));
                 }
-                IMathToken iMathToken32 = x;
-                IProductToken t32 = iMathToken32 as IProductToken;
+                IProductToken productToken = x as IProductToken;
 
-                if (t32 != null)
+                if (productToken != null)
                 {
-                    IProductToken pattern_Input11 = t32;
-
-                    return Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new FormulaProductBinder(formulaId), pattern_Input11, core_type.ProductionToken, xacc), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductStartMapper(buildCoreToken), pattern_Input11, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input11.Counter, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductCounterCommaMapper(buildCoreToken), pattern_Input11, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input11.Start, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductEndCommaMapper(buildCoreToken), pattern_Input11, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input11.End, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductStartCommaMapper(buildCoreToken), pattern_Input11, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input11.Body, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductBodyEndMapper(buildCoreToken), pattern_Input11, core_type.EndContainerToken))))))))));
+                    return Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new FormulaProductBinder(formulaId), productToken, core_type.ProductionToken, xacc), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductStartMapper(buildCoreToken), productToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(productToken.Counter, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductCounterCommaMapper(buildCoreToken), productToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(productToken.Start, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductEndCommaMapper(buildCoreToken), productToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(productToken.End, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductStartCommaMapper(buildCoreToken), productToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(productToken.Body, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IProductToken, core_type>.InvokeFast(new ProductBodyEndMapper(buildCoreToken), productToken, core_type.EndContainerToken))))))))));
                 }
-                IMathToken iMathToken33 = x;
-                IColumnToken t33 = iMathToken33 as IColumnToken;
+                IColumnToken columnToken = x as IColumnToken;
 
-                if (t33 != null)
+                if (columnToken != null)
                 {
-                    IColumnToken pattern_Input12 = t33;
-
-                    return Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnTokenMapper(formulaId), pattern_Input12, core_type.ColumnToken, xacc), Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnStartMapper(buildCoreToken), pattern_Input12, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input12.Variable, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnCommaMapper(buildCoreToken), pattern_Input12, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(pattern_Input12.Column, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnEndMapper(buildCoreToken), pattern_Input12, core_type.EndContainerToken))))));
+                    return Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnTokenMapper(formulaId), columnToken, core_type.ColumnToken, xacc), Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnStartMapper(buildCoreToken), columnToken, core_type.StartContainerToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(columnToken.Variable, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), Operators.op_Append(FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnCommaMapper(buildCoreToken), columnToken, core_type.CommaToken), Operators.op_Append(@this.getCoreTokens(FSharpList<IMathToken>.Cons(columnToken.Column, FSharpList<IMathToken>.Empty), formulaId, FSharpList<CoreToken>.Empty), FSharpFunc<IColumnToken, core_type>.InvokeFast(new ColumnEndMapper(buildCoreToken), columnToken, core_type.EndContainerToken))))));
                 }
-                IMathToken iMathToken34 = x;
-                IOptionalParametersToken t34 = iMathToken34 as IOptionalParametersToken;
+                IOptionalParametersToken optionalParametersToken = x as IOptionalParametersToken;
 
-                if (t34 != null)
+                if (optionalParametersToken != null)
                 {
-                    IOptionalParametersToken pattern_Input13 = t34;
-
-                    FSharpList<CoreToken> opening = FSharpFunc<IOptionalParametersToken, core_type>.InvokeFast(new OptionalParametersFormulaBuilder(formulaId), pattern_Input13, core_type.StartOptionalParametersToken, xacc);
-                    FSharpList<CoreToken> middle = @this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)pattern_Input13).Tokens), formulaId, FSharpList<CoreToken>.Empty);
-                    FSharpList<CoreToken> closing = FSharpFunc<IOptionalParametersToken, core_type>.InvokeFast(new OptionalParametersEndMapper(buildCoreToken), pattern_Input13, core_type.EndOptionalParametersToken);
+                    FSharpList<CoreToken> opening = FSharpFunc<IOptionalParametersToken, core_type>.InvokeFast(new OptionalParametersFormulaBuilder(formulaId), optionalParametersToken, core_type.StartOptionalParametersToken, xacc);
+                    FSharpList<CoreToken> middle = @this.getCoreTokens(SeqModule.ToList((IEnumerable<IMathToken>)((IContainerToken)optionalParametersToken).Tokens), formulaId, FSharpList<CoreToken>.Empty);
+                    FSharpList<CoreToken> closing = FSharpFunc<IOptionalParametersToken, core_type>.InvokeFast(new OptionalParametersEndMapper(buildCoreToken), optionalParametersToken, core_type.EndOptionalParametersToken);
                     return Operators.op_Append(opening, Operators.op_Append(middle, closing));
                 }
-                IMathToken iMathToken35 = x;
-                ILocalAssignmentToken t35 = iMathToken35 as ILocalAssignmentToken;
+                ILocalAssignmentToken localAssignmentToken = x as ILocalAssignmentToken;
 
-                if (t35 != null)
+                if (localAssignmentToken != null)
                 {
-                    ILocalAssignmentToken pattern_Input14 = t35;
-
-                    return FSharpFunc<ILocalAssignmentToken, core_type>.InvokeFast(new LocalAssignmentFormulaBuilder(formulaId), pattern_Input14, core_type.LocalAssignmentToken, xacc);
+                    return FSharpFunc<ILocalAssignmentToken, core_type>.InvokeFast(new LocalAssignmentFormulaBuilder(formulaId), localAssignmentToken, core_type.LocalAssignmentToken, xacc);
                 }
 
                 throw new NotSupportedToken(x.Id);
