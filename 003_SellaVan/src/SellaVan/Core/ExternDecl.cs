@@ -82,7 +82,7 @@ namespace SellaVan.Core
         // num is still 0 when the shift term is computed, so (0 << 6) + (0 >> 2) adds nothing and
         // the result is the constant plus the string hash. A null Data0 gives just -1640531527. In
         // the default unchecked context, overflow wraps instead of throwing.
-        num = -1640531527 + (((InvalidDotSep)this).Data0 != null ? ((InvalidDotSep)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -113,7 +113,7 @@ namespace SellaVan.Core
           // TypeTestGeneric succeeds for InvalidDotSep and its subclasses, so inv is non-null
           // whenever Data0 is read. object.Equals counts two null strings as equal and otherwise
           // compares characters ordinally; comp is not consulted.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidDotSep>(exp) && (object.Equals(((InvalidDotSep)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidDotSep>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -145,7 +145,7 @@ namespace SellaVan.Core
         {
           Exception exp = obj as Exception;
           InvalidDotSep inv = exp as InvalidDotSep;
-          if (inv != null && (object.Equals(((InvalidDotSep)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -228,7 +228,7 @@ namespace SellaVan.Core
         // Hashes the same way as the separator error. A DatabaseError and an InvalidDotSep with
         // equal text get the same hash code, which is allowed because Equals still tells them
         // apart.
-        num = -1640531527 + (((DatabaseError)this).Data0 != null ? ((DatabaseError)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -250,7 +250,7 @@ namespace SellaVan.Core
           DatabaseError db = exp as DatabaseError;
           // Requires obj to be a DatabaseError. Although comp is passed in, the string is compared
           // with object.Equals.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<DatabaseError>(exp) && (object.Equals(((DatabaseError)this).Data0, db.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<DatabaseError>(exp) && (object.Equals(this.Data0, db.Data0)))
           {
             return true;
           }
@@ -279,7 +279,7 @@ namespace SellaVan.Core
           DatabaseError db = exp as DatabaseError;
           // A null obj was already ruled out above, so false here means either another exception
           // type or a different detail string.
-          if (db != null && (object.Equals(((DatabaseError)this).Data0, db.Data0)))
+          if (db != null && (object.Equals(this.Data0, db.Data0)))
           {
             return true;
           }
@@ -357,7 +357,7 @@ namespace SellaVan.Core
         int num = 0;
         // With num starting at 0, the result is the constant plus the name's string hash; two
         // equal names always hash alike.
-        num = -1640531527 + (((InvalidFontName)this).Data0 != null ? ((InvalidFontName)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -379,7 +379,7 @@ namespace SellaVan.Core
           InvalidFontName inv = exp as InvalidFontName;
           // Two instances built with the parameterless constructor both hold null and compare
           // equal through object.Equals.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontName>(exp) && (object.Equals(((InvalidFontName)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontName>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -408,7 +408,7 @@ namespace SellaVan.Core
           InvalidFontName inv = exp as InvalidFontName;
           // Equality needs both the type match and an equal name; a subclass instance holding the
           // same name also passes the as-cast.
-          if (inv != null && (object.Equals(((InvalidFontName)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -485,7 +485,7 @@ namespace SellaVan.Core
         int num = 0;
         // The hash depends only on the size text. Null text contributes 0, which leaves only the
         // constant.
-        num = -1640531527 + (((InvalidFontSize)this).Data0 != null ? ((InvalidFontSize)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -506,7 +506,7 @@ namespace SellaVan.Core
         {
           InvalidFontSize inv = exp as InvalidFontSize;
           // Compares the stored texts ordinally; numeric meaning is never considered.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontSize>(exp) && (object.Equals(((InvalidFontSize)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontSize>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -534,7 +534,7 @@ namespace SellaVan.Core
           Exception exp = obj as Exception;
           InvalidFontSize inv = exp as InvalidFontSize;
           // A false here covers both a different exception type and a different size text.
-          if (inv != null && (object.Equals(((InvalidFontSize)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -609,7 +609,7 @@ namespace SellaVan.Core
         int num = 0;
         // An empty style hashes as the constant plus the empty string's hash, while null yields
         // the constant alone.
-        num = -1640531527 + (((InvalidFontStyle)this).Data0 != null ? ((InvalidFontStyle)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -630,7 +630,7 @@ namespace SellaVan.Core
         {
           InvalidFontStyle inv = exp as InvalidFontStyle;
           // Only an InvalidFontStyle, or a subclass, with an equal style string returns true.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontStyle>(exp) && (object.Equals(((InvalidFontStyle)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidFontStyle>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -658,7 +658,7 @@ namespace SellaVan.Core
           Exception exp = obj as Exception;
           InvalidFontStyle inv = exp as InvalidFontStyle;
           // Identical text in an InvalidFontName does not match, because the as-cast fails first.
-          if (inv != null && (object.Equals(((InvalidFontStyle)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -732,7 +732,7 @@ namespace SellaVan.Core
         int num = 0;
         // Same single-field hash: the constant plus the style string's hash, or the constant alone
         // for null.
-        num = -1640531527 + (((InvalidLineStyle)this).Data0 != null ? ((InvalidLineStyle)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -754,7 +754,7 @@ namespace SellaVan.Core
           InvalidLineStyle inv = exp as InvalidLineStyle;
           // The comp argument is accepted for the IStructuralEquatable contract, but the string
           // comparison ignores it.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidLineStyle>(exp) && (object.Equals(((InvalidLineStyle)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidLineStyle>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -783,7 +783,7 @@ namespace SellaVan.Core
           InvalidLineStyle inv = exp as InvalidLineStyle;
           // The typed overload reaches the same result as the structural one for any pair of
           // instances.
-          if (inv != null && (object.Equals(((InvalidLineStyle)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -857,7 +857,7 @@ namespace SellaVan.Core
         int num = 0;
         // The hash comes from the scale text alone, keeping it consistent with the Data0
         // comparison in Equals.
-        num = -1640531527 + (((InvalidArrowScale)this).Data0 != null ? ((InvalidArrowScale)this).Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + (this.Data0 != null ? this.Data0.GetHashCode() : 0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -878,7 +878,7 @@ namespace SellaVan.Core
         {
           InvalidArrowScale inv = exp as InvalidArrowScale;
           // Returns true only when the type test passes and the scale strings are equal.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidArrowScale>(exp) && (object.Equals(((InvalidArrowScale)this).Data0, inv.Data0)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidArrowScale>(exp) && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -906,7 +906,7 @@ namespace SellaVan.Core
           Exception exp = obj as Exception;
           InvalidArrowScale inv = exp as InvalidArrowScale;
           // A null obj is rejected above, so inv being null means a different exception type.
-          if (inv != null && (object.Equals(((InvalidArrowScale)this).Data0, inv.Data0)))
+          if (inv != null && (object.Equals(this.Data0, inv.Data0)))
           {
             return true;
           }
@@ -1004,11 +1004,11 @@ namespace SellaVan.Core
       {
         int num = 0;
         // num is 0 here, so after this step num = constant + h1, where h1 is the hash of Data1.
-        num = -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Dictionary<Unit, double>>(comp, ((IncorrectUnits)this).Data1) + ((num << 6) + (num >> 2));
+        num = -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Dictionary<Unit, double>>(comp, this.Data1) + ((num << 6) + (num >> 2));
         // Mixes the previous num into the result. If the first step had left num = 4, the shifts
         // add 256 + 1 = 257, giving constant + h0 + 257. Swapping the two dictionaries therefore
         // usually changes the hash.
-        num = -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Dictionary<Unit, double>>(comp, ((IncorrectUnits)this).Data0) + ((num << 6) + (num >> 2));
+        num = -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Dictionary<Unit, double>>(comp, this.Data0) + ((num << 6) + (num >> 2));
         return num;
       }
       else
@@ -1034,7 +1034,7 @@ namespace SellaVan.Core
           // F# generic equality falls back to Dictionary's inherited Equals, which is reference
           // equality. Dictionaries with the same entries still differ unless they are the same
           // objects or both null.
-          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<IncorrectUnits>(exp) && (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<Unit, double>>(comp, ((IncorrectUnits)this).Data0, inv.Data0) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<Unit, double>>(comp, ((IncorrectUnits)this).Data1, inv.Data1)))
+          if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<IncorrectUnits>(exp) && (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<Unit, double>>(comp, this.Data0, inv.Data0) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<Unit, double>>(comp, this.Data1, inv.Data1)))
           {
             return true;
           }
@@ -1063,7 +1063,7 @@ namespace SellaVan.Core
           IncorrectUnits inv = exp as IncorrectUnits;
           // The ER variant gives the same reference comparison for these dictionary fields, so
           // this overload agrees with the structural one.
-          if (inv != null && (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<Unit, double>>(((IncorrectUnits)this).Data0, inv.Data0) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<Unit, double>>(((IncorrectUnits)this).Data1, inv.Data1)))
+          if (inv != null && (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<Unit, double>>(this.Data0, inv.Data0) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<Unit, double>>(this.Data1, inv.Data1)))
           {
             return true;
           }

@@ -120,9 +120,9 @@ namespace SellaVan.Core
           int num = 0;
           // Starting from num = 0, the shift terms add nothing here, so after this step num is
           // just the constant plus Data2's hash under comp.
-          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Exception>(comp, ((InvalidParameterType)this).Data2) + ((num << 6) + (num >> 2)));
-          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Guid>(comp, ((InvalidParameterType)this).Data1) + ((num << 6) + (num >> 2)));
-          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Guid>(comp, ((InvalidParameterType)this).Data0) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Exception>(comp, this.Data2) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Guid>(comp, this.Data1) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Guid>(comp, this.Data0) + ((num << 6) + (num >> 2)));
           return num;
         }
         /// <summary>
@@ -149,9 +149,9 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidParameterType>(objTemp))
-                  if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, ((InvalidParameterType)this).Data0, ((InvalidParameterType)objTemp).Data0))
-                      if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, ((InvalidParameterType)this).Data1, ((InvalidParameterType)objTemp).Data1))
-                          return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Exception>(comp, ((InvalidParameterType)this).Data2, ((InvalidParameterType)objTemp).Data2);
+                  if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, this.Data0, ((InvalidParameterType)objTemp).Data0))
+                      if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, this.Data1, ((InvalidParameterType)objTemp).Data1))
+                          return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Exception>(comp, this.Data2, ((InvalidParameterType)objTemp).Data2);
                       else
                           return false;
                   else
@@ -176,11 +176,11 @@ namespace SellaVan.Core
           {
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidParameterType>(obj))
             {
-              if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Guid>(((InvalidParameterType)this).Data0, ((InvalidParameterType)obj).Data0))
+              if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Guid>(this.Data0, ((InvalidParameterType)obj).Data0))
               {
-                if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Guid>(((InvalidParameterType)this).Data1, ((InvalidParameterType)obj).Data1))
+                if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Guid>(this.Data1, ((InvalidParameterType)obj).Data1))
                 {
-                  return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Exception>(((InvalidParameterType)this).Data2, ((InvalidParameterType)obj).Data2);
+                  return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Exception>(this.Data2, ((InvalidParameterType)obj).Data2);
                 }
                 else
                   return false;
@@ -693,7 +693,7 @@ namespace SellaVan.Core
           int num = 0;
           // The explicit null check is there because calling GetHashCode on a null string would
           // throw.
-          num = -1640531527 + (((((NoDrawing)this).Data0 == null) ? 0 : ((NoDrawing)this).Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (((this.Data0 == null) ? 0 : this.Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
           return num;
         }
         /// <summary>
@@ -715,7 +715,7 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<NoDrawing>(objTemp))
-                  return ((NoDrawing)this).Data0 == ((NoDrawing)objTemp).Data0;
+                  return this.Data0 == ((NoDrawing)objTemp).Data0;
               else
                   return false;
           else
@@ -735,7 +735,7 @@ namespace SellaVan.Core
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<NoDrawing>(obj))
             {
               // Example: NoDrawing("a") equals NoDrawing("a") but not NoDrawing("A").
-              return ((NoDrawing)this).Data0 == ((NoDrawing)obj).Data0;
+              return this.Data0 == ((NoDrawing)obj).Data0;
             }
             else
               return false;
@@ -820,7 +820,7 @@ namespace SellaVan.Core
           }
           int num = 0;
           // Without the null check, an instance created with no colour would throw here.
-          num = -1640531527 + (((((InvalidColor)this).Data0 == null) ? 0 : ((InvalidColor)this).Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (((this.Data0 == null) ? 0 : this.Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
           return num;
         }
         public override int GetHashCode()
@@ -838,7 +838,7 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidColor>(objTemp))
-                  return ((InvalidColor)this).Data0 == ((InvalidColor)objTemp).Data0;
+                  return this.Data0 == ((InvalidColor)objTemp).Data0;
               else
                   return false;
           else
@@ -857,7 +857,7 @@ namespace SellaVan.Core
           {
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidColor>(obj))
             {
-              return ((InvalidColor)this).Data0 == ((InvalidColor)obj).Data0;
+              return this.Data0 == ((InvalidColor)obj).Data0;
             }
             else
               return false;
@@ -939,7 +939,7 @@ namespace SellaVan.Core
             return 0;
           }
           int num = 0;
-          num = -1640531527 + (((((InvalidStrokeThickness)this).Data0 == null) ? 0 : ((InvalidStrokeThickness)this).Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (((this.Data0 == null) ? 0 : this.Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
           return num;
         }
         public override int GetHashCode()
@@ -957,7 +957,7 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidStrokeThickness>(objTemp))
-                  return ((InvalidStrokeThickness)this).Data0 == ((InvalidStrokeThickness)objTemp).Data0;
+                  return this.Data0 == ((InvalidStrokeThickness)objTemp).Data0;
               else
                   return false;
           else
@@ -975,7 +975,7 @@ namespace SellaVan.Core
           {
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidStrokeThickness>(obj))
             {
-              return ((InvalidStrokeThickness)this).Data0 == ((InvalidStrokeThickness)obj).Data0;
+              return this.Data0 == ((InvalidStrokeThickness)obj).Data0;
             }
             else
               return false;
@@ -1056,7 +1056,7 @@ namespace SellaVan.Core
             return 0;
           }
           int num = 0;
-          num = -1640531527 + (((((InvalidArrowhead)this).Data0 == null) ? 0 : ((InvalidArrowhead)this).Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (((this.Data0 == null) ? 0 : this.Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
           return num;
         }
         public override int GetHashCode()
@@ -1074,7 +1074,7 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidArrowhead>(objTemp))
-                  return ((InvalidArrowhead)this).Data0 == ((InvalidArrowhead)objTemp).Data0;
+                  return this.Data0 == ((InvalidArrowhead)objTemp).Data0;
               else
                   return false;
           else
@@ -1092,7 +1092,7 @@ namespace SellaVan.Core
           {
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidArrowhead>(obj))
             {
-              return ((InvalidArrowhead)this).Data0 == ((InvalidArrowhead)obj).Data0;
+              return this.Data0 == ((InvalidArrowhead)obj).Data0;
             }
             else
               return false;
@@ -1174,7 +1174,7 @@ namespace SellaVan.Core
           }
           int num = 0;
           // The null check stands in 0 for a missing string.
-          num = -1640531527 + (((((InvalidDash)this).Data0 == null) ? 0 : ((InvalidDash)this).Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
+          num = -1640531527 + (((this.Data0 == null) ? 0 : this.Data0.GetHashCode()) + ((num << 6) + (num >> 2)));
           return num;
         }
         public override int GetHashCode()
@@ -1193,7 +1193,7 @@ namespace SellaVan.Core
           Exception objTemp = obj as Exception;
           if (!object.ReferenceEquals(objTemp, null))
               if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidDash>(objTemp))
-                  return ((InvalidDash)this).Data0 == ((InvalidDash)objTemp).Data0;
+                  return this.Data0 == ((InvalidDash)objTemp).Data0;
               else
                   return false;
           else
@@ -1212,7 +1212,7 @@ namespace SellaVan.Core
           {
             if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InvalidDash>(obj))
             {
-              return ((InvalidDash)this).Data0 == ((InvalidDash)obj).Data0;
+              return this.Data0 == ((InvalidDash)obj).Data0;
             }
             else
               return false;
