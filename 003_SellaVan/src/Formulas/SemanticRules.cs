@@ -52,7 +52,7 @@ namespace Formulas
             analysis.scopeManager.scope.SetForceVariable(counter, value.RNone);
             bool flag = AnalyzeExpression(@this, body, lineId);
             analysis.scopeManager.remove_scope();
-            FSharpList<string> list = analysis.stack.Pop();
+            analysis.stack.Pop();
             return flag;
         }
 
@@ -279,7 +279,7 @@ namespace Formulas
             ListModule.Iterate<string>(new ParamDeclarer(analysis), list);
             bool flag = AnalyzeBlock(@this, body);
             analysis.scopeManager.remove_scope();
-            FSharpList<string> list2 = analysis.stack.Pop();
+            analysis.stack.Pop();
             if (flag)
             {
                 analysis.functions.Add(new functionItem(name, param_list.Length, param_list, FSharpList<Tuple<string, Guid, Guid, FSharpFunc<FSharpList<parameterItem>, FSharpFunc<IEvaluator, value>>>>.Empty, new EmptyFunctionBody(analysis)));

@@ -253,11 +253,10 @@ namespace SellaVan.Core
           return 0;
         }
         /// <summary>
-        /// Also 0. The local comparer is never read, so the result cannot depend on it.
+        /// Also 0.
         /// </summary>
         public override int GetHashCode()
         {
-          System.Collections.IEqualityComparer comp6 = LanguagePrimitives.GenericEqualityComparer;
           if (object.ReferenceEquals(this, null)) {
             return 0;
           }
@@ -363,7 +362,6 @@ namespace SellaVan.Core
         /// </summary>
         public override int GetHashCode()
         {
-          System.Collections.IEqualityComparer comp6 = LanguagePrimitives.GenericEqualityComparer;
           if (object.ReferenceEquals(this, null)) {
             return 0;
           }
@@ -465,7 +463,6 @@ namespace SellaVan.Core
         /// </summary>
         public override int GetHashCode()
         {
-          System.Collections.IEqualityComparer comp6 = LanguagePrimitives.GenericEqualityComparer;
           if (object.ReferenceEquals(this, null)) {
             return 0;
           }
@@ -568,7 +565,6 @@ namespace SellaVan.Core
         /// </summary>
         public override int GetHashCode()
         {
-          System.Collections.IEqualityComparer comp6 = LanguagePrimitives.GenericEqualityComparer;
           if (object.ReferenceEquals(this, null)) {
             return 0;
           }

@@ -21,9 +21,7 @@ namespace SellaVan.Core
         {
             // The count check runs first, so an explicit zero exponent, as in {m:1, s:0} against
             // {m:1}, fails here and throws IncorrectUnits without the ids.
-            int d1 = a.Count;
-            int d2 = b.Count;
-            if (d1 != d2)
+            if (a.Count != b.Count)
             {
                 throw new IncorrectUnits(a, b);
             }
