@@ -19,7 +19,7 @@ namespace Formulas
         internal static bool AnalyzeBlock(SemanticAnalysis @this, statement_block block)
         {
             SemanticAnalysis analysis = @this;
-            return ListModule.ForAll<statement_line>((FSharpFunc<statement_line, bool>) new AnalyzeStatementFunc(analysis), block.Item);
+            return ListModule.ForAll<statement_line>(new AnalyzeStatementFunc(analysis), block.Item);
         }
 
         internal static bool CheckFunctionDefined(SemanticAnalysis @this, expression_block e, string lineId, string name, Unit unitVar0)
@@ -262,7 +262,7 @@ namespace Formulas
             FSharpList<string> list = Operators.op_Append<string>(param_list, ListModule.Map<Tuple<string, Guid, Guid, expression_block>, string>(new ParamNameSelector(), opt_args));
             Dictionary<string, int> dict = new Dictionary<string, int>();
             ListModule.Iterate<string>(new ParamCounter(dict), list);
-            return SeqModule.ForAll<KeyValuePair<string, int>>(new DuplicateParamReporter(s, startId, endId, name, analysis), (IEnumerable<KeyValuePair<string, int>>) dict);
+            return SeqModule.ForAll<KeyValuePair<string, int>>(new DuplicateParamReporter(s, startId, endId, name, analysis), dict);
         }
 
         internal static bool AnalyzeOptionalArgs(SemanticAnalysis @this, statement_line s, FSharpList<Tuple<string, Guid, Guid, expression_block>> opt_args, Unit unitVar0)

@@ -25,7 +25,7 @@ namespace SellaVan.Core
     internal ScopeManager scopeManager;
     public Evaluator(SellaVan.Common.Calculator.ICalculationWorker provider)
     {
-      this.@this = new FSharpRef<Evaluator>((Evaluator)null);
+      this.@this = new FSharpRef<Evaluator>(null);
       this.provider = provider;
       this.@this.contents = this;
       this.calculatedValue = new FSharpEvent<Tuple<string, SellaVan.Core.Common.value>>();
@@ -255,7 +255,7 @@ namespace SellaVan.Core
         if (this.provider.IsAborted) {
           throw new BreakProgram();
         }
-        SellaVan.Core.Common.value value = s.Invoke((Unit)null);
+        SellaVan.Core.Common.value value = s.Invoke(null);
         this.calculatedValue.Trigger(new Tuple<string, SellaVan.Core.Common.value>(id, value));
         return value;
       }

@@ -254,21 +254,21 @@ namespace SellaVan.Core
 
                 if (connectionName == null || query == null)
                 {
-                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime((string)null, Guid.Empty, RunTimeMessages.wrongParametersCount, new RunTimeMessages.tokenLocation(0, 0)));
+                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime(null, Guid.Empty, RunTimeMessages.wrongParametersCount, new RunTimeMessages.tokenLocation(0, 0)));
                     return value.RNone;
                 }
 
                 var rows = SellaVan.Common.Database.DbEngine.readQuery(connectionName.Item, query.Item);
                 if (rows != null && rows.Length == 0)
                 {
-                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime((string)null, Guid.Empty, "empty-array", new RunTimeMessages.tokenLocation(0, 0)));
+                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime(null, Guid.Empty, "empty-array", new RunTimeMessages.tokenLocation(0, 0)));
                     return value.RNone;
                 }
 
                 var table = Array2DModule.tryInitialize(rows);
                 if (table == null)
                 {
-                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime((string)null, Guid.Empty, "inconsistent-data", new RunTimeMessages.tokenLocation(0, 0)));
+                    provider.OnRuntimeError(new SellaVan.Common.Utils.CoreMessages.Interpreter.ErrorRuntime(null, Guid.Empty, "inconsistent-data", new RunTimeMessages.tokenLocation(0, 0)));
                     return value.RNone;
                 }
 
