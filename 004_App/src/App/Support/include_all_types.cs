@@ -17,7 +17,7 @@ namespace App.Support
       {
         switch (@this.Tag)
         {
-          case 2:
+          case core_type.Tags.MatriceToken:
           {
             core_type.MatriceToken thisMatrice = (core_type.MatriceToken)@this;
             core_type.MatriceToken objMatrice = (core_type.MatriceToken)obj;
@@ -47,14 +47,14 @@ namespace App.Support
             return left > right ? 1 : 0;
           }
 
-          case 7:
+          case core_type.Tags.TextToken:
           {
             core_type.TextToken thisText = (core_type.TextToken)@this;
             core_type.TextToken objText = (core_type.TextToken)obj;
             return string.CompareOrdinal(thisText.item, objText.item);
           }
 
-          case 40:
+          case core_type.Tags.StringToken:
           {
             core_type.StringToken thisString = (core_type.StringToken)@this;
             core_type.StringToken objString = (core_type.StringToken)obj;
@@ -76,7 +76,7 @@ namespace App.Support
       {
         switch (@this.Tag)
         {
-          case 2:
+          case core_type.Tags.MatriceToken:
           {
             core_type.MatriceToken thisMatrice = (core_type.MatriceToken)@this;
             core_type.MatriceToken objMatrice = (core_type.MatriceToken)objCast;
@@ -106,14 +106,14 @@ namespace App.Support
             return left > right ? 1 : 0;
           }
 
-          case 7:
+          case core_type.Tags.TextToken:
           {
             core_type.TextToken thisText = (core_type.TextToken)@this;
             core_type.TextToken objText = (core_type.TextToken)objCast;
             return string.CompareOrdinal(thisText.item, objText.item);
           }
 
-          case 40:
+          case core_type.Tags.StringToken:
           {
             core_type.StringToken thisString = (core_type.StringToken)@this;
             core_type.StringToken objString = (core_type.StringToken)objCast;
