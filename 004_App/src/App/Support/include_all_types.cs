@@ -463,14 +463,14 @@ namespace App.Support
 
   internal static class StatementComparers
   {
-    internal static int CompareAssignFuncs(statement.AssignFunc thisCast, statement.AssignFunc objCast, int n, Unit unitVar)
+    internal static int CompareAssignFuncs(statement.AssignFunc thisFunc, statement.AssignFunc otherFunc, int n, Unit unitVar)
     {
       if (n > 0)
       {
         return n;
       }
 
-      int idResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(LanguagePrimitives.GenericComparer, thisCast.item3, objCast.item3);
+      int idResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(LanguagePrimitives.GenericComparer, thisFunc.item3, otherFunc.item3);
       if (idResult < 0)
       {
         return idResult;
@@ -483,8 +483,8 @@ namespace App.Support
 
       int namesResult;
       IComparer comparer = LanguagePrimitives.GenericComparer;
-      FSharpList<string> thisNames = thisCast.item4;
-      FSharpList<string> objNames = objCast.item4;
+      FSharpList<string> thisNames = thisFunc.item4;
+      FSharpList<string> objNames = otherFunc.item4;
       namesResult = thisNames.CompareTo((object)objNames, comparer);
       if (namesResult < 0)
       {
@@ -498,8 +498,8 @@ namespace App.Support
 
       comparer = LanguagePrimitives.GenericComparer;
       int argumentsResult;
-      FSharpList<Tuple<string, Guid, Guid, expression_block>> thisArguments = thisCast.item5;
-      FSharpList<Tuple<string, Guid, Guid, expression_block>> objArguments = objCast.item5;
+      FSharpList<Tuple<string, Guid, Guid, expression_block>> thisArguments = thisFunc.item5;
+      FSharpList<Tuple<string, Guid, Guid, expression_block>> objArguments = otherFunc.item5;
       argumentsResult = thisArguments.CompareTo((object)objArguments, comparer);
       if (argumentsResult < 0)
       {
@@ -512,19 +512,19 @@ namespace App.Support
       }
 
       comparer = LanguagePrimitives.GenericComparer;
-      statement_block thisBody = thisCast.item6;
-      statement_block objBody = objCast.item6;
+      statement_block thisBody = thisFunc.item6;
+      statement_block objBody = otherFunc.item6;
       return thisBody.CompareTo((object)objBody, comparer);
     }
 
-    internal static int CompareAssignFuncsWithComparer(IComparer comp, statement.AssignFunc thisCastu, statement.AssignFunc thatCastu, int n, Unit unitVar)
+    internal static int CompareAssignFuncsWithComparer(IComparer comp, statement.AssignFunc thisFunc, statement.AssignFunc otherFunc, int n, Unit unitVar)
     {
       if (n > 0)
       {
         return n;
       }
 
-      int idResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(comp, thisCastu.item3, thatCastu.item3);
+      int idResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(comp, thisFunc.item3, otherFunc.item3);
       if (idResult < 0)
       {
         return idResult;
@@ -536,8 +536,8 @@ namespace App.Support
       }
 
       int namesResult;
-      FSharpList<string> thisNames = thisCastu.item4;
-      FSharpList<string> thatNames = thatCastu.item4;
+      FSharpList<string> thisNames = thisFunc.item4;
+      FSharpList<string> thatNames = otherFunc.item4;
       namesResult = thisNames.CompareTo((object)thatNames, comp);
       if (namesResult < 0)
       {
@@ -550,8 +550,8 @@ namespace App.Support
       }
 
       int argumentsResult;
-      FSharpList<Tuple<string, Guid, Guid, expression_block>> thisArguments = thisCastu.item5;
-      FSharpList<Tuple<string, Guid, Guid, expression_block>> thatArguments = thatCastu.item5;
+      FSharpList<Tuple<string, Guid, Guid, expression_block>> thisArguments = thisFunc.item5;
+      FSharpList<Tuple<string, Guid, Guid, expression_block>> thatArguments = otherFunc.item5;
       argumentsResult = thisArguments.CompareTo((object)thatArguments, comp);
       if (argumentsResult < 0)
       {
@@ -563,8 +563,8 @@ namespace App.Support
         return argumentsResult;
       }
 
-      statement_block thisBody = thisCastu.item6;
-      statement_block thatBody = thatCastu.item6;
+      statement_block thisBody = thisFunc.item6;
+      statement_block thatBody = otherFunc.item6;
       return thisBody.CompareTo((object)thatBody, comp);
     }
   }
