@@ -58,7 +58,7 @@ namespace SellaVan.Core.Common
         if (obj != null)
         {
           int num;
-          IComparer genericComparer = (IComparer)LanguagePrimitives.GenericComparer;
+          IComparer genericComparer = LanguagePrimitives.GenericComparer;
           statement statement = this.statement;
           statement statement2 = obj.statement;
           num = statement.CompareTo((object)statement2, genericComparer);
@@ -123,9 +123,7 @@ namespace SellaVan.Core.Common
           }
           else
           {
-            string s = this.lineId;
-            string s2 = statement_line.lineId;
-            result = string.CompareOrdinal(s, s2);
+            result = string.CompareOrdinal(this.lineId, statement_line.lineId);
           }
         }
         else
@@ -183,7 +181,7 @@ namespace SellaVan.Core.Common
     {
       // Uses the F# generic equality comparer so the statement hashes the same way Equals compares
       // it.
-      return this.GetHashCode((IEqualityComparer)LanguagePrimitives.GenericEqualityComparer);
+      return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
     }
 
     public bool Equals(object obj, IEqualityComparer comp)
@@ -198,11 +196,9 @@ namespace SellaVan.Core.Common
           statement statement2 = statement_line.statement;
           if (statement.Equals(statement2, comp))
           {
-            string obj2 = this.lineId;
-            string obj3 = statement_line.lineId;
             // String == is an ordinal comparison, which matches the CompareOrdinal tie-break, so
             // equal pairs also compare as 0.
-            result = (obj2 == obj3);
+            result = (this.lineId == statement_line.lineId);
           }
           else
           {
