@@ -13,7 +13,7 @@ namespace SellaVan.Core.Database
     {
         public static value GetData(string dataSource, string scriptFile)
         {
-            MatriceReader factory = new MatriceReader();
+            MatriceReader matriceReader = new MatriceReader();
             // Create a new connection
             string connectionString = string.Format("DSN={0}", dataSource);
 
@@ -32,7 +32,7 @@ namespace SellaVan.Core.Database
                     // Execute the request and read as a matrix
                     using (OdbcDataReader reader = myCommand.ExecuteReader())
                     {
-                        return factory.Read(reader);
+                        return matriceReader.Read(reader);
                     }
                 }
             }
