@@ -63,16 +63,16 @@ public class NotSupportedToken : Exception, IStructuralEquatable {
       return (object) obj == null;
     }
     else {
-      Exception exception3 = obj as Exception;
-      if (exception3 != null) {
+      Exception exception = obj as Exception;
+      if (exception != null) {
         // Exceptions of other types are unequal even if they hold the same Guid. Subclasses of
         // NotSupportedToken pass this test.
-        if (!(LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<NotSupportedToken>(exception3))) {
+        if (!(LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<NotSupportedToken>(exception))) {
           return false;
         }
         else {
           return
-            LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, (this).Data0, ((NotSupportedToken)exception3).Data0)
+            LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, (this).Data0, ((NotSupportedToken)exception).Data0)
           ;
         }
       }
