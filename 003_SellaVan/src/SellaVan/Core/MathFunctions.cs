@@ -82,9 +82,9 @@ namespace SellaVan.Core
 
         internal class AbsFunction : FSharpFunc<double, double>
         {
-            public override double Invoke(double arg00)
+            public override double Invoke(double x)
             {
-                return Math.Abs(arg00);
+                return Math.Abs(x);
             }
         }
 
@@ -379,9 +379,9 @@ namespace SellaVan.Core
 
         internal class SqrtFunction : FSharpFunc<double, double>
         {
-            public override double Invoke(double arg00)
+            public override double Invoke(double x)
             {
-                return Math.Sqrt(arg00);
+                return Math.Sqrt(x);
             }
         }
 
