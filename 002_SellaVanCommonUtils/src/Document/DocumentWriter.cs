@@ -65,7 +65,7 @@ namespace SellaVan.Common.Utils.Document
 			// Version 25 is what DocumentFile.GetVersion parses back. The type is written by name
 			// so that DocumentReader can use Enum.Parse on it.
 			var documentElement = new XElement("document",
-				new XAttribute("version", 25),
+				new XAttribute("version", DocumentConstants.CurrentVersion),
 				new XAttribute("type", System.Enum.GetName(typeof(DocumentType), documentEntity.Type)),
 				new XElement("properties"),
 				new XElement("translated-documents"));

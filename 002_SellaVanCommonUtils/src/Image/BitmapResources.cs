@@ -48,7 +48,7 @@ namespace SellaVan.Common.Utils.Image
             // read the property; call Freeze on it before passing it to another thread.
             try
             {
-                return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, new IntPtr(0), Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             }
             finally
             {

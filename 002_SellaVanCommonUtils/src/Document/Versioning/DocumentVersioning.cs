@@ -24,12 +24,12 @@ namespace SellaVan.Common.Utils.Document.Versioning
         public static VersionState GetVersionState(XDocument xDocument)
         {
             var oldVersion = DocumentFile.GetVersion(xDocument);
-            if (oldVersion < 25)
+            if (oldVersion < DocumentConstants.CurrentVersion)
             {
                 return VersionState.Previous;
             }
 
-            if (oldVersion == 25)
+            if (oldVersion == DocumentConstants.CurrentVersion)
             {
                 return VersionState.Current;
             }
@@ -46,12 +46,12 @@ namespace SellaVan.Common.Utils.Document.Versioning
         public static void Convert(string fullFileName, XDocument document, bool backup)
         {
             int oldVersion = DocumentFile.GetVersion(document);
-            if (oldVersion < 25)
+            if (oldVersion < DocumentConstants.CurrentVersion)
             {
                 var backupFileName = Backup(fullFileName);
                 try
                 {
-                    var versionUpdater = new VersionUpdater(document, 25, DocumentVersioning.XSLTFolder, fullFileName);
+                    var versionUpdater = new VersionUpdater(document, DocumentConstants.CurrentVersion, DocumentVersioning.XSLTFolder, fullFileName);
                     if (versionUpdater.NeedUpdate())
                     {
                         document = versionUpdater.Update();

@@ -22,7 +22,7 @@ namespace SellaVan.Common.Utils.Settings.Writers
         {
             XDocument document = new XDocument(
                 new XElement("WindowPlacements",
-                    new XAttribute("version", 8),
+                    new XAttribute("version", SettingsFile.CurrentVersion),
                     from placement in windowPlacements
                     select new XElement("Item",
                         new XAttribute("TypeFullName", placement.TypeFullName),
