@@ -46,7 +46,7 @@ namespace SellaVan.Common.Utils.Settings.Readers {
         public IApplicationSettings ReadGeneral() {
             // This call also creates the settings folder if it is missing. ReadGeneral called on
             // its own skips the upgrade step that Read runs first.
-            var fileName = SettingsFile.GetFilePath("General");
+            var fileName = SettingsFile.GetFilePath(SettingTypes.General);
 
             try {
                 if (File.Exists(fileName)) {

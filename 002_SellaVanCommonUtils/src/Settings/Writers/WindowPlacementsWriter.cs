@@ -16,7 +16,7 @@ namespace SellaVan.Common.Utils.Settings.Writers
         /// <summary>
         /// The path is looked up once, when the writer is created, and every Write call reuses it.
         /// </summary>
-        private string fileName = SettingsFile.GetFilePath("WindowPlacements");
+        private string fileName = SettingsFile.GetFilePath(SettingTypes.WindowPlacements);
 
         public void Write(List<WindowPlacementItem> windowPlacements)
         {
