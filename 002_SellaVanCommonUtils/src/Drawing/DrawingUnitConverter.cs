@@ -56,25 +56,25 @@ namespace SellaVan.Common.Utils.Drawing
             return valueInSystemPixels;
         }
 
-        public static double ConvertFrom(double valueInWpfPixels, DrawingUnitType unitType)
+        public static double ConvertFrom(double valueInSystemPixels, DrawingUnitType unitType)
         {              
-            if (valueInWpfPixels == 0)
+            if (valueInSystemPixels == 0)
             {
                 return 0;
             }
 
-            double valueInSystemPixels = DPIHelper.ConvertPixelsToDIPixels(valueInWpfPixels);
-            double valueInUnits = valueInSystemPixels / GetUnitSizeInPoints(unitType) / WpfPixelsPerPoints;
+            double valueInWpfPixels = DPIHelper.ConvertPixelsToDIPixels(valueInSystemPixels);
+            double valueInUnits = valueInWpfPixels / GetUnitSizeInPoints(unitType) / WpfPixelsPerPoints;
                
             return valueInUnits;
         }
 
         public static double ConvertFromTo(DrawingUnitType unitTypeFrom, DrawingUnitType unitTypeTo, double unitValue)
         {
-            double valueInWpfPixels = ConvertTo(unitValue, unitTypeFrom);
-            double valueInSystemPixels = ConvertFrom(valueInWpfPixels, unitTypeTo);
+            double valueInSystemPixels = ConvertTo(unitValue, unitTypeFrom);
+            double valueInUnits = ConvertFrom(valueInSystemPixels, unitTypeTo);
 
-            return valueInSystemPixels;
+            return valueInUnits;
         }
     }
 }
