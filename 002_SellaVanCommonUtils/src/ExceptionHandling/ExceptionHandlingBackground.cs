@@ -90,7 +90,7 @@ namespace SellaVan.Common.Utils.ExceptionHandling
             {
                 if (backgroundArguments != null)
                 {
-                    ExceptionHandlingWrapper.DisplayUnexpectedExceptioneAndExit(backgroundArguments.policyName);
+                    ExceptionHandlingWrapper.DisplayUnexpectedException(backgroundArguments.policyName);
                 }
             }            
         }        

@@ -19,13 +19,13 @@ namespace SellaVan.Common.Utils.ExceptionHandling
             catch
             {   
                 // This is last resort so display an exception and exit
-                DisplayUnexpectedExceptioneAndExit(policyName);               
+                DisplayUnexpectedException(policyName);               
             }
 
             return false;
         }
 
-        public static void DisplayUnexpectedExceptioneAndExit(string policyName)
+        public static void DisplayUnexpectedException(string policyName)
         {
             // The policy name is formatted into the resource message.
             string message = String.Format(Resources.MessageUnexpectedException, policyName);

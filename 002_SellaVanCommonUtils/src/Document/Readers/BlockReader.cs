@@ -157,21 +157,21 @@ namespace SellaVan.Common.Utils.Document.Readers
                 var licenseRegionElement = LicenseRegionReader.Read(regionElement);
                 // A licence region is searched through its decrypted content; any other region is
                 // used as it stands.
-                var reader = licenseRegionElement != null ? licenseRegionElement : regionElement;
-                if (reader == null)
+                var element = licenseRegionElement != null ? licenseRegionElement : regionElement;
+                if (element == null)
                     continue;
 
-                var type = reader.Attribute(XmlTagNames.Type).Value;
+                var type = element.Attribute(XmlTagNames.Type).Value;
                 if (type == regionType)
                 {
-                    var propertiesElement = reader.Element(XmlTagNames.Properties);
+                    var propertiesElement = element.Element(XmlTagNames.Properties);
                     if (DocumentXml.GetPropertyValue(propertiesElement, propertyName) == propertyValue)
-                        return reader;
+                        return element;
                 }
 
                 // The recursion descends into the region's own region children, so blocks nested
                 // in other blocks or in decrypted licence content are found too.
-                var child = GetRegionElement(reader, regionType, propertyName, propertyValue);
+                var child = GetRegionElement(element, regionType, propertyName, propertyValue);
 
                 if (child != null)
                     return child;

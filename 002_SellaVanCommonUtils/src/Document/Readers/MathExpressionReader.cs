@@ -384,8 +384,8 @@ namespace SellaVan.Common.Utils.Document.Readers
                 int x = 0;
                 foreach (XElement row in rows)
                 {
-                    XElement[] colss = GetMathTokens(row, "mtd");
-                    foreach (XElement col in colss)
+                    XElement[] cells = GetMathTokens(row, "mtd");
+                    foreach (XElement col in cells)
                     {
                         matrice.Replace(x++, ReadToken(col.FirstNode as XElement, builder));
                     }

@@ -162,10 +162,10 @@ namespace SellaVan.Common.Utils.Document.Readers
         private IRegion ReadRegionElement(XElement regionElement, RegionReaderInfo info)
         {
             var regionType = regionElement.Attribute("type").Value;
-            var reederType = EntityReadersLibrary.GetCopyable(regionType, this.DocumentReadWriteType);
-            if (reederType != null)
+            var readerType = EntityReadersLibrary.GetCopyable(regionType, this.DocumentReadWriteType);
+            if (readerType != null)
             {
-                var constructor = reederType.GetConstructor(new[] { typeof(RegionReaderInfo) });
+                var constructor = readerType.GetConstructor(new[] { typeof(RegionReaderInfo) });
 
                 var reader = constructor.Invoke(new object[] { info }) as IRegionReader;
                 return reader.Read(regionElement);

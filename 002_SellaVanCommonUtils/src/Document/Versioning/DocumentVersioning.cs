@@ -100,21 +100,21 @@ namespace SellaVan.Common.Utils.Document.Versioning
             if (File.Exists(path))
             {
                 var filenameWithoutExtension = Path.GetFileNameWithoutExtension(path);
-                var lastIndexOfBracket = filenameWithoutExtension.LastIndexOf(" ");
-                if (lastIndexOfBracket == -1)
+                var lastIndexOfSpace = filenameWithoutExtension.LastIndexOf(" ");
+                if (lastIndexOfSpace == -1)
                 {
                     return GetValidPath(GetNewPath(path, filenameWithoutExtension, 2));
                 }
 
                 // New split_backup (X) format.
-                string extension = filenameWithoutExtension.Substring(lastIndexOfBracket);
-                if (extension != string.Empty)
+                string suffix = filenameWithoutExtension.Substring(lastIndexOfSpace);
+                if (suffix != string.Empty)
                 {
-                    extension = extension.Trim(" ()".ToCharArray());
+                    suffix = suffix.Trim(" ()".ToCharArray());
                     int count;
-                    if (int.TryParse(extension, out count))
+                    if (int.TryParse(suffix, out count))
                     {
-                        var fileNameBase = filenameWithoutExtension.Substring(0, lastIndexOfBracket);
+                        var fileNameBase = filenameWithoutExtension.Substring(0, lastIndexOfSpace);
 
                         return GetValidPath(GetNewPath(path, fileNameBase, ++count));
                     }

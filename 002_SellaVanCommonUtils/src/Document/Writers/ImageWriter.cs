@@ -23,11 +23,11 @@ namespace SellaVan.Common.Utils.Document.Writers {
 
             XElement regionElement = Write(region, "Image");
 
-            var drawingRegion = (IImageRegion)region;
+            var imageRegion = (IImageRegion)region;
             regionElement.Element("properties").Add(
-                DocumentXml.NewPropertyElement("Width", drawingRegion.Width),
-                DocumentXml.NewPropertyElement("Height", drawingRegion.Height),
-                DocumentXml.NewPropertyElement("DrawingImageBase64", ImageToBase64(drawingRegion.ImageSource))
+                DocumentXml.NewPropertyElement("Width", imageRegion.Width),
+                DocumentXml.NewPropertyElement("Height", imageRegion.Height),
+                DocumentXml.NewPropertyElement("DrawingImageBase64", ImageToBase64(imageRegion.ImageSource))
             );
 
             return regionElement;

@@ -52,7 +52,7 @@ namespace SellaVan.Common.Utils.Document.Writers {
         private static void WriteRegions(IEnumerable<IRegion> regions, XElement parentElement) {
             var regionsElement = new XElement("regions");
             parentElement.Add(regionsElement);
-            regions.ToList().ForEach(group => WriteRegion(group, regionsElement));
+            regions.ToList().ForEach(region => WriteRegion(region, regionsElement));
         }
 
         private static void WriteRegion(IRegion region, XElement parentElement) {

@@ -50,14 +50,14 @@ namespace SellaVan.Common.Utils.Document.Writers
     /// </summary>
     public XElement Write(IRegion region)
     {
-      XElement xElement = WriteRegionElement(region);
+      XElement regionElement = WriteRegionElement(region);
       var mathExpressionRegion = (IMathExpressionRegion) region;
-      WriteCommon(mathExpressionRegion, xElement);
-      WriteNumberFormat(mathExpressionRegion, xElement);
-      WriteHyperlink(mathExpressionRegion, xElement);
+      WriteCommon(mathExpressionRegion, regionElement);
+      WriteNumberFormat(mathExpressionRegion, regionElement);
+      WriteHyperlink(mathExpressionRegion, regionElement);
       XElement xElement2 = WriteFormula(mathExpressionRegion.TokenContainer.Tokens);
-      xElement.Add(xElement2);
-      return xElement;
+      regionElement.Add(xElement2);
+      return regionElement;
     }
 
     public static XElement WriteFormula(IMathExpressionRegion formula)
@@ -83,19 +83,19 @@ namespace SellaVan.Common.Utils.Document.Writers
     /// </summary>
     public XElement WriteEditingLine(IRegion region)
     {
-      XElement xElement = WriteRegionElement(region);
+      XElement regionElement = WriteRegionElement(region);
       var mathExpressionRegion = (IMathExpressionRegion) region;
       XElement xElement2 = WriteFormula(mathExpressionRegion.EditingLine.Tokens);
-      xElement.Add(xElement2);
-      return xElement;
+      regionElement.Add(xElement2);
+      return regionElement;
     }
 
     private XElement WriteRegionElement(IRegion region)
     {
-      XElement xElement = Write(region, "MathExpression");
+      XElement regionElement = Write(region, "MathExpression");
       var mathExpressionRegion = (IMathExpressionRegion) region;
-      new FontWriter().Write(mathExpressionRegion.Look, xElement);
-      return xElement;
+      new FontWriter().Write(mathExpressionRegion.Look, regionElement);
+      return regionElement;
     }
 
     /// <summary>

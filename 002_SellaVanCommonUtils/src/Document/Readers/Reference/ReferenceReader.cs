@@ -90,7 +90,7 @@ namespace SellaVan.Common.Utils.Document.Readers.Reference
         {
             // A circular link is not loaded: the block's content height is set to zero and a
             // warning naming the unescaped file path is shown.
-            if (!ValidateCircularReference(referenceRegion, Info.ParentRegionContainer))
+            if (!IsCircularReference(referenceRegion, Info.ParentRegionContainer))
                 GetRegionCollectionReader(Info.CanvasPath).ReadReferenceContent(referenceRegion, referenceRegion.FileName, referenceRegion.BlockId);
             else
             {
@@ -122,7 +122,7 @@ namespace SellaVan.Common.Utils.Document.Readers.Reference
         /// Returns true when it finds a cycle: the target is the canvas document itself, or an
         /// enclosing reference already shows the same block id from an equal file Uri.
         /// </summary>
-        bool ValidateCircularReference(IReferenceRegion referenceRegion, IStaticRegionContainer parentContainer)
+        bool IsCircularReference(IReferenceRegion referenceRegion, IStaticRegionContainer parentContainer)
         {
             if (referenceRegion.FileName.LocalPath == Info.CanvasPath)
                 return true;
