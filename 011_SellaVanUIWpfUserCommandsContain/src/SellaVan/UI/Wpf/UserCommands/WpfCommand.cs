@@ -67,33 +67,33 @@ namespace SellaVan.UI.Wpf.UserCommands
             add
             {
                 EventHandler current = _CanExecuteChanged;
-                EventHandler wasSubscribed;
+                EventHandler expected;
                 do
                 {
                     // The swap succeeds only if the field still holds the value read; if another
                     // thread changed it, the loop retries with that newer list, so no handler is
                     // lost.
-                    wasSubscribed = current;
-                    var newValue = (EventHandler)Delegate.Combine(wasSubscribed, value);
+                    expected = current;
+                    var newValue = (EventHandler)Delegate.Combine(expected, value);
                     
                     // It creates a multi thread sync
-                    current = System.Threading.Interlocked.CompareExchange(ref _CanExecuteChanged, newValue, wasSubscribed);
-                } while ((object)current != (object)wasSubscribed);
+                    current = System.Threading.Interlocked.CompareExchange(ref _CanExecuteChanged, newValue, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
                 // Removal retries the same way; removing a handler that was never added leaves the
                 // list unchanged.
                 EventHandler current = _CanExecuteChanged;
-                EventHandler wasSubscribed;
+                EventHandler expected;
                 do
                 {
-                    wasSubscribed = current;
-                    var newValue = (EventHandler)Delegate.Remove(wasSubscribed, value);
+                    expected = current;
+                    var newValue = (EventHandler)Delegate.Remove(expected, value);
                    
                     // It creates a multi thread sync
-                    current = System.Threading.Interlocked.CompareExchange(ref _CanExecuteChanged, newValue, wasSubscribed);
-                } while ((object)current != (object)wasSubscribed);
+                    current = System.Threading.Interlocked.CompareExchange(ref _CanExecuteChanged, newValue, expected);
+                } while ((object)current != (object)expected);
             }
         }
     }
