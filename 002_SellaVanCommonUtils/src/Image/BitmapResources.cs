@@ -64,8 +64,6 @@ namespace SellaVan.Common.Utils.Image
         /// </summary>
         private static ImageSource IconToBitmapSource(Icon icon)
         {
-            ImageSource imageSource = null;
-
             // The returned frame may still read from this stream after the method returns, because
             // BitmapFrame.Create with its default cache option can decode on demand. Disposing the
             // stream here would therefore also need BitmapCacheOption.OnLoad to keep the image
@@ -80,8 +78,7 @@ namespace SellaVan.Common.Utils.Image
             // BitmapFrame.Create chooses a decoder from the stream's contents, here the ICO data,
             // and returns a single BitmapFrame. That frame is a BitmapSource, so callers can cast
             // the result of App when they need BitmapSource members.
-            imageSource = BitmapFrame.Create(stream);
-            return imageSource;
+            return BitmapFrame.Create(stream);
         }
 
         /// <summary>

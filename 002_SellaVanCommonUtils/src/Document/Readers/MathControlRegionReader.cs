@@ -127,7 +127,7 @@ namespace SellaVan.Common.Utils.Document.Readers
     private static IMathExpressionRegion ReadMathExpression(XElement variableRegionElement)
     {
       IMathExpressionRegion variable = FactoryLibrary.Factory<IRegionFactory>().MathExpressionRegion();
-      ((IDynamicContainerToken)variable.TokenContainer).Remove(variable.TokenContainer.Tokens.First);
+      variable.TokenContainer.Remove(variable.TokenContainer.Tokens.First);
       RegionHelper.UpdateRegionId(variable, variableRegionElement);
 
       XElement variableMathElement = MathExpressionReader.GetMathToken(variableRegionElement, "math");

@@ -517,8 +517,7 @@ namespace SellaVan.Common.Utils.Document.Readers
                     if (elemOpSymbol.Name.LocalName == "mo" && elemOpSymbol.Value == "∑")
                     {
                         var sumRes = builder.Get<ISumTokenFactory>().New();
-                        var mrowIthIndex = elemOpIthIndex;
-                        var mrowIthIndexChildren = mrowIthIndex.Elements().ToArray();
+                        var mrowIthIndexChildren = elemOpIthIndex.Elements().ToArray();
                         // Within the lower part, child 0 becomes the counter and child 2 the
                         // start; child 1 and any child past 2 are not read.
                         for (var lineCount = 0; lineCount < mrowIthIndexChildren.Length; lineCount++)
@@ -553,8 +552,7 @@ namespace SellaVan.Common.Utils.Document.Readers
                     else if (elemOpSymbol.Name.LocalName == "mo" && elemOpSymbol.Value == "∏")
                     {
                         var prodRes = builder.Get<IProductTokenFactory>().New();
-                        var mrowIthIndex = elemOpIthIndex;
-                        var mrowIthIndexChildren = mrowIthIndex.Elements().ToArray();
+                        var mrowIthIndexChildren = elemOpIthIndex.Elements().ToArray();
                         for (var lineCount = 0; lineCount < mrowIthIndexChildren.Length; lineCount++)
                         {
                             IMathToken val = null;

@@ -55,8 +55,7 @@ namespace SellaVan.Common.Utils.Document.Writers
       WriteCommon(mathExpressionRegion, regionElement);
       WriteNumberFormat(mathExpressionRegion, regionElement);
       WriteHyperlink(mathExpressionRegion, regionElement);
-      XElement xElement2 = WriteFormula(mathExpressionRegion.TokenContainer.Tokens);
-      regionElement.Add(xElement2);
+      regionElement.Add(WriteFormula(mathExpressionRegion.TokenContainer.Tokens));
       return regionElement;
     }
 
@@ -71,7 +70,7 @@ namespace SellaVan.Common.Utils.Document.Writers
     /// </summary>
     public static string FormulaToString(IMathExpressionRegion formula, ICanvasSurface canvas)
     {
-      var mathExpressionWriter = new MathExpressionWriter((RegionWriterInfo)null);
+      var mathExpressionWriter = new MathExpressionWriter(null);
       mathExpressionWriter.WriteFormula(formula.TokenContainer.Tokens);
       return mathExpressionWriter.stringValue.ToString();
     }
@@ -85,8 +84,7 @@ namespace SellaVan.Common.Utils.Document.Writers
     {
       XElement regionElement = WriteRegionElement(region);
       var mathExpressionRegion = (IMathExpressionRegion) region;
-      XElement xElement2 = WriteFormula(mathExpressionRegion.EditingLine.Tokens);
-      regionElement.Add(xElement2);
+      regionElement.Add(WriteFormula(mathExpressionRegion.EditingLine.Tokens));
       return regionElement;
     }
 
