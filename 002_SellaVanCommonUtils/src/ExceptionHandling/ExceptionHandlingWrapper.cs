@@ -18,7 +18,7 @@ namespace SellaVan.Common.Utils.ExceptionHandling
             }
             catch
             {   
-                // This is last resort so display an exception and exit
+                // This is last resort so display an exception; nothing is ended here
                 DisplayUnexpectedException(policyName);               
             }
 

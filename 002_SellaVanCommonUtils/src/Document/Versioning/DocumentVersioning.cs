@@ -16,11 +16,11 @@ namespace SellaVan.Common.Utils.Document.Versioning
         private static readonly string XSLTFolder = typeof(DocumentVersioning).Namespace + ".XSLT";
 
         /// <summary>
-        /// Gets the state of the version.<para/>
-        /// True only in the case when version less or equal Current.
+        /// Gets the state of the version: Previous below the current version, Current at it,
+        /// Newer above it.
         /// </summary>
         /// <param name="xDocument">The x document.</param>
-        /// <returns><see cref="bool"/> indicating that current document has up to date version.</returns>
+        /// <returns>The <see cref="VersionState"/> of the document's version.</returns>
         public static VersionState GetVersionState(XDocument xDocument)
         {
             var oldVersion = DocumentFile.GetVersion(xDocument);

@@ -1,5 +1,5 @@
 /*
- * Three states for a document version relative to the current one.
+ * States of a document version relative to the current one; the last three names are aliases.
  */
 namespace SellaVan.Common.Utils.Document.Versioning
 {

@@ -48,7 +48,7 @@ namespace SellaVan.Common.Utils.Document.Writers.Reference
                               DocumentXml.NewPropertyElement("Height", referenceRegion.Block.BlockContainer.Content.Height)
 			                      });
 
-			// Extension point for subclasses; it adds nothing in either class shown.
+			// Extension point; ReferenceWriterPrintable writes the blocks' collapsed states here.
 			ProcessBlocks(propertiesElement, referenceRegion);
 
       return regionElement;
