@@ -40,8 +40,8 @@ namespace SellaVan.Model.Services
         {
             var xdoc = DocumentFile.Load(templateFileName);
             var emptyDoc = new DocumentEntity();
-            var infoManager = this.infoManager.NewDocument(emptyDoc);
-            emptyDoc.Initialize(infoManager, null);
+            var documentInfo = infoManager.NewDocument(emptyDoc);
+            emptyDoc.Initialize(documentInfo, null);
 
             switch (DocumentVersioning.GetVersionState(xdoc))
             {
@@ -80,8 +80,8 @@ namespace SellaVan.Model.Services
         {
             Directory.CreateDirectory(Program.Instance.Environment.ApplicationDataFolder);
             var emptyDoc = new DocumentEntity();
-            var infoManager = this.infoManager.NewDocument(emptyDoc);
-            emptyDoc.Initialize(infoManager, null);
+            var documentInfo = infoManager.NewDocument(emptyDoc);
+            emptyDoc.Initialize(documentInfo, null);
             emptyDoc.Type = DocumentType.Template;
             emptyDoc.Info.FileName = defaultTemplatePath;
             DocumentFile.Save(emptyDoc);

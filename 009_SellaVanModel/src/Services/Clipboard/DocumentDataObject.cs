@@ -81,13 +81,13 @@ namespace SellaVan.Model.Services.Clipboard
                     Rect bounds = ContainerManagerUtils.GetBounds(regions);
                     return ImageHelper.RenderUIElementToBitmap(canvasContainerRegion.Content, bounds);
                 case UnicodeText:
-                    var canvasContainerRegion1 = FactoryLibrary.Factory<IRegionFactory>().CanvasContainerRegion();
-                    IEnumerable<IRegion> regions1 = new RegionCollectionReader(canvas.Path, canvas.Document.ActiveStandard, canvas.Document.DocumentTranslation,
+                    var textContainerRegion = FactoryLibrary.Factory<IRegionFactory>().CanvasContainerRegion();
+                    IEnumerable<IRegion> textRegions = new RegionCollectionReader(canvas.Path, canvas.Document.ActiveStandard, canvas.Document.DocumentTranslation,
                                                                    canvas.Document.Page, string.Empty, DocumentReadWriteType.Clipboard)
-                                                                  .Read(document.Root, canvasContainerRegion1);
-                    if (regions1.Count() == 1 && regions1.First() is IMathExpressionRegion)
+                                                                  .Read(document.Root, textContainerRegion);
+                    if (textRegions.Count() == 1 && textRegions.First() is IMathExpressionRegion)
                     {
-                        XElement formulaXml = MathExpressionWriter.WriteFormula(regions1.First() as IMathExpressionRegion);
+                        XElement formulaXml = MathExpressionWriter.WriteFormula(textRegions.First() as IMathExpressionRegion);
                         return formulaXml.ToString();
                     }
                     break;

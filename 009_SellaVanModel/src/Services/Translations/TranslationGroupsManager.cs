@@ -116,10 +116,10 @@ namespace SellaVan.Model.Services.Translations
             }
 
             translationGroup.DocumentStandards.Remove(documentStandard);
-            var group2 = groups.FirstOrDefault(group => group.GroupName == groupName);
-            if (group2 != null)
+            var targetGroup = groups.FirstOrDefault(group => group.GroupName == groupName);
+            if (targetGroup != null)
             {
-                group2.DocumentStandards.Add(documentStandard);
+                targetGroup.DocumentStandards.Add(documentStandard);
             }
         }
 
