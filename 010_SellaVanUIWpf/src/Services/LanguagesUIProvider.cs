@@ -51,9 +51,9 @@ namespace SellaVan.UI.Wpf.Services
             {
                 while(count < barButtons.Count)
                 {
-                    var button1 = barButtons.Last();
-                    languagesBar.Manager.Items.Remove(button1);
-                    barButtons.Remove(button1);
+                    var lastButton = barButtons.Last();
+                    languagesBar.Manager.Items.Remove(lastButton);
+                    barButtons.Remove(lastButton);
                 }
             }
         }
