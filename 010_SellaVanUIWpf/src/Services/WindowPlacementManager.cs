@@ -5,7 +5,6 @@ using System.Windows;
 using System.Diagnostics.Contracts;
 
 using SellaVan.Common.Application;
-using SellaVan.Common.Application.Settings;
 using SellaVan.Common.Utils;
 using SellaVan.Common.Utils.Window;
 using SellaVan.Common.Application.Window;
@@ -106,7 +105,7 @@ namespace SellaVan.UI.Wpf.Services
         private void SaveToSettings()
         {
             Program.Instance.Settings.WindowPlacements.Items = placements;
-            ((ISaveableSettings)Program.Instance.Settings.WindowPlacements).Save();
+            Program.Instance.Settings.WindowPlacements.Save();
         }
 
         #endregion Private Methods

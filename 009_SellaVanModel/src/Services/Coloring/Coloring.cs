@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 using SellaVan.Common.Application.Coloring;
-using SellaVan.Common.Application.Settings;
 using SellaVan.Common.Regions.Block;
 using SellaVan.Common.Regions.Reference;
 using SellaVan.Common.Utils;
@@ -133,7 +132,7 @@ namespace SellaVan.Model.Services.Coloring
             }
 
             Program.Instance.Settings.Colors.Items = items;
-            ((ISaveableSettings)Program.Instance.Settings.Colors).Save();
+            Program.Instance.Settings.Colors.Save();
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 
-using SellaVan.Common.Application.Settings;
 using SellaVan.Common.ViewModel;
 using SellaVan.Common.ViewModel.Preferences;
 using SellaVan.Common.Utils;
@@ -41,7 +40,7 @@ namespace SellaVan.Model.ViewModels.Preferences {
 			OkCommand = new RelayCommand(() => {
 				Program.Instance.Settings.DefaultLibraryLocation = DefaultLibraryLocation;
 				Program.Instance.Settings.DefaultWorksheetLocation = DefaultWorksheetLocation;
-				((ISaveableSettings)Program.Instance.Settings).Save();
+				Program.Instance.Settings.Save();
 			});
 			OpenLibraryFolderCommand = new RelayCommand(() => {
 				IFolderBrowserViewModel folderBrowserViewModel = FactoryLibrary.Factory<IViewModelFactory>().GetFolderBrowser();

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 
-using SellaVan.Common.Application.Settings;
 using SellaVan.Common.ViewModel;
 using SellaVan.Common.ViewModel.Preferences;
 using SellaVan.Common.Utils;
@@ -26,7 +25,7 @@ namespace SellaVan.Model.ViewModels.Preferences {
 				Program.Instance.Settings.MaximumRecentFiles = MaximumRecentFiles;
 				Program.Instance.Settings.PrintReferenceFileNames = PrintReferenceFileNames;
 				Program.Instance.Settings.MatrixesLikeTables = MatrixesLikeTables;
-				((ISaveableSettings)Program.Instance.Settings).Save();
+				Program.Instance.Settings.Save();
 				Program.Instance.RecentFiles.Trim();
 			});
 		}
