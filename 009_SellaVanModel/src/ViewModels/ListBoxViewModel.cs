@@ -25,7 +25,7 @@ namespace SellaVan.Model.ViewModels
 
             OkCommand = new RelayCommand(() =>
                 {
-                    FactoryLibrary.Factory<IMathControlCommandFactory>().MathControl.CreateListBox(ListData, Convert.ToInt32(DisplayHeight));
+                    FactoryLibrary.Factory<IMathControlCommandFactory>().MathControl.CreateListBox(ListData, DisplayHeight);
 
                     RaiseOkCommandExecuted();
                 });
@@ -39,7 +39,7 @@ namespace SellaVan.Model.ViewModels
 
             OkCommand = new RelayCommand(() =>
                 {
-                    FactoryLibrary.Factory<IMathControlCommandFactory>().SetProperties.SetListBoxProperties(listBoxRegion, ListData, Convert.ToInt32(DisplayHeight));
+                    FactoryLibrary.Factory<IMathControlCommandFactory>().SetProperties.SetListBoxProperties(listBoxRegion, ListData, DisplayHeight);
 
                     RaiseOkCommandExecuted();
                 });

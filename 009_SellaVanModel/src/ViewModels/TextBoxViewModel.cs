@@ -51,7 +51,7 @@ namespace SellaVan.Model.ViewModels
             AssignToVariable = true;
             OkCommand = new RelayCommand(() =>
                                          {
-                                             FactoryLibrary.Factory<IMathControlCommandFactory>().MathControl.CreateTextBox(Decimal.ToInt32(TextWidth), AssignToVariable);
+                                             FactoryLibrary.Factory<IMathControlCommandFactory>().MathControl.CreateTextBox(TextWidth, AssignToVariable);
                                              RaiseOkCommandExecuted();
                                          });
         }
@@ -63,7 +63,7 @@ namespace SellaVan.Model.ViewModels
             AssignToVariable = textBoxRegion.AssignToVariable;
             OkCommand = new RelayCommand(() =>
                                          {
-                                             FactoryLibrary.Factory<IMathControlCommandFactory>().SetProperties.SetTextBoxProperties(textBoxRegion, Decimal.ToInt32(TextWidth), AssignToVariable);
+                                             FactoryLibrary.Factory<IMathControlCommandFactory>().SetProperties.SetTextBoxProperties(textBoxRegion, TextWidth, AssignToVariable);
                                              RaiseOkCommandExecuted();
                                          });
         }

@@ -277,7 +277,7 @@ namespace SellaVan.UI.Wpf.Controls
             // keeps the filtered sequence non-empty, since Max() throws on an empty one.
             if (Zoom > Tick.Min)
             {
-                this.Zoom = (int)ZoomTicks.Where(v => v < this.Zoom).Max();
+                this.Zoom = ZoomTicks.Where(v => v < this.Zoom).Max();
             }
         }
 
@@ -287,7 +287,7 @@ namespace SellaVan.UI.Wpf.Controls
             // tick nothing happens.
             if (Zoom < Tick.Max)
             {
-                this.Zoom = (int)ZoomTicks.Where(v => v > this.Zoom).Min();
+                this.Zoom = ZoomTicks.Where(v => v > this.Zoom).Min();
             }
         }
 

@@ -90,7 +90,7 @@ namespace SellaVan.Model.Services.Printing.DocumentPaginator
             if (region is IBlockRegion)
             {
                 IBlockRegion block = region as IBlockRegion;
-                block.Content.Width = (double)this.bounds.Width * 2;
+                block.Content.Width = this.bounds.Width * 2;
             }
         }
 
