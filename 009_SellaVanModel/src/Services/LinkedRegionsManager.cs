@@ -135,9 +135,7 @@ namespace SellaVan.Model.Services
 
       foreach (IRegion region in selectedRegions)
       {
-        IRegion value = region;
-
-        IRegionGroup group = regionGroups.FirstOrDefault(g => g.GetAllRegions().Contains(value));
+        IRegionGroup group = regionGroups.FirstOrDefault(g => g.GetAllRegions().Contains(region));
 
         if (group != null)
         {

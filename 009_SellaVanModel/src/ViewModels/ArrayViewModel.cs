@@ -82,9 +82,7 @@ namespace SellaVan.Model.ViewModels
         int positionRow, positionColumn;
         bool infixPosition;
 
-        IRegion region = value;
-
-        InitViewModel(region, out matrice, out positionRow, out positionColumn, out infixPosition);
+        InitViewModel(value, out matrice, out positionRow, out positionColumn, out infixPosition);
 
         InsertCommand = new RelayCommand(() =>
           {

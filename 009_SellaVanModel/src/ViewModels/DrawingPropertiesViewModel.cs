@@ -68,8 +68,7 @@ namespace SellaVan.Model.ViewModels
             get { return ViewPortRect.Width; }
             set
             {
-                Rect viewPortRect = ViewPortRect;
-                if (viewPortRect.Width != value)
+                if (ViewPortRect.Width != value)
                 {
                     ViewPortRect = new Rect(ViewPortRect.Left, ViewPortRect.Top, value, ViewPortRect.Height);
                     RaisePropertyChanged("DrawingWidth");
@@ -82,8 +81,7 @@ namespace SellaVan.Model.ViewModels
             get { return ViewPortRect.Height; }
             set
             {
-                Rect viewPortRect = ViewPortRect;
-                if (viewPortRect.Height != value)
+                if (ViewPortRect.Height != value)
                 {
                     ViewPortRect = new Rect(ViewPortRect.Left, ViewPortRect.Top, ViewPortRect.Width, value);
                     RaisePropertyChanged("DrawingHeight");
@@ -96,8 +94,7 @@ namespace SellaVan.Model.ViewModels
             get { return ViewPortRect.Left; }
             set
             {
-                Rect viewPortRect = ViewPortRect;
-                if (viewPortRect.Left != value)
+                if (ViewPortRect.Left != value)
                 {
                     ViewPortRect = new Rect(value, ViewPortRect.Top, ViewPortRect.Width, ViewPortRect.Height);
                     RaisePropertyChanged("DrawingOffsetX");
@@ -110,8 +107,7 @@ namespace SellaVan.Model.ViewModels
             get { return ViewPortRect.Top; }
             set
             {
-                Rect viewPortRect = ViewPortRect;
-                if (viewPortRect.Top != value)
+                if (ViewPortRect.Top != value)
                 {
                     ViewPortRect = new Rect(ViewPortRect.Left, value, ViewPortRect.Width, ViewPortRect.Height);
                     RaisePropertyChanged("DrawingOffsetY");

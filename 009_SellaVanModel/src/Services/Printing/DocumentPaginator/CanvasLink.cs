@@ -98,10 +98,9 @@ namespace SellaVan.Model.Services.Printing.DocumentPaginator
             pagesTops.Add(0);
             IEnumerable<double> tops = pageGrid.CalculateTopOffsets(canvasSize.Height);
             foreach (double y in tops) {
-                double localY = y;
-                if (localY >= canvasSize.Height)
+                if (y >= canvasSize.Height)
                     break;
-                pagesTops.Add(localY);
+                pagesTops.Add(y);
             }
 
             return pagesTops;
