@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Imaging;
 using SellaVan.Common.Application;
+using SellaVan.UI.Wpf.UIConstants;
 using SellaVan.UI.Wpf.UserCommands.Containers;
 using DevExpress.Xpf.Bars;
 
@@ -66,7 +67,7 @@ namespace SellaVan.UI.Wpf.Services
         private static void PopulateBarItem(BarCheckItem item, Int32 index, String languageName, String cultureId)
         {
             item.Content = languageName;
-            item.GroupIndex = 1000;
+            item.GroupIndex = (int)MenuGroupIndexes.Languages;
             item.Command = ViewContainer.SelectLanguage;
             item.CommandParameter = cultureId;
             item.Name = "languagesFilesBarItem_" + index;
