@@ -1,5 +1,5 @@
 /*
- * Dialog with a single text field labelled for text width, bound to a check box view model; closes
+ * Dialog with a single text field for the check box's label, bound to a check box view model; closes
  * when its OK command runs.
  */
 using DevExpress.Xpf.Core;

@@ -1,5 +1,6 @@
 /*
- * Coloring page of the preferences, an empty grid whose code-behind only loads its XAML.
+ * Coloring page of the preferences, a grid of screen and printer colour pickers for reference and
+ * block backgrounds, whose code-behind only loads its XAML.
  */
 using System.Windows.Controls;
 

@@ -1,6 +1,6 @@
 /*
- * Save preferences page holding a single spin editor for autosave minutes; code-behind only loads
- * XAML.
+ * Save preferences page holding the autosave check box and a spin editor for its minutes;
+ * code-behind only loads XAML.
  */
 using System.Windows.Controls;
 
