@@ -24,7 +24,7 @@ namespace SellaVan.UserCommands.Commands.Menu.File
         }
 
         /// <summary>
-        /// Executes the command with drag and dropped files
+        /// Opens the named file, such as a recent file
         /// </summary>
         /// <param name="fileName">The name of the file to open</param>
         public void Execute(string fileName)
@@ -34,9 +34,9 @@ namespace SellaVan.UserCommands.Commands.Menu.File
         }
 
         /// <summary>
-        /// Executes the command with drag and dropped files
+        /// Opens the files named in command-line arguments; the first argument, the program's own path, is skipped
         /// </summary>
-        /// <param name="fileNames">The list of files to open</param>
+        /// <param name="fileNames">The command-line arguments</param>
         public void Execute(string[] fileNames)
         {
             for (int loop = 1; loop < fileNames.Length; loop++)
