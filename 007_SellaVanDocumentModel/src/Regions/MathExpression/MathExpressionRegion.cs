@@ -372,7 +372,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
 			foreach (IMatriceToken mat in tokens)
 			{
 				IMathToken tok = Manager.TokenManager.Create.Get<IMatriceTokenFactory>().Clone(mat);
-				Manager.Replace(((IMathToken)mat).Parent, mat, tok);
+				Manager.Replace(mat.Parent, mat, tok);
 			}
 		}
 		

@@ -82,14 +82,13 @@ namespace SellaVan.Document.Model.Regions.VariableDefinition
 
 
         /// <summary>
-        /// newRegion must be non-null and must implement IRegionModel: the cast and the Content
-        /// access below throw otherwise.
+        /// newRegion must be non-null: the accesses below throw otherwise.
         /// </summary>
         private void ReplaceRegion(IRegion oldRegion, IRegion newRegion, System.Windows.Controls.ContentControl newRegionContentControl)
         {
             // delete old region
             if (oldRegion != null) {
-                ((IRegionModel)oldRegion).Parent = null;
+                oldRegion.Parent = null;
                 // The old region's view is unlinked and its parent cleared, so it no longer points
                 // back into this container.
                 LinkedRegion.SetLinkedRegion(oldRegion.Content, null);
@@ -98,7 +97,7 @@ namespace SellaVan.Document.Model.Regions.VariableDefinition
             region = newRegion;
 
             // add new region
-            ((IRegionModel)newRegion).Parent = this;
+            newRegion.Parent = this;
             LinkedRegion.SetLinkedRegion(newRegion.Content, newRegion);
             // The new content's export target type is reset to the default TargetType value before
             // it is shown.

@@ -264,7 +264,7 @@ namespace SellaVan.Document.Model.Selection.Selection
 
         private void BringSelectionIntoView(Vector delta_)
         {
-            Point p1 = Mouse.GetPosition(((IRegion)this.SelectionManager.Canvas.RootRegion).Content);
+            Point p1 = Mouse.GetPosition(this.SelectionManager.Canvas.RootRegion.Content);
 
             var X = delta_.X > 0 ? p1.X + 20 : p1.X - 20;
             var Y = delta_.Y > 0 ? p1.Y + 20 : p1.Y - 20;

@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IAssignmentToken New()
         {
-            return new AssignmentToken(ExpressionManager) as IAssignmentToken;
+            return new AssignmentToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new AssignmentToken(ExpressionManager) as IAssignmentToken);
+            return CopyProperties(token, new AssignmentToken(ExpressionManager));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IColumnToken New()
         {
-            return new ColumnToken(ExpressionManager) as IColumnToken;
+            return new ColumnToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public ICommaToken New()
         {
-            return new CommaToken(ExpressionManager) as ICommaToken;
+            return new CommaToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new CommaToken(ExpressionManager) as ICommaToken);
+            return CopyProperties(token, new CommaToken(ExpressionManager));
         }
     }
 }

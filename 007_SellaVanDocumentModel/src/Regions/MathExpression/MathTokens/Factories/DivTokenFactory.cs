@@ -23,12 +23,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IDivToken New()
         {
-            return new DivToken(ExpressionManager) as IDivToken;
+            return new DivToken(ExpressionManager);
         }
 
         public IDivToken New(IMathToken dividend, IMathToken divisor)
         {
-            return new DivToken(ExpressionManager, dividend, divisor) as IDivToken;
+            return new DivToken(ExpressionManager, dividend, divisor);
         }
 
         public IMathToken Clone(IMathToken token)

@@ -24,7 +24,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IDoubleToken New(double value)
         {
-            return new DoubleToken(ExpressionManager, value) as IDoubleToken;
+            return new DoubleToken(ExpressionManager, value);
         }
 
         public IMathToken Clone(IMathToken token)

@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IGreaterThanOrEqualToToken New()
         {
-            return new GreaterThanOrEqualToToken(ExpressionManager) as IGreaterThanOrEqualToToken;
+            return new GreaterThanOrEqualToToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new GreaterThanOrEqualToToken(ExpressionManager) as IGreaterThanOrEqualToToken);
+            return CopyProperties(token, new GreaterThanOrEqualToToken(ExpressionManager));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IIndexToken New()
         {
-            return new IndexToken(ExpressionManager) as IIndexToken;
+            return new IndexToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

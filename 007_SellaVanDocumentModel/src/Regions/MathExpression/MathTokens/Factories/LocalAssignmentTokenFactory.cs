@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public ILocalAssignmentToken New()
         {
-            return new LocalAssignmentToken(ExpressionManager) as ILocalAssignmentToken;
+            return new LocalAssignmentToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new LocalAssignmentToken(ExpressionManager) as ILocalAssignmentToken);
+            return CopyProperties(token, new LocalAssignmentToken(ExpressionManager));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IModuleToken New()
         {
-            return new ModuleToken(ExpressionManager) as IModuleToken;
+            return new ModuleToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

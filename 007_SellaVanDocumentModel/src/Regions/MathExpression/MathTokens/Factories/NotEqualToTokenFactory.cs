@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public INotEqualToToken New()
         {
-            return new NotEqualToToken(ExpressionManager) as INotEqualToToken;
+            return new NotEqualToToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new NotEqualToToken(ExpressionManager) as INotEqualToToken);
+            return CopyProperties(token, new NotEqualToToken(ExpressionManager));
         }
     }
 }

@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public INotToken New()
         {
-            return new NotToken(ExpressionManager) as INotToken;
+            return new NotToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new NotToken(ExpressionManager) as INotToken);
+            return CopyProperties(token, new NotToken(ExpressionManager));
         }
     }
 }

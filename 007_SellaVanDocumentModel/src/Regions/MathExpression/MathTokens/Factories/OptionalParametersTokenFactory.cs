@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IOptionalParametersToken New()
         {
-            return new OptionalParametersToken(ExpressionManager) as IOptionalParametersToken;
+            return new OptionalParametersToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

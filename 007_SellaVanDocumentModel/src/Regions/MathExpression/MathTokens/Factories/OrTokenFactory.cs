@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IOrToken New()
         {
-            return new OrToken(ExpressionManager) as IOrToken;
+            return new OrToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new OrToken(ExpressionManager) as IOrToken);
+            return CopyProperties(token, new OrToken(ExpressionManager));
         }
     }
 }

@@ -23,12 +23,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IPowerToken New()
         {
-            return new PowerToken(ExpressionManager) as IPowerToken;
+            return new PowerToken(ExpressionManager);
         }
 
         public IPowerToken New(IMathToken mantisa, IMathToken exponent)
         {
-            return new PowerToken(ExpressionManager, (MathToken)mantisa, (MathToken)exponent) as IPowerToken;
+            return new PowerToken(ExpressionManager, (MathToken)mantisa, (MathToken)exponent);
         }
 
         public IMathToken Clone(IMathToken token)

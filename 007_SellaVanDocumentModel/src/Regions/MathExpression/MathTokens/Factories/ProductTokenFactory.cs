@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IProductToken New()
         {
-            return new ProductToken(ExpressionManager) as IProductToken;
+            return new ProductToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IResultToken New()
         {
-            return new ResultToken(ExpressionManager) as IResultToken;
+            return new ResultToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

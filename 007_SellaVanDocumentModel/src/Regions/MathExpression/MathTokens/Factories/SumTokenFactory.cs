@@ -23,7 +23,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public ISumToken New()
         {
-            return new SumToken(ExpressionManager) as ISumToken;
+            return new SumToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)

@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public ISymbolToken New(char symbol)
         {
-            return new SymbolToken(ExpressionManager, symbol) as ISymbolToken;
+            return new SymbolToken(ExpressionManager, symbol);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new SymbolToken(ExpressionManager, (token as ISymbolToken).Char) as ISymbolToken);
+            return CopyProperties(token, new SymbolToken(ExpressionManager, (token as ISymbolToken).Char));
         }
     }
 }

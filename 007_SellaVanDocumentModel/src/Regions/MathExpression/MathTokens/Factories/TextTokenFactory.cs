@@ -23,12 +23,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public ITextToken New()
         {
-            return new TextToken(ExpressionManager) as ITextToken;
+            return new TextToken(ExpressionManager);
         }
 
         public ITextToken New(string text)
         {
-            return new TextToken(ExpressionManager, text) as ITextToken;
+            return new TextToken(ExpressionManager, text);
         }
 
         public IMathToken Clone(IMathToken token)

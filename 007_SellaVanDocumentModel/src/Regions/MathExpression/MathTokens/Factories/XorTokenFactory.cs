@@ -22,12 +22,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Factories
 
         public IXorToken New()
         {
-            return new XorToken(ExpressionManager) as IXorToken;
+            return new XorToken(ExpressionManager);
         }
 
         public IMathToken Clone(IMathToken token)
         {
-            return CopyProperties(token, new XorToken(ExpressionManager) as IXorToken);
+            return CopyProperties(token, new XorToken(ExpressionManager));
         }
     }
 }
