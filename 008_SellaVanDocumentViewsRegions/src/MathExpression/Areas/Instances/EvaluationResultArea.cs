@@ -20,9 +20,9 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
 
         private void Content_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.ClickCount != 2 || !ContextMenuContainer.FormatNumber.CanExecute((object)this))
+            if (e.ClickCount != 2 || !ContextMenuContainer.FormatNumber.CanExecute(this))
                 return;
-            ContextMenuContainer.FormatNumber.Execute((object)this);
+            ContextMenuContainer.FormatNumber.Execute(this);
             e.Handled = true;
         }
 

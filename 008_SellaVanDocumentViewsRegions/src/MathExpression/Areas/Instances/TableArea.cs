@@ -119,13 +119,13 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
             if (e.ClickCount != 1 || Keyboard.Modifiers != ModifierKeys.None || !(e.LeftButton == MouseButtonState.Pressed || e.RightButton == MouseButtonState.Pressed))
                 return;
             IRegion activeRegion = Program.Instance.UI.Documents.GetCanvas(Program.Instance.Documents.ActiveDocument).ActiveRegion;
-            if ((object)activeRegion != (object)this.Expression)
+            if (activeRegion != this.Expression)
                 (this.Expression as IRegion).Focus();
             ScrollBar visualParent = TableArea.FindVisualParent<ScrollBar>(e.OriginalSource as DependencyObject);
             if (visualParent != null)
                 return;
             if (e.LeftButton == MouseButtonState.Pressed)
-                FactoryLibrary.Factory<IMathExpressionCommandFactory>().MouseClick.Execute((IMathExpressionRegion)this.Expression, e.GetPosition((IInputElement)(this.Expression as IRegion).Content));
+                FactoryLibrary.Factory<IMathExpressionCommandFactory>().MouseClick.Execute((IMathExpressionRegion)this.Expression, e.GetPosition((this.Expression as IRegion).Content));
         }
         private static TParentItem FindVisualParent<TParentItem>(DependencyObject obj) where TParentItem : DependencyObject
         {
