@@ -461,8 +461,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
             IArea area = null;
             while (hit != null)
             {
-                var result1 = hit;
-                area = Expression.AreaMappings.Values.FirstOrDefault(a => a.Content == result1);
+                area = Expression.AreaMappings.Values.FirstOrDefault(a => a.Content == hit);
                 if (area != null)
                 {
                     break;

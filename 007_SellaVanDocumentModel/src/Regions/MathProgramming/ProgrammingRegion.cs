@@ -41,15 +41,13 @@ namespace SellaVan.Document.Model.Regions.MathProgramming
         void IErrorHighlighting.ClearErrorHighlighting()
         {
             this.SetColors(Look.ForeColor);
-            var c = Content;
-            c.InvalidateArrange();
+            Content.InvalidateArrange();
         }
 
         void IErrorHighlighting.SetErrorHighlighting(Guid startTokenId, Guid endTokenId)
         {
             this.SetColors(HighlightingColors.Error);
-            var c = Content;
-            c.InvalidateArrange();
+            Content.InvalidateArrange();
         }
 
         #endregion

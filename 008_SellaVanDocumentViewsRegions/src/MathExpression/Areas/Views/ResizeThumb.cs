@@ -35,9 +35,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
                         break;
                 }
 
-                var width = thumb.Width;
-
-                if (width.Equals(double.NaN))
+                if (thumb.Width.Equals(double.NaN))
                 {
                     thumb.Width = thumb.ActualWidth;
                 }
