@@ -22,7 +22,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
 
         protected override void ReplaceControlAtIndex(int index, FrameworkElement control)
         {
-            ContentControl container = index == 0 ? view.MatrixContainer : view.IndexContainer;
+            ContentControl container = index == MatrixPosition ? view.MatrixContainer : view.IndexContainer;
             container.Content = control;
         }
 

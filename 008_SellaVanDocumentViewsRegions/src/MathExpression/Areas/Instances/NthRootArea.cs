@@ -23,7 +23,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
 
         protected override void ReplaceControlAtIndex(int index, FrameworkElement control)
         {
-            ContentControl container = index == 0 ? nthRootAreaView.degreeContainer : nthRootAreaView.radicandContainer;
+            ContentControl container = index == DegreePosition ? nthRootAreaView.degreeContainer : nthRootAreaView.radicandContainer;
             container.Content = control;
         }
     }

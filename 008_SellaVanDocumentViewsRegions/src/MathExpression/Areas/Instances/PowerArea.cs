@@ -24,7 +24,7 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
 
         protected override void ReplaceControlAtIndex(int index, FrameworkElement control)
         {
-            ContentControl container = index == 0 ? powerAreaView.MantisaContainer : powerAreaView.ExponentContainer;
+            ContentControl container = index == MantisaPosition ? powerAreaView.MantisaContainer : powerAreaView.ExponentContainer;
             container.Content = control;
         }
 
