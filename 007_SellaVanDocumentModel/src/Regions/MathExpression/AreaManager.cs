@@ -52,7 +52,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
             this.EditingLineArea = new EditingLineArea(MathExpression);
         }
 
-        private Area GetOrCreateArea(IMathToken token)
+        private Area CreateArea(IMathToken token)
         {
             return Builder.CreateArea(token);
         }
@@ -108,7 +108,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
             Debug.Assert(token != null, "token == null");
 
             var containerArea = GetParentArea(container) as DynamicContainerArea;
-            var newArea = GetOrCreateArea(token);
+            var newArea = CreateArea(token);
 
             if (containerArea != null && newArea != null)
             {
@@ -129,7 +129,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
             Debug.Assert(token != null, "token == null");
 
             var containerArea = GetParentArea(container) as DynamicContainerArea;
-            var newArea = GetOrCreateArea(token);
+            var newArea = CreateArea(token);
 
             if (containerArea != null && newArea != null)
             {
@@ -171,7 +171,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
 
             var containerArea = GetParentArea(container) as ContainerArea;
             var currentArea = GetChildArea(containerArea, source);
-            var newArea = GetOrCreateArea(destination);
+            var newArea = CreateArea(destination);
 
             if (containerArea != null && currentArea != null)
             {
@@ -212,7 +212,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression
         public void Replace(IContainerToken container, int index, IMathToken destination)
         {
             var containerArea = GetParentArea(container) as ContainerArea;
-            var newArea = GetOrCreateArea(destination);
+            var newArea = CreateArea(destination);
 
             if (containerArea != null && containerArea.Areas.Count > index)
             {

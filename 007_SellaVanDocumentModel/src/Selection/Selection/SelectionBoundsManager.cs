@@ -62,9 +62,9 @@ namespace SellaVan.Document.Model.Selection.Selection
             }
         }
 
-        public SelectionBoundsManager(SelectionManager anchor_)
+        public SelectionBoundsManager(SelectionManager selectionManager_)
         {
-            SelectionManager = anchor_;
+            SelectionManager = selectionManager_;
             this.Builder = new SelectionBoundsBuilder(SelectionManager);
             SelectedRegions = new Dictionary<IRegion, AbstractSelectionBounds>();
 
