@@ -43,8 +43,8 @@ namespace SellaVan.Document.Views.Regions.TextRegion
         {
             if (lastKey.HasValue && Keyboard.Modifiers == ModifierKeys.None)
             {
-                int lastContaintsOffset = richTextBox.CaretPosition.GetOffsetToPosition(Document.ContentStart);
-                if (lastContaintsOffset == lastOffset)
+                int currentOffset = richTextBox.CaretPosition.GetOffsetToPosition(Document.ContentStart);
+                if (currentOffset == lastOffset)
                 {
                     PerformArrowKeys(lastKey.Value);
                 }

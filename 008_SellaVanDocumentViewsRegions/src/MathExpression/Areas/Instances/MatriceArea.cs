@@ -25,8 +25,8 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
                 MatriceView.ColumnDefinitions.Add(new ColumnDefinition() { });
             for (int i = 0; i < Rows * Columns; i++)
             {
-                Area table = new EditableTextArea(this.Expression);
-                this.Areas.Add(table);
+                Area cell = new EditableTextArea(this.Expression);
+                this.Areas.Add(cell);
             }
         }
 

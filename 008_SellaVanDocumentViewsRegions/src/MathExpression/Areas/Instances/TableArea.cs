@@ -48,8 +48,8 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Instances
             this.Content = this.TableView;
             for (int i = 0; i < RowCount * ColumnCount; i++)
             {
-                Area table = new EditableTextArea(this.Expression);
-                this.Areas.Add(table);
+                Area cell = new EditableTextArea(this.Expression);
+                this.Areas.Add(cell);
             }
         }
 

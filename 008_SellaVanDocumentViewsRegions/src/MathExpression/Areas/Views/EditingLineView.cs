@@ -113,8 +113,8 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
                 var position = new Point(vLineX - path.StrokeThickness, 0);
                 var transPosition = AdornedElement.TranslatePoint(position, ancestor as UIElement);
                 var size = new Size(path.StrokeThickness, endPoint.Y);
-                var brintoToView = new Rect(transPosition, size);
-                BringIntoView(brintoToView);
+                var lineRect = new Rect(transPosition, size);
+                BringIntoView(lineRect);
             }
             return finalSize;
         }

@@ -41,16 +41,16 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
         /// </summary>
         public static double GetBaseLineInternal(UIElement uiElement)
         {
-            UIElement elementWidthBaseLine = uiElement is ContentControl && ((ContentControl)uiElement).Content is MathExpressionViewC
+            UIElement elementWithBaseLine = uiElement is ContentControl && ((ContentControl)uiElement).Content is MathExpressionViewC
                                            ? ((MathExpressionViewC)((ContentControl)uiElement).Content).RootArea
                                            : uiElement;
 
-            double baseLine = GetBaseLine(elementWidthBaseLine);
+            double baseLine = GetBaseLine(elementWithBaseLine);
 
             if (!double.IsNaN(baseLine))
                 return baseLine;
 
-            return elementWidthBaseLine.DesiredSize.Height / 2;
+            return elementWithBaseLine.DesiredSize.Height / 2;
         }
 
         private double TopBaseLine { get; set; }

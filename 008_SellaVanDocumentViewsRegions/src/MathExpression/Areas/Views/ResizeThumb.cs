@@ -15,47 +15,47 @@ namespace SellaVan.Document.Views.Regions.MathExpression.Areas.Views
 
         private void ResizeThumbDragDelta(object sender, DragDeltaEventArgs e)
         {
-            var thumb = this.DataContext as System.Windows.Controls.ContentControl;
+            var resizedControl = this.DataContext as System.Windows.Controls.ContentControl;
 
-            if (thumb != null)
+            if (resizedControl != null)
             {
                 double deltaVertical = 0, deltaHorizontal = 0;
 
                 switch (this.resizeType)
                 {
                     case ResizeType.NS:
-                        deltaVertical = Math.Min(-e.VerticalChange, thumb.ActualHeight - thumb.MinHeight);
+                        deltaVertical = Math.Min(-e.VerticalChange, resizedControl.ActualHeight - resizedControl.MinHeight);
                         break;
                     case ResizeType.WE:
-                        deltaHorizontal = Math.Min(-e.HorizontalChange, thumb.ActualWidth - thumb.MinWidth);
+                        deltaHorizontal = Math.Min(-e.HorizontalChange, resizedControl.ActualWidth - resizedControl.MinWidth);
                         break;
                     case ResizeType.NWSE:
-                        deltaVertical = Math.Min(-e.VerticalChange, thumb.ActualHeight - thumb.MinHeight);
-                        deltaHorizontal = Math.Min(-e.HorizontalChange, thumb.ActualWidth - thumb.MinWidth);
+                        deltaVertical = Math.Min(-e.VerticalChange, resizedControl.ActualHeight - resizedControl.MinHeight);
+                        deltaHorizontal = Math.Min(-e.HorizontalChange, resizedControl.ActualWidth - resizedControl.MinWidth);
                         break;
                 }
 
-                if (thumb.Width.Equals(double.NaN))
+                if (resizedControl.Width.Equals(double.NaN))
                 {
-                    thumb.Width = thumb.ActualWidth;
+                    resizedControl.Width = resizedControl.ActualWidth;
                 }
 
-                if (thumb.Height.Equals(double.NaN))
+                if (resizedControl.Height.Equals(double.NaN))
                 {
-                    thumb.Height = thumb.ActualHeight;
+                    resizedControl.Height = resizedControl.ActualHeight;
                 }
 
-                thumb.Width -= deltaHorizontal;
-                thumb.Height -= deltaVertical;
+                resizedControl.Width -= deltaHorizontal;
+                resizedControl.Height -= deltaVertical;
 
-                if (thumb.Width > thumb.MaxWidth)
+                if (resizedControl.Width > resizedControl.MaxWidth)
                 {
-                    thumb.Width = thumb.MaxWidth;
+                    resizedControl.Width = resizedControl.MaxWidth;
                 }
 
-                if (thumb.Height > thumb.MaxHeight)
+                if (resizedControl.Height > resizedControl.MaxHeight)
                 {
-                    thumb.Height = thumb.MaxHeight;
+                    resizedControl.Height = resizedControl.MaxHeight;
                 }
             }
 
