@@ -8,8 +8,8 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens
 {
 	/// <summary>
 	/// Class represents a list of tokens. SellaVan.Document.Model contains two lists. 
-    /// One that can contain any type of token --RegionTokens.TokenList 
-    /// and one that can contain just symbol tokens--RegionTokens.Symbols.
+    /// One that can contain any type of token --MathTokens.Tokens 
+    /// and one that can contain just symbol tokens--MathTokens.Instances.Symbols.
 	/// </summary>
     /// <typeparam name="T">Specific type of Token that can be stored in this list.</typeparam>
     internal class TokenList<T> : ICloneable, ITokens where T : class, IMathToken
