@@ -34,11 +34,7 @@ namespace SellaVan.UI.Wpf
             this.InitializeComponent();
             this.Document = documentEntity;
 
-            var heightDescriptor = DependencyPropertyDescriptor.FromProperty(ScrollViewer.ActualHeightProperty, typeof(ScrollViewer));
-            heightDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
-            var widthDescriptor = DependencyPropertyDescriptor.FromProperty(ScrollViewer.ActualWidthProperty, typeof(ScrollViewer));
-            widthDescriptor.AddValueChanged(scrollViewer, OnSizeChanged);
-
+            this.SetSizeHandlers(true);
             this.Loaded += (s, e) => this.SetSizeHandlers(true);
             this.Unloaded += (s, e) => this.SetSizeHandlers(false);
         }

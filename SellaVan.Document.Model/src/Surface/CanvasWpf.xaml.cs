@@ -299,17 +299,7 @@ namespace SellaVan.Document.Model.Surface
 			XLocation = 0;
 			YLocation = 0;
 
-			DependencyPropertyDescriptor zoomFactorDPD
-				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.ZoomFactorProperty, typeof(CanvasWpf));
-			zoomFactorDPD.AddValueChanged(this.canvasWpf, this.OnZoomChanged);
-
-			DependencyPropertyDescriptor xLocationDPD
-				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.XLocationProperty, typeof(CanvasWpf));
-			xLocationDPD.AddValueChanged(this.canvasWpf, this.OnLocationChanged);
-			DependencyPropertyDescriptor yLocationDPD
-				= DependencyPropertyDescriptor.FromProperty(CanvasWpf.YLocationProperty, typeof(CanvasWpf));
-			yLocationDPD.AddValueChanged(this.canvasWpf, this.OnLocationChanged);
-
+			this.SetValueChangedHandlers(true);
 			this.Loaded += delegate { this.SetValueChangedHandlers(true); };
 			this.Unloaded += delegate { this.SetValueChangedHandlers(false); };
 
