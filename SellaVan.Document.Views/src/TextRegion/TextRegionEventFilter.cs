@@ -49,7 +49,6 @@ namespace SellaVan.Document.Views.Regions.TextRegion
                     PerformArrowKeys(lastKey.Value);
                 }
                 lastKey = null;
-                lastOffset = richTextBox.CaretPosition.GetOffsetToPosition(Document.ContentStart);
             }
         }
 

@@ -126,13 +126,11 @@ namespace SellaVan.Document.Model.Regions.MathText
 
             if (value && !decorations.Contains(decoration))
             {
-                newDecorations = new TextDecorationCollection(decorations);
                 newDecorations.Add(decoration);
             }
 
             if (!value && decorations.Contains(decoration))
             {
-                newDecorations = new TextDecorationCollection(decorations);
                 newDecorations.Remove(decoration);
             }
             ApplyPropertyValue(Inline.TextDecorationsProperty, newDecorations);

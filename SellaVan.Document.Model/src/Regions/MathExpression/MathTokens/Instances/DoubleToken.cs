@@ -49,8 +49,12 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Instances
 
         private void FormatToGeneral()
         {
+            AddGeneralText(GetPreFormatted());
+        }
+
+        private void AddGeneralText(double val)
+        {
             IResultFormat resultFormat = Manager.MathExpression.ResultFormat;
-            double val = GetPreFormatted();
 
             string result;
 
@@ -140,9 +144,7 @@ namespace SellaVan.Document.Model.Regions.MathExpression.MathTokens.Instances
             }
             catch
             {
-                decimal dec;
-                object general = decimal.TryParse(value.ToString("R"), out dec) ? (object)dec : value;
-                Tokens.Add(new TextToken(Manager, ValueToString(Manager.MathExpression.ResultFormat, general)));
+                AddGeneralText(value);
                 return;
             }
 
