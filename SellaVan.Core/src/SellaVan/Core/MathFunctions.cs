@@ -32,13 +32,9 @@ namespace SellaVan.Core
             public override value Invoke(FSharpList<Functions.parameterItem> st, IEvaluator evaluator)
             {
                 Functions.parameterItem parameter = st.Head;
-                value.RNumber number = parameter.paramValue as value.RNumber;
-                if (number != null)
-                {
-                    Units.CheckNoneUnit(number.Item2, parameter.rangeStart, parameter.rangeEnd);
-                    return value.NewRNumber(func.Invoke(number.Item1), number.Item2);
-                }
-                throw new InvalidParameterType(parameter.rangeStart, parameter.rangeEnd, new NotScalar());
+                value.RNumber number = ScalarParameter(parameter);
+                Units.CheckNoneUnit(number.Item2, parameter.rangeStart, parameter.rangeEnd);
+                return value.NewRNumber(func.Invoke(number.Item1), number.Item2);
             }
         }
 
@@ -55,19 +51,11 @@ namespace SellaVan.Core
             {
                 Functions.parameterItem first = st.Head;
                 Functions.parameterItem second = st.Tail.Head;
-                value.RNumber firstNumber = first.paramValue as value.RNumber;
-                value.RNumber secondNumber = second.paramValue as value.RNumber;
-                if (firstNumber != null)
-                {
-                    if (secondNumber != null)
-                    {
-                        Units.CheckNoneUnit(firstNumber.Item2, first.rangeStart, first.rangeEnd);
-                        Units.CheckNoneUnit(secondNumber.Item2, second.rangeStart, second.rangeEnd);
-                        return value.NewRNumber(func.Invoke(new Tuple<double, double>(firstNumber.Item1, secondNumber.Item1)), firstNumber.Item2);
-                    }
-                    throw new InvalidParameterType(second.rangeStart, second.rangeEnd, new NotScalar());
-                }
-                throw new InvalidParameterType(first.rangeStart, first.rangeEnd, new NotScalar());
+                value.RNumber firstNumber = ScalarParameter(first);
+                value.RNumber secondNumber = ScalarParameter(second);
+                Units.CheckNoneUnit(firstNumber.Item2, first.rangeStart, first.rangeEnd);
+                Units.CheckNoneUnit(secondNumber.Item2, second.rangeStart, second.rangeEnd);
+                return value.NewRNumber(func.Invoke(new Tuple<double, double>(firstNumber.Item1, secondNumber.Item1)), firstNumber.Item2);
             }
         }
 

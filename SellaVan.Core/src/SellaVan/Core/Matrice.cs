@@ -268,11 +268,7 @@ namespace SellaVan.Core
                 {
                     throw new InvalidParameterType(vy.rangeStart, vy.rangeEnd, new WrongArraysDimension());
                 }
-                value.RNumber point = v.paramValue as value.RNumber;
-                if (point == null)
-                {
-                    throw new InvalidParameterType(v.rangeStart, v.rangeEnd, new NotScalar());
-                }
+                value.RNumber point = MathFunctions.ScalarParameter(v);
                 Units.CheckNoneUnit(point.Item2, v.rangeStart, v.rangeEnd);
                 Matrice.CheckOrdered(vx, vx, xs.Head, xs.Tail.Head, xs.Tail.Tail, vx, new StrictOrderPredicate());
                 FSharpList<Tuple<value, value>> points = ListModule.Zip(xs, ys);
