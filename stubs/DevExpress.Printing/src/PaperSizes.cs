@@ -12,45 +12,31 @@ namespace DevExpress.Xpf.Printing
         private const double DipsPerInch = 96.0;
         private const double DipsPerMillimetre = 96.0 / 25.4;
 
-        private static readonly Dictionary<PaperKind, Size> Sizes = new Dictionary<PaperKind, Size>
+        private static readonly Dictionary<PaperKind, PageMediaSize> MediaSizes = new Dictionary<PaperKind, PageMediaSize>
         {
-            { PaperKind.Letter, new Size(8.5 * DipsPerInch, 11 * DipsPerInch) },
-            { PaperKind.Legal, new Size(8.5 * DipsPerInch, 14 * DipsPerInch) },
-            { PaperKind.Executive, new Size(7.25 * DipsPerInch, 10.5 * DipsPerInch) },
-            { PaperKind.Tabloid, new Size(11 * DipsPerInch, 17 * DipsPerInch) },
-            { PaperKind.A3, new Size(297 * DipsPerMillimetre, 420 * DipsPerMillimetre) },
-            { PaperKind.A4, new Size(210 * DipsPerMillimetre, 297 * DipsPerMillimetre) },
-            { PaperKind.A5, new Size(148 * DipsPerMillimetre, 210 * DipsPerMillimetre) },
-            { PaperKind.B4, new Size(257 * DipsPerMillimetre, 364 * DipsPerMillimetre) },
-            { PaperKind.B5, new Size(182 * DipsPerMillimetre, 257 * DipsPerMillimetre) }
-        };
-
-        private static readonly Dictionary<PaperKind, PageMediaSizeName> MediaSizeNames = new Dictionary<PaperKind, PageMediaSizeName>
-        {
-            { PaperKind.Letter, PageMediaSizeName.NorthAmericaLetter },
-            { PaperKind.Legal, PageMediaSizeName.NorthAmericaLegal },
-            { PaperKind.Executive, PageMediaSizeName.NorthAmericaExecutive },
-            { PaperKind.Tabloid, PageMediaSizeName.NorthAmericaTabloid },
-            { PaperKind.A3, PageMediaSizeName.ISOA3 },
-            { PaperKind.A4, PageMediaSizeName.ISOA4 },
-            { PaperKind.A5, PageMediaSizeName.ISOA5 },
-            { PaperKind.B4, PageMediaSizeName.JISB4 },
-            { PaperKind.B5, PageMediaSizeName.JISB5 }
+            { PaperKind.Letter, new PageMediaSize(PageMediaSizeName.NorthAmericaLetter, 8.5 * DipsPerInch, 11 * DipsPerInch) },
+            { PaperKind.Legal, new PageMediaSize(PageMediaSizeName.NorthAmericaLegal, 8.5 * DipsPerInch, 14 * DipsPerInch) },
+            { PaperKind.Executive, new PageMediaSize(PageMediaSizeName.NorthAmericaExecutive, 7.25 * DipsPerInch, 10.5 * DipsPerInch) },
+            { PaperKind.Tabloid, new PageMediaSize(PageMediaSizeName.NorthAmericaTabloid, 11 * DipsPerInch, 17 * DipsPerInch) },
+            { PaperKind.A3, new PageMediaSize(PageMediaSizeName.ISOA3, 297 * DipsPerMillimetre, 420 * DipsPerMillimetre) },
+            { PaperKind.A4, new PageMediaSize(PageMediaSizeName.ISOA4, 210 * DipsPerMillimetre, 297 * DipsPerMillimetre) },
+            { PaperKind.A5, new PageMediaSize(PageMediaSizeName.ISOA5, 148 * DipsPerMillimetre, 210 * DipsPerMillimetre) },
+            { PaperKind.B4, new PageMediaSize(PageMediaSizeName.JISB4, 257 * DipsPerMillimetre, 364 * DipsPerMillimetre) },
+            { PaperKind.B5, new PageMediaSize(PageMediaSizeName.JISB5, 182 * DipsPerMillimetre, 257 * DipsPerMillimetre) }
         };
 
         public static bool TryGetSize(PaperKind kind, out Size size)
         {
-            return Sizes.TryGetValue(kind, out size);
+            PageMediaSize mediaSize;
+            bool found = MediaSizes.TryGetValue(kind, out mediaSize);
+            size = found ? new Size(mediaSize.Width.Value, mediaSize.Height.Value) : default(Size);
+            return found;
         }
 
         /// <summary>The print ticket's media size (portrait, in device-independent pixels) of a paper kind.</summary>
         public static bool TryGetMediaSize(PaperKind kind, out PageMediaSize mediaSize)
         {
-            Size size;
-            mediaSize = Sizes.TryGetValue(kind, out size)
-                ? new PageMediaSize(MediaSizeNames[kind], size.Width, size.Height)
-                : null;
-            return mediaSize != null;
+            return MediaSizes.TryGetValue(kind, out mediaSize);
         }
     }
 }
