@@ -99,7 +99,7 @@ namespace SellaVan.UI.Wpf.Controls
         #region properties
         private RangeProperties Tick { get; set; }
         private RangeProperties Slide { get; set; }
-        private bool zoomHandlersAttached = true;
+        private bool zoomHandlersAttached;
         #endregion
 
         #region static constructor
@@ -130,19 +130,10 @@ namespace SellaVan.UI.Wpf.Controls
             UpdateTick();
             UpdateSlider();
 
-            // Descriptors watch value changes: new ticks or a new centre rebuild the slider scale,
-            // while a new Zoom syncs the label, the command and the slider position.
-            var zoomTicksDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar));
-            zoomTicksDescriptor.AddValueChanged(this, OnZoomPropertiesChanged);
-
-            var zoomDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar));
-            zoomDescriptor.AddValueChanged(this, OnZoomChanged);
-
-            var zoomCenterDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar));
-            zoomCenterDescriptor.AddValueChanged(this, OnZoomPropertiesChanged);
+            SetZoomHandlers(true);
 
             Loaded += ZoomTrackBar_Loaded;
-            Unloaded += ZoomTrackBar_Unloaded;
+            Unloaded += (s, e) => SetZoomHandlers(false);
 
             SetSlider();
         }
@@ -153,22 +144,28 @@ namespace SellaVan.UI.Wpf.Controls
         {
             if (zoomHandlersAttached)
                 return;
-            DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomPropertiesChanged);
-            DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomChanged);
-            DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar)).AddValueChanged(this, OnZoomPropertiesChanged);
-            zoomHandlersAttached = true;
+            SetZoomHandlers(true);
             SetSlider();
             btnZoomFactor.Content = string.Format("{0}%", Zoom);
         }
 
-        private void ZoomTrackBar_Unloaded(object sender, RoutedEventArgs e)
+        // Descriptors watch value changes: new ticks or a new centre rebuild the slider scale,
+        // while a new Zoom syncs the label, the command and the slider position.
+        private void SetZoomHandlers(bool attach)
         {
-            if (!zoomHandlersAttached)
-                return;
-            DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomPropertiesChanged);
-            DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomChanged);
-            DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar)).RemoveValueChanged(this, OnZoomPropertiesChanged);
-            zoomHandlersAttached = false;
+            var zoomTicksDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomTicksProperty, typeof(ZoomTrackBar));
+            var zoomDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomProperty, typeof(ZoomTrackBar));
+            var zoomCenterDescriptor = DependencyPropertyDescriptor.FromProperty(ZoomCenterProperty, typeof(ZoomTrackBar));
+            zoomTicksDescriptor.RemoveValueChanged(this, OnZoomPropertiesChanged);
+            zoomDescriptor.RemoveValueChanged(this, OnZoomChanged);
+            zoomCenterDescriptor.RemoveValueChanged(this, OnZoomPropertiesChanged);
+            if (attach)
+            {
+                zoomTicksDescriptor.AddValueChanged(this, OnZoomPropertiesChanged);
+                zoomDescriptor.AddValueChanged(this, OnZoomChanged);
+                zoomCenterDescriptor.AddValueChanged(this, OnZoomPropertiesChanged);
+            }
+            zoomHandlersAttached = attach;
         }
 
         private void slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
