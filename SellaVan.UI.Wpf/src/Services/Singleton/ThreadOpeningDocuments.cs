@@ -42,15 +42,6 @@ namespace SellaVan.UI.Wpf.Services.Singleton
                         });
                 }
 
-                // Waits for a new work.
-                lock (documentsQueue)
-                {
-                    if (documentsQueue.Count == 0)
-                    {
-                        eventWaintHandle.Reset();
-                    }
-                }
-
                 // Waits for a new document ready to be opened.
                 eventWaintHandle.WaitOne();
             }
