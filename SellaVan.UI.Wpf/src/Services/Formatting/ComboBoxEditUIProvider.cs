@@ -93,7 +93,7 @@ namespace SellaVan.UI.Wpf.Services.Formatting
 
         private void BarEditItemValueChanged(object sender, RoutedEventArgs e)
         {
-            if (this.BarEditItem.Command != null)
+            if (this.BarEditItem.Command != null && this.BarEditItem.EditValue != null)
             {
                 object commandParameter = this.CommandParameter;
                 if (commandParameter != null)

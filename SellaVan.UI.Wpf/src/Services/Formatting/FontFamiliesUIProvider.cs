@@ -16,8 +16,6 @@ namespace SellaVan.UI.Wpf.Services.Formatting
         {
             get
             {
-                if (BarEditItem.EditValue == null)
-                    return null;
                 String text = BarEditItem.EditValue.ToString();
                 bool contains = Items.Contains(text);
                 return contains ? text : null;

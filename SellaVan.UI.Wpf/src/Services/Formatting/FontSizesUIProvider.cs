@@ -17,8 +17,6 @@ namespace SellaVan.UI.Wpf.Services.Formatting
         {
             get
             {
-                if (BarEditItem.EditValue == null)
-                    return null;
                 String text = BarEditItem.EditValue.ToString();
                 bool contains = Items.Contains(text);
                 return contains ? (Object)FontSizeConverter.ConvertFontSizeToWpfFormat(Convert.ToDouble(text)) : null;
