@@ -42,10 +42,9 @@ namespace SellaVan.UserActions.Actions.Menu.File
 			                     {
 			                     	DocumentType oldType = doc.Type;
 			                     	doc.Type = Program.Instance.FileManager.GetDocumentTypeByExtension(viewModel.FileName);
-			                     	SaveDocument(viewModel.FileName, doc);
+			                     	res = SaveDocument(viewModel.FileName, doc);
 			                     	if (doc.Info.FileName != viewModel.FileName)
 			                     		doc.Type = oldType;
-			                     	res = true;
 			                     };
 
 			Program.Instance.UI.Dialogs.ShowSaveFileDialog(viewModel);

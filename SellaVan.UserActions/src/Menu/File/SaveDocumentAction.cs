@@ -9,7 +9,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
 {
     public class SaveDocumentAction
     {
-        protected void SaveDocument(string fileName, IDocumentEntity doc)
+        protected bool SaveDocument(string fileName, IDocumentEntity doc)
         {
             string oldFileName = doc.Info.FileName;
             DocumentType oldType = doc.Type;
@@ -21,7 +21,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
                     string message = String.Format(Resources.SaveTechnosoftDocument, doc.Info.Name);
                     DialogButtons result = Program.Instance.UI.Dialogs.ShowOkCancelDialog(message, Program.Instance.Environment.ApplicationName);
                     if (result == DialogButtons.Cancel)
-                        return;
+                        return false;
                     doc.Type = DocumentType.MathProgrammingDocument;
                 }
 
@@ -36,6 +36,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
                 doc.SetIsSavedState();
 
                 Program.Instance.RecentFiles.AddFile(fileName);
+                return true;
             }
             catch
             {
@@ -47,6 +48,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
                                                                        fileName),
                                                          Program.Instance.Environment.ApplicationName,
                                                          DialogIcons.Error);
+                return false;
             }
         }
     }

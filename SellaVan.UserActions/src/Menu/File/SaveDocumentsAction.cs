@@ -42,8 +42,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
 			}
 			else
 			{
-				SaveDocument(fileName, doc);
-				return false;
+				return !SaveDocument(fileName, doc);
 			}
 		}
 
