@@ -149,19 +149,18 @@ namespace SellaVan.UI.Wpf.Views.HeaderFooter
                 {
                     if (imageRun != null)
                     {
-                        // InsertAfter and Remove need a direct child of the paragraph. A run
-                        // nested inside a span is therefore replaced by its parent inline, and the
-                        // parent's text outside the run is not kept.
-                        if (!paragraph.Inlines.Contains(imageRun)) imageRun = imageRun.Parent as Inline;
+                        // The pieces replace the inline within the collection that holds it, so a
+                        // run nested inside a span stays in that span beside its other text.
+                        var siblingInlines = imageRun.SiblingInlines;
                         Inline iContainerPrev = imageRun;
                         foreach (Inline iContainerNext in inlines)
                         {
-                            paragraph.Inlines.InsertAfter(iContainerPrev, iContainerNext);
+                            siblingInlines.InsertAfter(iContainerPrev, iContainerNext);
                             iContainerPrev = iContainerNext;
                         }
                         // The original inline is removed only after the new pieces are inserted
                         // after it, because it serves as the anchor for the insert.
-                        paragraph.Inlines.Remove(imageRun);
+                        siblingInlines.Remove(imageRun);
                     }
                     else
                     {
