@@ -43,7 +43,7 @@ namespace SellaVan.UserActions.Actions.Menu.File
 			                     	DocumentType oldType = doc.Type;
 			                     	doc.Type = Program.Instance.FileManager.GetDocumentTypeByExtension(viewModel.FileName);
 			                     	res = SaveDocument(viewModel.FileName, doc);
-			                     	if (doc.Info.FileName != viewModel.FileName)
+			                     	if (!res)
 			                     		doc.Type = oldType;
 			                     };
 
